@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class Fan : MonoBehaviour
+{
+	private bool upwardFan;
+	public float strength = 40;
+
+	void Start ()
+	{
+		upwardFan = GetRandomBoolean ();
+		Vector3 pos = transform.localPosition;
+		Vector3 rot  = transform.localEulerAngles;
+		if (upwardFan) {
+			pos.y = 0;
+		} else {
+			// A downward fan sits at y 2.38 and is rotated 180 degrees so that transform.up points
+			// down.
+			pos.y = 2.38f;
+			rot.z = 180;
+		}
+		transform.localPosition = pos;
+		transform.localEulerAngles = rot;
+	}
+
+	private void OnTriggerEnter2D (Collider2D other)
+	{
+		if (other.tag == "Player" && !Game._isPause) {
+			PlayerController player = other.GetComponent<PlayerController> ();
+			player.AddConstantForce (transform.up * strength);
+		}
+	}
+
+	/// <summary>
+	/// Exit subtracts unconditionally while Enter skips when paused, so entering during a pause and
+	/// leaving afterwards leaves an extra opposite force on the player.
+	/// </summary>
+	private void OnTriggerExit2D (Collider2D other)
+	{
+		if (other.tag == "Player") {
+			PlayerController player = other.GetComponent<PlayerController> ();
+			player.SubtractConstantForce (transform.up * strength);
+		}
+	}
+
+
+	bool GetRandomBoolean ()
+	{
+		float random = Random.value;
+		if (random > 0.5) {
+			return true;
+		} else
+			return false;
+	}
+}

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+[RequireComponent(typeof(Health))]
+public class LuaDropper : MonoBehaviour
+{
+
+    public WeightedRandomizer luaPrefabs;
+
+    // Use this for initialization
+    void Start()
+    {
+        Health health = GetComponent<Health>();
+        health.OnDeath.AddListener(OnDeath);
+    }
+
+    void OnDeath()
+    {
+        DropLua();
+    }
+
+    void DropLua()
+    {
+        GameObject go = luaPrefabs.GetRandom();
+        if (go != null)
+        {
+            var despawn = go.GetComponent<AutoDespawnByCamera>();
+            if (despawn != null)
+            {
+                // The pool is found through the prefab's AutoDespawnByCamera, so a prefab without
+                // it drops nothing and only logs.
+                var pool = FastPoolManager.GetPool(despawn.FastPoolID);
+                var go2 = pool.FastInstantiate();
+                // Placed in world space at the position of the object that died.
+                go2.transform.position = this.transform.position;
+            }
+            else
+            {
+                Debug.Log("No Auto Despawner");
+            }
+        }
+    }
+
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class RadiusDamage : Damage {
+  public LayerMask layers;
+  public float radius = 1f;
+
+  protected override void Trigger(GameObject other) {
+    Collider2D[] cs = Physics2D.OverlapCircleAll(transform.position, radius, layers.value);
+
+    foreach (Collider2D c in cs) {
+      Health health = c.transform.gameObject.GetComponent<Health>();
+
+      // Hitting a PillarPart stops the whole loop, so colliders after it in the array take no
+      // damage.
+      if(c.transform.gameObject.GetComponent<PillarPart>()) {
+        break;
+      }
+      if (health != null && !health.IsInvulnerable) {
+        health.Damage(value);
+      }
+    }
+
+    // Invoked once per trigger, even when nothing in range was damaged.
+    OnDamage.Invoke();
+  }
+}

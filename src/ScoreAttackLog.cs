@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Copies the static ScoreAttack score into a string each frame; the string itself is only stored
+/// here, never displayed.
+/// </summary>
+public class ScoreAttackLog : MonoBehaviour {
+	public static int _scoreAttack = 0;
+	string temp;
+	int killStarTemp;
+	int enemieskilltemp;
+	// Use this for initialization
+	void Start () {
+		temp=ScoreAttack._scoreAttack.ToString();
+		// Resets the shared gameplay enemy counters whenever this component starts.
+		GamePlayUIState.numberOfEnemies=0;
+		GamePlayUIState.killEnemies=0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (temp!=ScoreAttack._scoreAttack.ToString()) {
+			temp=ScoreAttack._scoreAttack.ToString();
+		}
+	}
+
+
+
+}
