@@ -5,7 +5,6 @@ using GameSparks.Api.Responses;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using P31RestKit;
 
 /// <summary>
 /// Reward-video panel. Texts are localized in Start, and the reward sizes and remaining watches are

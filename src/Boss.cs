@@ -118,7 +118,7 @@ public class Boss : MonoBehaviour
 			else if (type == BossType.Boss5)
 				if(gameObject.GetComponent<Health>().currentHealth > 0)
 			{
-				if(Boss5Controller.instance.boss5Phase == Boss5Controller.Boss5AttackPhase.MainPhase)
+				if(Boss5Controller.instance.boss5Phase == Boss5Controller.Boss5AttackPhase.FrontPhase)
 				{
 					this.transform.position = new Vector3(PlayerController.instance.transform.position.x+ 4.5f,this.transform.position.y,0);
 				}

@@ -33,7 +33,7 @@ public class EnemySound : MonoBehaviour
             {
                 isPlayWhenAppearOnScreen = true;
 
-                if (Game.instance.mode == Game.Mode.Gameplay)
+                if (Game.instance.mode == GameMode.PLAYING)
                 {
                     if(playOnce == false)
                     {
@@ -73,7 +73,7 @@ public class EnemySound : MonoBehaviour
     void PlaySoundLoop()
     {
         // Checked on every tick, so the loop stays silent outside gameplay.
-        if (Game.instance.mode == Game.Mode.Gameplay)
+        if (Game.instance.mode == GameMode.PLAYING)
         {
             SoundManager.Instance.PlayGameplaySound(soundName);
         }

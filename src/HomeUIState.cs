@@ -2,20 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using AssemblyCSharp; // noah
 
 using GameSparks;
 using GameSparks.Core;
 using GameSparks.Api;
 using GameSparks.Api.Requests;
 using GameSparks.Api.Responses;
-using GUIAnimator;
 using System;
 using System.Linq;
 
 using NoahUnity;
-using NoahUnity.ScreenOfferExample;
-using NoahUnity.DynamicOfferExample;
 
 /// <summary>
 /// ホーム画面.

@@ -1,4 +1,3 @@
-using Holoville.HOTween;
 
 /// <summary>
 /// Help panel that resumes the background music when it closes itself.

@@ -1,14 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Holoville.HOTween;
 using System.Linq;
 using UnityEngine;
 using GameSparks;
 using GameSparks.Api.Requests;
 using GameSparks.Core;
 using GameSparks.Api.Messages;
-using GameSparks.Api.Helpers;
 
 public class IAPUIState : AnimatedPanel
 {

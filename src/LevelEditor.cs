@@ -210,7 +210,7 @@ public class LevelEditor : MonoBehaviour
 			float w = obs.width;
 			float h = obs.height;
 
-			List<GameObject> childList =  obs.getChildRender();
+			obs.getChildRender();
 			
 			obs.setAddLayer(addLayer);
 			

@@ -45,7 +45,7 @@ public class Obstacles : MonoBehaviour, IFastPoolItem {
     /// Only Endless mode returns obstacles to the pool when they leave the camera view.
     /// </summary>
     protected virtual void OnBecameInvisible() {
-        if (Game.instance.mode == Game.GameMode.Endless) {
+        if (PlayerController.isScoreAttack) {
             DestroyPool();
         }
     }

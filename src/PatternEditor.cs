@@ -210,7 +210,7 @@ public class PatternEditor : MonoBehaviour
 			Obstacles crrObs =  go.GetComponent<Obstacles>();
 			float currentWidth = crrObs.width;
 			float currentHeight = crrObs.height;
-			GameObject renderObject = crrObs.getChildRender();
+			crrObs.getChildRender();
 			
 			crrObs.setAddLayer(layer);
 

@@ -237,7 +237,7 @@ public class PatternPicker : MonoBehaviour
 			Obstacles crrObs =  go.GetComponent<Obstacles>();
 			float currentWidth = crrObs.width;
 			float currentHeight = crrObs.height;
-			GameObject renderObject = crrObs.getChildRender();
+			crrObs.getChildRender();
 			
 			crrObs.setAddLayer(layer);
 

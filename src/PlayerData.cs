@@ -7,8 +7,6 @@ using GameSparks;
 using GameSparks.Core;
 using GameSparks.Api;
 using GameSparks.Api.Responses;
-using Dalnodor;
-using Dalnodor.Binding;
 using MiniJSON;
 
 /// <summary>

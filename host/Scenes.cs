@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>
+	/// The root objects and scripts of each scene the code loads, named as the code looks them up.
+	/// </summary>
+	public static class Scenes
+	{
+		public static readonly Dictionary<string, Action<SceneLoader>> All = new Dictionary<string, Action<SceneLoader>>
+		{
+			{ "Splash", Splash },
+			{ "Start", Start },
+		};
+
+		static void Splash(SceneLoader s)
+		{
+			SplashSceneGui gui = s.Gui<SplashSceneGui>("SplashSceneGui", "LogoUIState");
+			gui.defaultPanel = gui.panels[0];
+			TOUUIState terms = (TOUUIState)SceneLoader.Panel(gui, "TermOfUseUIState", typeof(TOUUIState));
+			SceneLoader.Button(terms.gameObject, "Accept", terms.AcceptTOU);
+			SceneLoader.Button(terms.gameObject, "Terms", terms.ShowTOU);
+			s.Root("BusyPanel", typeof(BusyPanel), typeof(UIPanel));
+		}
+
+		static void Start(SceneLoader s)
+		{
+			GameObject game = s.Root("Game", typeof(Game), typeof(ResourceGenerator));
+			SceneLoader.Set(game.GetComponent<ResourceGenerator>(), "key", "Stamina");
+			foreach (string key in new[] { "Boost2xLua", "Boost2xHealth", "Boost2xDamage" })
+				SceneLoader.Set(game.AddComponent<BoostTime>(), "key", key);
+			s.Roots(typeof(GameClient), typeof(AutoLogin), typeof(GSConnectionTests), typeof(MMode), typeof(AdColonyHandler),
+				typeof(AchiWorldNoahController), typeof(AchiWorldNoahHandler));
+			s.Root("CameraUI", typeof(Camera));
+			s.Root("BusyPanel", typeof(BusyPanel), typeof(UIPanel));
+
+			GameGui gui = s.Gui<GameGui>("GameGui", "TitleUIState", "ConfirmDisplayNameUIState", "HomeUIState", "LoginOptionsUIState",
+				"LoadDataUIState", "TransferDataUIState", "AgreementUIState", "TermUIState", "NewsUIState", "RewardUIState",
+				"PresentsUIState", "TransactionUIState", "IAPUIState", "ShopUIState", "OptionsUIState", "GameOptionsUIState",
+				"HowToPlayUIState", "StaffCreditUIState", "MuseumUIState", "MusicUIState", "EpisodesUIState", "EpisodeLoaderUIState",
+				"CharacterIntroUIState", "AreaUIState", "StageUIState", "SelectWeaponUIState", "JumpEngineUIState", "BuyItemUIState",
+				"IntermissionUIState", "GamePlayUIState", "ContinuteUIState", "ResultUIState", "ClearGamePanel",
+				"ScoreAttackResultUIState", "LeaderboardUIState", "AdColonyPanel", "CollectionPanel", "DialogPanel", "AlertPanel",
+				"DeviceTranserUIState", "MenuUIState");
+			PanelController title = gui.panels[0];
+			gui.defaultPanel = title;
+			TitleUIState t = (TitleUIState)title;
+			t.rootUI = gui.transform;
+			SceneLoader.Set(t, "transferCode", SceneLoader.Button(title.gameObject, "transferCode", t.DeviceTransfer));
+			SceneLoader.Set(t, "transferLogin", SceneLoader.Button(title.gameObject, "transferLogin", t.LoadData));
+			SceneLoader.Button(title.gameObject, "Tap", t.ClickChangeScreen);
+			SceneLoader.Set(gui.GetPanel("HomeUIState"), "RG", game.GetComponent<ResourceGenerator>());
+			SceneLoader.Child(gui.GetPanel("GamePlayUIState").gameObject, "Btn_Start", true);
+			AlertPanel alert = (AlertPanel)gui.GetPanel("AlertPanel");
+			SceneLoader.Button(alert.gameObject, "Ok", alert.Ok);
+			SceneLoader.Set(alert, "cancelButton", SceneLoader.Button(alert.gameObject, "cancelButton", alert.Cancel).gameObject);
+		}
+
+		/// <summary>
+		/// Resources/SoundManager: a SoundManager with its four AudioSources on children.
+		/// </summary>
+		public static GameObject SoundManager()
+		{
+			GameObject go = Engine.NewPrefab("SoundManager");
+			SoundManager m = go.AddComponent<SoundManager>();
+			m.SpeechSoundSource = Source(go, "Speech");
+			m.BackgroundSoundSource = Source(go, "Background");
+			m.EffectSoundSource = Source(go, "Effect");
+			m.GameplaySoundSource = Source(go, "Gameplay");
+			m.listBackgroundSnd = Clips("Area1", "Area2", "Area3", "Area4", "Area5", "Area6", "Area7", "BOSS", "NormalEnd", "BadEnd", "HappyEnd");
+			m.listEffectSnd = Clips("SE_All", "Button", "Hit", "Flap", "PiercingLaser", "Destructible", "jingle_positive");
+			SceneLoader.Fill(m, go.transform, 0);
+			return go;
+		}
+
+		static AudioSource Source(GameObject parent, string name)
+		{
+			return SceneLoader.Child(parent, name, true, typeof(AudioSource)).GetComponent<AudioSource>();
+		}
+
+		static List<AudioClip> Clips(params string[] names)
+		{
+			return names.Select(n => new AudioClip { name = n }).ToList();
+		}
+	}
+}

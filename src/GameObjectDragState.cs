@@ -1,0 +1,5 @@
+public enum GameObjectDragState
+{
+	STOP,
+	MOVE
+}
