@@ -124,7 +124,8 @@ namespace Host
 		}
 
 		/// <summary>
-		/// Gives each serialized field still null its empty value; references get blank children.
+		/// Gives each serialized field still null its empty value; references get blank children
+		/// (blank prefabs for fields named as prefabs).
 		/// </summary>
 		public static void Fill(object o, Transform owner, int depth)
 		{
@@ -150,7 +151,7 @@ namespace Host
 				return null;
 			if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
 			{
-				GameObject go = Child(owner.gameObject, name, true);
+				GameObject go = name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 ? Engine.NewPrefab(name) : Child(owner.gameObject, name, true);
 				if (t == typeof(GameObject))
 					return go;
 				Component c = t == typeof(Transform) ? go.transform : go.AddComponent(t);

@@ -52,7 +52,17 @@ namespace Host
 			SceneLoader.Set(t, "transferCode", SceneLoader.Button(title.gameObject, "transferCode", t.DeviceTransfer));
 			SceneLoader.Set(t, "transferLogin", SceneLoader.Button(title.gameObject, "transferLogin", t.LoadData));
 			SceneLoader.Button(title.gameObject, "Tap", t.ClickChangeScreen);
-			SceneLoader.Set(gui.GetPanel("HomeUIState"), "RG", game.GetComponent<ResourceGenerator>());
+			ConfirmDisplayNameUIState name = (ConfirmDisplayNameUIState)gui.GetPanel("ConfirmDisplayNameUIState");
+			name.inputControl = SceneLoader.Child(name.gameObject, "inputControl", true, typeof(UIInput)).GetComponent<UIInput>();
+			name.displayNameLabel = name.inputControl.label = SceneLoader.Child(name.inputControl.gameObject, "displayNameLabel", true, typeof(UILabel)).GetComponent<UILabel>();
+			name.okButton = SceneLoader.Button(name.gameObject, "okButton", name.sendDisplayName);
+			HomeUIState home = (HomeUIState)gui.GetPanel("HomeUIState");
+			SceneLoader.Set(home, "RG", game.GetComponent<ResourceGenerator>());
+			home.listCharacterSprite = Art<Sprite>(16, "Character").ToList();
+			home.listCharacterSpeech = Enumerable.Repeat("", 56).ToList();
+			home.listSEFileCharacterSpeech = Enumerable.Repeat("", 56).ToList();
+			home.listJAPANESECharacterSpeech = Enumerable.Range(0, 56).Select(i => "Speech " + i).ToList();
+			home.listENGLISHCharacterSpeech = Enumerable.Range(0, 56).Select(i => "Speech " + i).ToList();
 			SceneLoader.Child(gui.GetPanel("GamePlayUIState").gameObject, "Btn_Start", true);
 			AlertPanel alert = (AlertPanel)gui.GetPanel("AlertPanel");
 			SceneLoader.Button(alert.gameObject, "Ok", alert.Ok);
@@ -84,6 +94,14 @@ namespace Host
 		static List<AudioClip> Clips(params string[] names)
 		{
 			return names.Select(n => new AudioClip { name = n }).ToList();
+		}
+
+		/// <summary>
+		/// Blank placeholder art for an inspector array read by index: prefix0, prefix1...
+		/// </summary>
+		static T[] Art<T>(int count, string prefix) where T : UnityEngine.Object, new()
+		{
+			return Enumerable.Range(0, count).Select(i => new T { name = prefix + i }).ToArray();
 		}
 	}
 }

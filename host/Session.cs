@@ -120,7 +120,7 @@ namespace Host
 			GameObject go = args.Length > 0 ? Find(args[0]) : null;
 			string more = args.Length > 1 ? args[1].Trim() : "";
 			if (go == null)
-				Console.WriteLine("error: no object at " + rest);
+				Console.WriteLine("error: no object at " + (args.Length > 0 ? args[0] : "(no path)"));
 			else if (words[0] == "tap")
 				Tap(go, args[0]);
 			else if (words[0] == "call")
@@ -219,7 +219,10 @@ namespace Host
 			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
 			{
 				foreach (JsonProperty p in doc.RootElement.EnumerateObject().OrderBy(p => p.Name, StringComparer.Ordinal))
-					Console.WriteLine(p.Name + " = " + p.Value);
+				{
+					JsonProperty v = p.Value.EnumerateObject().First();
+					Console.WriteLine(p.Name + " (" + v.Name + ") = " + v.Value.GetRawText());
+				}
 			}
 		}
 	}

@@ -117,9 +117,11 @@ namespace GameSparks.Core
 			return a;
 		}
 
-		// The stored answer under the eventKey; it also records the account that an answer names for the request's password.
+		// The stored answer under the eventKey (events need a signed-in player, as on the real backend); it also records the account that an answer names for the request's password.
 		static Dictionary<string, object> EventAnswer(Dictionary<string, object> req)
 		{
+			if (user == null)
+				return Error("authentication", "NOTAUTHORIZED");
 			var a = Stored(Section("events"), Get(req, "eventKey") as string) ?? Error("eventKey", "NOT_FOUND");
 			if (Get(req, "SC_REQ_DATA") is Dictionary<string, object> data && Get(data, "Password") is string password
 				&& Get(a, "scriptData") is Dictionary<string, object> scriptData && Get(scriptData, "UserName") is string name)

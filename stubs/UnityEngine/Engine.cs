@@ -25,7 +25,10 @@ namespace UnityEngine
 
 		public static void Step()
 		{
-			FrameStarted?.Invoke();
+			foreach (Action a in FrameStarted?.GetInvocationList() ?? new Delegate[0])
+			{
+				try { a(); } catch (Exception e) { Report(e); }
+			}
 			Time.deltaTime = FrameTime * Time.timeScale;
 			for (bool any = true; any; )
 			{
