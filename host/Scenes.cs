@@ -8,13 +8,34 @@ namespace Host
 	/// <summary>
 	/// The root objects and scripts of each scene the code loads, named as the code looks them up.
 	/// </summary>
-	public static class Scenes
+	public static partial class Scenes
 	{
 		public static readonly Dictionary<string, Action<SceneLoader>> All = new Dictionary<string, Action<SceneLoader>>
 		{
 			{ "Splash", Splash },
 			{ "Start", Start },
 		};
+
+		static Scenes()
+		{
+			AddStoryScenes(All);
+			AddStageScenes(All);
+			AddScoreAttackScene(All);
+			AddEditorScene(All);
+		}
+
+		// Each area of the game adds its scenes and its Start-scene wiring in a file of its own (Scenes.<Area>.cs).
+		static partial void AddStoryScenes(Dictionary<string, Action<SceneLoader>> all);
+		static partial void AddStageScenes(Dictionary<string, Action<SceneLoader>> all);
+		static partial void AddScoreAttackScene(Dictionary<string, Action<SceneLoader>> all);
+		static partial void AddEditorScene(Dictionary<string, Action<SceneLoader>> all);
+		static partial void WireAccount(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WireHome(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WireMuseum(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WireShop(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WireStory(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WirePlay(SceneLoader s, GameGui gui, GameObject game);
+		static partial void WireScoreAttack(SceneLoader s, GameGui gui, GameObject game);
 
 		static void Splash(SceneLoader s)
 		{
@@ -67,6 +88,13 @@ namespace Host
 			AlertPanel alert = (AlertPanel)gui.GetPanel("AlertPanel");
 			SceneLoader.Button(alert.gameObject, "Ok", alert.Ok);
 			SceneLoader.Set(alert, "cancelButton", SceneLoader.Button(alert.gameObject, "cancelButton", alert.Cancel).gameObject);
+			WireAccount(s, gui, game);
+			WireHome(s, gui, game);
+			WireMuseum(s, gui, game);
+			WireShop(s, gui, game);
+			WireStory(s, gui, game);
+			WirePlay(s, gui, game);
+			WireScoreAttack(s, gui, game);
 		}
 
 		/// <summary>
