@@ -3,11 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.Encodings.Web;
-using System.Text.Json;
 
 namespace GameSparks.Core
 {
@@ -96,77 +92,22 @@ namespace GameSparks.Core
 	}
 
 	// JSON text <-> values: objects as Dictionary<string, object>, arrays as List<object>, numbers as long or double.
+	// JSON goes through the MiniJSON stand-in; GSData values inside are written as their objects.
 	static class GSJson
 	{
-		static readonly JsonWriterOptions options = new JsonWriterOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+		public static object Parse(string json) => MiniJSON.Json.Deserialize(json);
 
-		public static object Parse(string json)
-		{
-			using (var doc = JsonDocument.Parse(json))
-				return Read(doc.RootElement);
-		}
+		public static string Write(object value) => MiniJSON.Json.Serialize(Plain(value));
 
-		static object Read(JsonElement e)
+		static object Plain(object v)
 		{
-			switch (e.ValueKind)
-			{
-				case JsonValueKind.Object:
-					return e.EnumerateObject().ToDictionary(p => p.Name, p => Read(p.Value));
-				case JsonValueKind.Array:
-					return e.EnumerateArray().Select(Read).ToList();
-				case JsonValueKind.String:
-					return e.GetString();
-				case JsonValueKind.Number:
-					return e.TryGetInt64(out long l) ? l : (object)e.GetDouble();
-				case JsonValueKind.True:
-					return true;
-				case JsonValueKind.False:
-					return false;
-				default:
-					return null;
-			}
-		}
-
-		public static string Write(object value)
-		{
-			var stream = new MemoryStream();
-			using (var w = new Utf8JsonWriter(stream, options))
-				Write(w, value);
-			return Encoding.UTF8.GetString(stream.ToArray());
-		}
-
-		static void Write(Utf8JsonWriter w, object v)
-		{
-			switch (v)
-			{
-				case null:
-					w.WriteNullValue();
-					break;
-				case string s:
-					w.WriteStringValue(s);
-					break;
-				case GSData g:
-					Write(w, g.data);
-					break;
-				case IDictionary<string, object> d:
-					w.WriteStartObject();
-					foreach (var p in d)
-					{
-						w.WritePropertyName(p.Key);
-						Write(w, p.Value);
-					}
-					w.WriteEndObject();
-					break;
-				case IEnumerable list:
-					w.WriteStartArray();
-					foreach (object x in list)
-						Write(w, x);
-					w.WriteEndArray();
-					break;
-				default:
-					JsonSerializer.Serialize(w, v, v.GetType());
-					break;
-			}
+			if (v is GSData g)
+				return Plain(g.data);
+			if (v is IDictionary<string, object> d)
+				return d.ToDictionary(p => p.Key, p => Plain(p.Value));
+			if (v is IList list)
+				return list.Cast<object>().Select(Plain).ToList();
+			return v;
 		}
 	}
 }

@@ -12,7 +12,6 @@ namespace UnityEngine.Events
 
 		public void AddListener(UnityAction call) { calls += call; }
 		public void RemoveListener(UnityAction call) { calls -= call; }
-		public void RemoveAllListeners() { calls = null; }
 		public void Invoke() { calls?.Invoke(); }
 	}
 }

@@ -48,8 +48,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(Engine.Send(this, methodName) as IEnumerator); }
 		public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, routine); }
-		public void StopAllCoroutines() { Coroutine.Stop(this, null); }
-
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -58,8 +56,6 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(p => ReferenceEquals(p.owner, this) && p.method == methodName); }
-		public bool IsInvoking(string methodName) { return invokes.Exists(p => ReferenceEquals(p.owner, this) && p.method == methodName); }
-
 		public static void print(object message) { Debug.Log(message); }
 
 		internal static void RunInvokes()
