@@ -66,7 +66,7 @@ namespace Host
 		public GameObject Find(string path)
 		{
 			string[] names = path.Split('/');
-			return Engine.Roots().Select(root => Walk(root.transform, names, 0)).FirstOrDefault(go => go != null);
+			return Engine.Roots().Where(root => root.name == names[0]).Select(root => Walk(root.transform, names, 0)).FirstOrDefault(go => go != null);
 		}
 
 		public void Dispose()
@@ -75,14 +75,17 @@ namespace Host
 			Debug.Output = null;
 		}
 
+		// A name written "name#N" is the N-th child of that name (from 1).
 		static GameObject Walk(Transform t, string[] names, int i)
 		{
-			if (t.name != names[i])
-				return null;
 			if (i == names.Length - 1)
 				return t.gameObject;
+			string[] part = names[i + 1].Split('#');
+			int n = part.Length > 1 ? int.Parse(part[1]) : 0, seen = 0;
 			foreach (Transform child in t)
 			{
+				if (child.name != part[0] || (n > 0 && ++seen != n))
+					continue;
 				GameObject go = Walk(child, names, i + 1);
 				if (go != null)
 					return go;
@@ -107,6 +110,14 @@ namespace Host
 					return;
 				case "message":
 					GSServer.Push(rest);
+					return;
+				case "mouse":
+					string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
+					return;
+				case "key":
+					string[] kd = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), kd[0]), kd[1] == "down");
 					return;
 				case "tap":
 				case "call":

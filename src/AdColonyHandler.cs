@@ -173,8 +173,8 @@ public class AdColonyHandler : MonoBehaviour
 			_ad = ad;
       		Debug.Log("Ad is Ready to Play");
 			IsAdAvailable = true;
-			// HomeUIState.instance must exist whenever an ad finishes loading.
-			HomeUIState.instance.EnableDisableAdBtn();
+			if (HomeUIState.instance != null)
+				HomeUIState.instance.EnableDisableAdBtn();
     	};
     	AdColony.Ads.OnRequestInterstitialFailedWithZone += delegate (string zoneId) 
 		{

@@ -3,13 +3,12 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Single-instance panel: Awake stores this as the shared instance, so both Show overloads do
-/// nothing until a CollectionPanel has awakened.
+/// Single-instance panel: the scene's CollectionPanel, found even before it has awakened.
 /// </summary>
 public class CollectionPanel : AnimatedPanel
 {
 	private static CollectionPanel	_instance = null;
-	public	static	CollectionPanel	instance	{	get{ return _instance;	}	}
+	public	static	CollectionPanel	instance	{	get{ return FindInstance(ref _instance);	}	}
 
 	[SerializeField]
 	UIButton				cancelButton		= null;
@@ -30,7 +29,7 @@ public class CollectionPanel : AnimatedPanel
 									System.Action<bool> onFinish,
 									bool showCancelButton = true)
 	{
-		if (_instance == null)
+		if (instance == null)
 			return;
 
 		_instance._Show(name, content, texture, onFinish, showCancelButton);

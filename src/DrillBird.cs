@@ -23,6 +23,7 @@ public class DrillBird : Obstacles
 		// of 100 in score-attack mode.
 		enemyFastPool= FastPoolManager.GetPool ((int)FastPoolID,null,true);
 		enemyFastPool.FastDestroy (this.gameObject);
+		GamePlayUIState.killEnemies++;
 		if (ScoreAttack._scoreAttack % 100 == 0 && PlayerController.isScoreAttack) {
 			GamePlayUIState.instance.CreateText (ScoreAttack._scoreAttack);
 		}

@@ -23,6 +23,7 @@ public class Enemy : Obstacles
         GetComponent<Health>().currentHealth = GetComponent<Health>().maxHealth;
         enemyFastPool = FastPoolManager.GetPool(8, null, true);
         enemyFastPool.FastDestroy(gameObject);
+        GamePlayUIState.killEnemies++;
 
         if (ScoreAttack._scoreAttack % 100 == 0)
         {

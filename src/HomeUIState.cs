@@ -248,8 +248,8 @@ public class HomeUIState : AnimatedPanel
 			reqdata.Add("stars", stars);
 			reqdata.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			reqdata.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
-			reqdata.Add("exp", PlayerPrefs.GetInt("OFFLINEexp"));
-			reqdata.Add("clear", PlayerPrefs.GetInt("OFFLINEplayTimes"));
+			reqdata.Add("exp", PlayerPrefs.GetFloat("OFFLINEexp"));
+			reqdata.Add("clear", PlayerPrefs.GetInt("OFFLINEclear") == 1);
 			
 			
 			GameClient.SendEventRequest(eventKey, scriptDataName,
@@ -957,10 +957,6 @@ public class HomeUIState : AnimatedPanel
     /// <param name="res"></param>
     private void ErrorGiveRewardResponeCallBack(LogEventResponse res)
     {
-        var gamePlayUIState = GamePlayUIState.instance;
-        if (gamePlayUIState) { // ステージプレイイベントのクラスを取得して該当プロセスを呼ぶ
-            gamePlayUIState.Continue();
-        }
     }
 
 

@@ -250,10 +250,6 @@ public class IPAItemUI : MonoBehaviour
                         else if (iapItem.price <= (Game.Gems_Present + Game.Gems))
                         {
                             transfer_gems(Game.Gems_Present);
-                            int updatedGems = iapItem.price - Game.Gems_Present;
-                            Game.Gems = Game.Gems + iapItem.price - updatedGems;
-                            Game.Gems = Game.Gems - iapItem.price;
-                            Game.Gems_Present = 0;
                         }
                         RefreshStamina();
                         button.isEnabled = false;
@@ -293,19 +289,6 @@ public class IPAItemUI : MonoBehaviour
                              {
                                  Debug.Log("Virtual Goods Bought Successfully...");
                                  Debug.Log("IAP ITEM PRICE: " + iapItem.price);
-                                 //don't let the user use non present gems to buy this
-                                 if (iapItem.price <= Game.Gems_Present && iapItem.itemType == "Hour")
-                                 {
-                                     //proceed but only with present gems
-
-                                 }
-                                 else if (iapItem.price <= (Game.Gems_Present + Game.Gems) && iapItem.itemType == "Hour")
-                                 {
-                                     int updatedGems = iapItem.price - Game.Gems_Present;
-                                     Game.Gems = Game.Gems + iapItem.price - updatedGems;
-                                     Game.Gems = Game.Gems - iapItem.price;
-                                     Game.Gems_Present = 0;
-                                 }
                                  ConsumeIPAItem();
                              }
                              else
@@ -356,18 +339,7 @@ public class IPAItemUI : MonoBehaviour
 
                            if (didSucceed)
                            {
-                               if (iapItem.bonus >= 1)
-                               {
-                                   ConsumeIPAItem();
-                                   Game.Gems += iapItem.quantity;
-                                   Game.Gems_Present += iapItem.bonus;
-                                   transfer_gems_back(iapItem.bonus);
-                               }
-                               if (iapItem.bonus < 1)
-                               {
-                                   ConsumeIPAItem();
-                                   Game.Gems += iapItem.quantity;
-                               }
+                               ConsumeIPAItem();
                                if (IAPUIState.instance != null)
                                {
 									BusyPanel.Unblock();

@@ -184,6 +184,7 @@ public class IntermissionUIState : AnimatedPanel
         }
         // Resets the goal, camera and player to fixed starting spots before gameplay begins.
         GamePlayUIState.numberOfLua = 0;
+        GamePlayUIState.numberOfEnemies = GamePlayUIState.killEnemies = 0;
         goalPrefab = GameObject.Find("GoalObject");
         if(goalPrefab != null)
         {
@@ -536,9 +537,7 @@ public class IntermissionUIState : AnimatedPanel
         {
             // Ensure the response is for the specific action we want in our system
             string action = hash["action_id"].ToString();
-            // Only the action_id value is accepted as the answer; any other action falls through
-            // to failure.
-            if (action == NoahUnity.NoahHandler.action_id)
+            if (action == NoahUnity.NoahHandler.action_id_cpe)
             {
                 // Grab the result state
                 string mraidState = hash["result"].ToString();

@@ -119,16 +119,12 @@ public class JumpEngineUIState : AnimatedPanel
 		PopSelf();
 	}
 
-	/// <summary>
-	/// The shoe fields are assigned across to differently named engine values, as the notes say;
-	/// keep this mapping in step with them.
-	/// </summary>
 	public void onSelectShoes(JumpParameters shoesParameter)
     {
         Game.JumpEngine = shoesParameter.jumpPower;
-        Game.DashLengthEngine = shoesParameter.driftSpeed;   //Note : Change From DashLengthEngine To DriftSpeed
-        Game.GravityEngine = shoesParameter.dashLength;  ////Note : Change From GravityEngine To DashLength
-        Game.DriftForceEngine = shoesParameter.gravity;  //Note : Change From DriftForceEngine To Gravity
+        Game.DashLengthEngine = shoesParameter.dashLength;
+        Game.GravityEngine = shoesParameter.gravity;
+        Game.DriftForceEngine = shoesParameter.driftSpeed;
         PopSelf();
     }
 }

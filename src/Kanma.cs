@@ -21,6 +21,7 @@ public class Kanma : Obstacles {
 		// FastPoolID comes from the Obstacles base class. The whole enemy goes back to its pool.
 		enemyFastPool = FastPoolManager.GetPool (FastPoolID, null, true);
 		enemyFastPool.FastDestroy (gameObject);
+		GamePlayUIState.killEnemies++;
 		// The text shows only on multiples of 100 in score attack; a score of 0 also qualifies.
 		if (ScoreAttack._scoreAttack%100 == 0 && PlayerController.isScoreAttack) {
 			GamePlayUIState.instance.CreateText (ScoreAttack._scoreAttack);

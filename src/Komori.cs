@@ -27,6 +27,7 @@ public class Komori : Obstacles {
 	public void onDead() {
 		enemyFastPool = FastPoolManager.GetPool (FastPoolID, null, true);
 		enemyFastPool.FastDestroy (gameObject);
+		GamePlayUIState.killEnemies++;
 		if (ScoreAttack._scoreAttack%100 == 0 && PlayerController.isScoreAttack) {
 			GamePlayUIState.instance.CreateText (ScoreAttack._scoreAttack);
 		}

@@ -141,7 +141,7 @@ public class LELevelEditingPanel : AnimatedPanel
 		LevelDragger.SetActive(scrollable);
 		// The collider is toggled as well as the object, so input stops even where the dragger
 		// stays in the hierarchy.
-		LevelDragger.GetComponentInChildren<BoxCollider>().enabled = scrollable;
+		LevelDragger.GetComponentInChildren<BoxCollider>(true).enabled = scrollable;
 		
 	}
 	public void OnSelectOptionChange()

@@ -307,6 +307,7 @@ public class LevelSpawnBuilder : MonoBehaviour
 
         Obstacles obstaclePosition = go.GetComponent<Obstacles>();
         enemyPosition += obstaclePosition.width;
+        GamePlayUIState.numberOfEnemies++;
 
     }
 

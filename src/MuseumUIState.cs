@@ -44,6 +44,7 @@ public class MuseumUIState : AnimatedPanel {
 
     public void OpenCharacterInfor()
     {
+        GameGui.instance.transform.FindChild("CharacterIntroUIState").GetComponent<CharacterIntroUIState>().characterIntroductionTypeString = "Character Introduction";
         GameGui.instance.PushPanel("CharacterIntroUIState");
         
     }

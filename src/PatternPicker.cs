@@ -36,7 +36,8 @@ public class PatternPicker : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Before the UI rows are destroyed, copies the picker's pattern list over to the level editor.
+	/// The level editor reads the picker's list while it is open; before the UI rows are destroyed it
+	/// gets a copy.
 	/// </summary>
 	void OnDisable()
 	{
@@ -69,6 +70,7 @@ public class PatternPicker : MonoBehaviour
 	public void LoadPatterns()
 	{ 
 		string path = Path.Combine (Application.dataPath, "Game/LevelEditor/Patterns");
+		LevelEditor.Instance.PatternList = PatternList;
 		if(Directory.Exists(path))
 		{
 			DirectoryInfo directoryInfo = new DirectoryInfo (path);

@@ -8,7 +8,7 @@ public class PowerUp : MonoBehaviour {
 
 	// Use this for initialization
 	
-	protected void OnEnabled () {
+	protected void OnEnable () {
     magnetTarget = null;   
 	}
 	

@@ -98,7 +98,7 @@ public class RemoteLinkPanel : AnimatedPanel {
     protected override void PanelWillShow()
     {
         base.PanelWillShow();
-        webView.insets = getEdgeInsets();
+        edgeInsets = getEdgeInsets();
     }
 
     protected override void PanelDidShow()

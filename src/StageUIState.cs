@@ -372,8 +372,8 @@ public class StageUIState : AnimatedPanel
 			data.Add("stars", arrayB);
 			data.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			data.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
-			data.Add("exp", PlayerPrefs.GetInt("OFFLINEexp"));
-			data.Add("clear", PlayerPrefs.GetInt("OFFLINEplayTimes"));
+			data.Add("exp", PlayerPrefs.GetFloat("OFFLINEexp"));
+			data.Add("clear", PlayerPrefs.GetInt("OFFLINEclear") == 1);
 			
 			GameClient.SendEventRequest(eventKey, attribute, data, StageEndResponeCallBack, ErrorStageEndResponeCallBack, true);
 		}

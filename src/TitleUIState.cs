@@ -120,9 +120,8 @@ public class TitleUIState : AnimatedPanel
 			eventData.Add("stars", star);
 			eventData.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			eventData.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
-			eventData.Add("exp", PlayerPrefs.GetInt("OFFLINEexp"));
-			// "clear" is sent the same stored value as "playTimes".
-			eventData.Add("clear", PlayerPrefs.GetInt("OFFLINEplayTimes"));
+			eventData.Add("exp", PlayerPrefs.GetFloat("OFFLINEexp"));
+			eventData.Add("clear", PlayerPrefs.GetInt("OFFLINEclear") == 1);
 
 			//post data
 			GameClient.SendEventRequest(action, scriptName, eventData, StageEndResponeCallBack, ErrorStageEndResponeCallBack, true);

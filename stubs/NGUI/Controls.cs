@@ -65,6 +65,7 @@ public class UIPopupList : MonoBehaviour
 	public static UIPopupList current;
 	public List<string> items = new List<string>();
 	public List<EventDelegate> onChange = new List<EventDelegate>();
+	public bool keepValue = true;
 	[SerializeField] string mValue;
 
 	public string value
@@ -79,6 +80,8 @@ public class UIPopupList : MonoBehaviour
 			current = this;
 			EventDelegate.Execute(onChange);
 			current = last;
+			if (!keepValue)
+				mValue = null;
 		}
 	}
 

@@ -1,5 +1,7 @@
 // Stand-in for the NOAH ad/offer SDK (NoahUnity): a service that is up. Every call answers its callback at
 // once with a Hashtable holding "result" (the ResultState as int); Commit also returns its "action_id".
+// Connecting keeps it connected; the banner and the offer wall print what they were asked.
+using System;
 using System.Collections;
 using UnityEngine;
 
@@ -13,6 +15,7 @@ namespace NoahUnity
 		public enum Orientation { LANDSCAPE, PORTRAIT }
 
 		public static Noah Instance { get; } = new Noah();
+		bool connected;
 
 		public static ResultState ConvertResultState(int code)
 		{
@@ -33,11 +36,12 @@ namespace NoahUnity
 
 		public bool IsConnecting()
 		{
-			return false;
+			return connected;
 		}
 
 		public void Connect(string consumerKey, string secretKey, NoahPlugin.ConnectCallback callback)
 		{
+			connected = true;
 			callback?.Invoke(Result(ResultState.CONNECTED));
 		}
 
@@ -66,6 +70,7 @@ namespace NoahUnity
 
 		public void ShowBannerView(BannerSize size, float x, float y, NoahPlugin.ShowBannerViewCallback callback)
 		{
+			Console.WriteLine("Noah: banner " + size);
 			callback?.Invoke(Result(ResultState.SHOW_BANNER));
 		}
 
@@ -86,6 +91,7 @@ namespace NoahUnity
 
 		public void OfferGlobalOrientation(string guid, NoahPlugin.OfferCallback callback)
 		{
+			Console.WriteLine("Noah: offer wall for " + guid);
 			callback?.Invoke(Result(ResultState.SHOW_OFFER));
 		}
 	}
