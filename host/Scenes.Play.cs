@@ -243,6 +243,7 @@ namespace Host
 			Boss3AttackController attack = SceneLoader.Child(boss, "Attack", true, typeof(Boss3AttackController)).GetComponent<Boss3AttackController>();
 			attack.Boss3Head = SceneLoader.Child(boss, "Head", true, typeof(SpriteRenderer));
 			attack.BigBombIndicate = SceneLoader.Child(boss, "BigBombIndicate", true, typeof(SpriteRenderer));
+			attack.lightObjList.Add(SceneLoader.Child(boss, "Light", false));
 			Pool((int)FastPoolID.Big_Bomb_3, Hazard("BigBomb", 10));
 			Pool((int)FastPoolID.Laser, Hazard("BossLaser", 10));
 		}
@@ -269,8 +270,9 @@ namespace Host
 		/// </summary>
 		static GameObject Hazard(string name, float damage)
 		{
-			GameObject go = Kinematic(Trigger(Prefab(name, typeof(Damage)), 0.4f, 0.4f));
+			GameObject go = Kinematic(Trigger(Prefab(name, typeof(Damage), typeof(Projectile)), 0.4f, 0.4f));
 			go.GetComponent<Damage>().value = damage;
+			go.GetComponent<Projectile>().speed = 0;
 			return go;
 		}
 
@@ -313,7 +315,7 @@ namespace Host
 		/// </summary>
 		static GameObject Shooting()
 		{
-			GameObject enemy = Obstacle(Trigger(Prefab("Enemy", typeof(SpriteRenderer), typeof(Health), typeof(Damage), typeof(Enemy), typeof(LuaDropper), typeof(HealthEvents)), 0.6f, 0.6f), ShootingEnemy);
+			GameObject enemy = Obstacle(Trigger(Prefab("Enemy", typeof(SpriteRenderer), typeof(Health), typeof(Damage), typeof(Enemy), typeof(LuaDropper), typeof(HealthEvents)), 0.6f, 4), ShootingEnemy);
 			enemy.tag = "Enemy";
 			enemy.GetComponent<Health>().maxHealth = enemy.GetComponent<Health>().currentHealth = 10;
 			enemy.GetComponent<Enemy>().isBulletType = true;

@@ -110,6 +110,10 @@ namespace Host
 			m.GameplaySoundSource = Source(go, "Gameplay");
 			m.listBackgroundSnd = Clips("Area1", "Area2", "Area3", "Area4", "Area5", "Area6", "Area7", "BOSS", "NormalEnd", "BadEnd", "HappyEnd");
 			m.listEffectSnd = Clips("SE_All", "Button", "Hit", "Flap", "PiercingLaser", "Destructible", "jingle_positive");
+			m.listSpeechSnd = Clips(Enumerable.Range(0, 56).Select(i => "Voice" + i).ToArray());
+			// The stage sounds the enemies play, and every sound a story row names.
+			m.listGameplaySnd = Clips(Enumerable.Range(0, 36).Select(i => "SE_ENEMY_" + i.ToString("000"))
+				.Concat(Google2u.Scenario.Instance.Rows.Select(r => r._SE_Number)).Where(n => n != "").Distinct().ToArray());
 			SceneLoader.Fill(m, go.transform, 0);
 			return go;
 		}

@@ -160,24 +160,12 @@ public class LeaderboardUIState : AnimatedPanel
 	}
 
 	/// <summary>
-	/// As ScoreAttackResultUIState.LoadScoreAttackIE, and STAGE_START is sent the stamina cost.
+	/// ScoreAttackResultUIState.LoadScoreAttackIE, with STAGE_START sent the stamina cost.
 	/// </summary>
 	private IEnumerator LoadScoreAttack()
 	{
-		BusyPanel.Block();
-		Game._isPause = true;
-
-		LevelLoader.Load("ScoreAttack");
-		while (LevelLoader.IsLoading)
-			yield return null;
-		BusyPanel.Unblock();
-
-		IntermissionUIState._before = true;
-		PlayerController.isScoreAttack = true;
-		IntermissionUIState._area = "Score Attack";
-		IntermissionUIState._stage = "Score Attack";
 		IntermissionUIState._stamina = StaminaCost;
-		GameGui.instance.PushPanel("StageUIState");
+		yield return StartCoroutine(((ScoreAttackResultUIState)GameGui.instance.GetPanel("ScoreAttackResultUIState")).LoadScoreAttackIE());
 
 		// Turned on by the result panel's try-again without being shown.
 		if (!IsShowing)

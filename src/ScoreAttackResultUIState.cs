@@ -50,6 +50,7 @@ public class ScoreAttackResultUIState : AnimatedPanel {
         if (GSConnectionTests.instance.isNet) {
             new GameSparks.Api.Requests.GetLeaderboardEntriesRequest().SetLeaderboards(leaderboards)
                .Send((response) => {
+                   BusyPanel.Unblock();
                    if (!response.HasErrors) {
                        string jsonData = response.BaseData.GetObject("SCORE_ATTACK").JSON;
                        var N = Json.Deserialize(jsonData) as IDictionary<string, object>;
@@ -243,7 +244,7 @@ public class ScoreAttackResultUIState : AnimatedPanel {
 
 
     }
-    IEnumerator LoadScoreAttackIE() {
+    public IEnumerator LoadScoreAttackIE() {
         // Input is blocked and the game paused while the scene loads. The stage labels and flags
         // are set only after loading ends.
         BusyPanel.Block();

@@ -88,7 +88,8 @@ namespace Game.Tests
 			if (initial == null)
 			{
 				initial = new Dictionary<FieldInfo, object>();
-				foreach (Type t in typeof(TitleUIState).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+				// The ad and billing stand-ins keep the game's handlers and the test's purchases in statics too.
+				foreach (Type t in typeof(TitleUIState).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters).Append(typeof(AdColony.Ads)).Append(typeof(Prime31.IAP)))
 				{
 					RuntimeHelpers.RunClassConstructor(t.TypeHandle);
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

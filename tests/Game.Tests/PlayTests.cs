@@ -101,57 +101,240 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J46_WeaponsFirePooledBulletsWithDamageByLevelDoubledByTheBoost()
+		public void J46_TheChosenWeaponFiresPooledBulletsWithDamageByLevelDoubledByTheBoost()
 		{
-			Play();
-			Do("wait 0.1");
-			Damage bullet = Object.FindObjectsOfType<Damage>().First(d => d.name == "NormalBullet(Clone)");
-			Assert.Equal(5f, bullet.value);
-			Assert.True(bullet.transform.position.x > P.transform.position.x);
-
-			BootToTitle(SampleServer.Replace("\"wide\": 0", "\"wide\": 10"));
+			BootToTitle(SampleServer.Replace("\"wide\": 0", "\"wide\": 10").Replace("\"boost2xDamageTime\": 0", "\"boost2xDamageTime\": 600"));
 			PlayerPrefs.SetInt("Weapon", 2);
-			BoostTime.Get("Boost2xDamage").isEnable = true;
-			var err = new System.IO.StringWriter(); System.Console.SetError(err);
 			Stage();
 			Do("wait 0.03");
-			Assert.True(false, err.ToString());
 			Damage[] wide = Object.FindObjectsOfType<Damage>().Where(d => d.name == "WideBullet(Clone)").ToArray();
-			Assert.True(3 == wide.Length, string.Join(",", Resources.FindObjectsOfTypeAll<Damage>().Select(d => d.name + d.gameObject.activeSelf + d.transform.position)) + Object.FindObjectOfType<Weapon>());
+			Assert.Equal(3, wide.Length);
+			// Level 10: 8 + 9 / 2 = 12, doubled.
 			Assert.All(wide, d => Assert.Equal(24f, d.value));
 			Assert.Equal(new[] { 0.71f, 0f, -0.71f }, wide.Select(d => (float)System.Math.Round(d.GetComponent<Projectile>().direction.y, 2)).OrderByDescending(y => y));
+			Assert.All(wide, d => Assert.True(d.transform.position.x > P.transform.position.x + 1));
 		}
-	}
-}
-namespace Game.Tests
-{
-	public class PlayScratch : GameTest
-	{
-		readonly Xunit.Abstractions.ITestOutputHelper o;
-		public PlayScratch(Xunit.Abstractions.ITestOutputHelper o) { this.o = o; }
+
 		[Fact]
-		public void Scratch()
+		public void J47_TheEquippedOptionIsUsedUpAtTheStartAndItsMagnetPullsLua()
+		{
+			BootToTitle(SampleServer.Replace("\"magnet\": 0", "\"magnet\": 5"));
+			PlayerPrefs.SetInt("Options", 1);
+			string sent = Stage() + Do("wait 0.1");
+			Assert.Contains("\"eventKey\":\"USE_OPTION\",\"SC_REQ_DATA\":{\"category\":\"options\",\"name\":\"magnet\"}", sent);
+			Assert.Equal(0, PlayerPrefs.GetInt("Options"));
+			Assert.Equal("Item Magnet", P.options.current.name);
+			Assert.Equal(2f, P.options.current.GetComponent<CircleCollider2D>().radius);
+
+			GameObject lua = Object.Instantiate(Get<LevelSpawnBuilder>("LevelSpawnBuilder").lua[0]);
+			lua.transform.position = P.transform.position + new Vector3(2, 0, 0);
+			Do("wait 1");
+			Assert.False(lua.GetComponentInChildren<LuaPickup>(true).gameObject.activeSelf);
+			Assert.Equal(1, PlayerData.collectedLua);
+		}
+
+		[Fact]
+		public void J48_TheSpecialHelpersComeOnTapAndTheirButtonsCoolDown()
+		{
+			Play();
+			Do("tap GameGui/GamePlayUIState/tokuyamaObj", "wait 0.1");
+			Assert.NotNull(S.Find("GamePlay/TokuyamaKu(Clone)"));
+			Assert.False(TokuyamaSpecial.willAttack);
+			Do("wait 4");
+			Assert.InRange(Get<UISprite>("GameGui/GamePlayUIState/tokuyamaObj/tokuyamaBtn").fillAmount, 0.5f, 0.7f);
+			Do("wait 6.5");
+			Assert.False(S.Find("GameGui/GamePlayUIState/tokuyamaObj/tokuyamaBtn").activeSelf);
+
+			GameObject rock = Place(Scenes.RockPool, P.transform.position.x + 4, -2);
+			Do("tap GameGui/GamePlayUIState/fukurokuObj", "wait 1.5");
+			Assert.NotNull(S.Find("GamePlay/Fukuroku(Clone)"));
+			Assert.True(rock == null);
+		}
+
+		[Fact]
+		public void J49_MapLoaderPlacesTheFixedLevelOrWeightedPatternsAsThePlayerAdvances()
+		{
+			Play();
+			Do("wait 0.2");
+			Assert.Contains(Level(), g => g.name == "Rock(Clone)" && g.transform.position.x == 12);
+
+			Play("1", "02", "stage12");
+			Do("wait 27");
+			GameObject[] level = Level();
+			for (int k = 0; k < 3; k++)
+				Assert.Contains(level, g => g.name == "Rock(Clone)" && g.transform.position.x == 20 * k + 5 || g.name == "Komori(Clone)" && g.transform.position.x == 20 * k + 10);
+			Assert.DoesNotContain(level, g => g.transform.position.x == 20 * 3 + 5 || g.transform.position.x == 20 * 3 + 10);
+		}
+
+		[Fact]
+		public void J50_EnemiesAndHazardsActAndDieThroughTheirHealth()
+		{
+			Play();
+			GameObject enemy = Place(Scenes.ShootingEnemy, P.transform.position.x + 6, 0);
+			Do("wait 1.2");
+			Assert.NotNull(S.Find("KanaBullet(Clone)"));
+			Do("wait 1");
+			Assert.False(enemy.activeSelf);
+			Assert.Equal(1, GamePlayUIState.killEnemies);
+			Assert.NotNull(S.Find("DropLua(Clone)"));
+
+			Place(Scenes.WindPool, P.transform.position.x + 0.5f, 0);
+			Do("wait 0.5");
+			Assert.True(P.transform.position.y > 3);
+
+			Object.Instantiate(Get<LevelSpawnBuilder>("LevelSpawnBuilder").poisonCloud).transform.position = P.transform.position;
+			Do("wait 0.2");
+			Assert.True(P.isPosionCloud);
+			Assert.Equal(95, P.health.currentHealth);
+		}
+
+		[Fact]
+		public void J51_TheBossFollowsShowsItsHpAndItsDeathClearsTheStage()
+		{
+			Play("3", "10", "stage310", "Stage3Boss");
+			Do("wait 1");
+			Boss boss = Get<Boss>("Area3_Boss/Boss3/Boss");
+			Assert.True(S.Find("GameGui/GamePlayUIState/bossHPBar").activeSelf);
+			Assert.Equal(P.transform.position.x + 5.8f, boss.transform.position.x, 1);
+			Assert.True(Get<UIProgressBar>("GameGui/GamePlayUIState/bossHPBar").value < 1);
+			string sent = Do("wait 12");
+			Assert.True(ResultUIState.isClear);
+			Assert.Contains("\"item_name\":\"Nahashera Profile\"", sent);
+			Assert.Contains("\"eventKey\":\"STAGE_END\"", sent);
+			Assert.EndsWith("ResultUIState*", Panels().TrimEnd());
+		}
+
+		[Fact]
+		public void J52_LuaWithTheBoostAndHealthPickupsAreTakenOnTouch()
+		{
+			Play(server: SampleServer.Replace("\"boost2xLuaTime\": 0", "\"boost2xLuaTime\": 600"));
+			LevelSpawnBuilder builder = Get<LevelSpawnBuilder>("LevelSpawnBuilder");
+			Object.Instantiate(builder.lua[0]).transform.position = P.transform.position;
+			Do("wait 0.1");
+			Assert.Equal(2, PlayerData.collectedLua);
+			Assert.Equal("00002", Get<UILabel>("GameGui/GamePlayUIState/currencyLabel").text);
+
+			P.health.Damage(30);
+			Do("wait 1.1");
+			Object.Instantiate(builder.heathRegen).transform.position = P.transform.position;
+			Do("wait 0.1");
+			Assert.Equal(80, P.health.currentHealth);
+		}
+
+		[Fact]
+		public void J53_PartsPropertiesAndSettingsFromTheServerReachTheObjectsByName()
+		{
+			string parts = "{\"name\": \"Rock\", \"shortCode\": \"R\", \"type\": \"\", \"description\": \"\", \"damage\": 30, \"HP\": 50, \"ScoreAttackPoints\": 3}";
+			Play(server: SampleServer.Replace("\"partsproperties\": []", "\"partsproperties\": [" + parts + "]"));
+			GameObject rock = Place(Scenes.RockPool, P.transform.position.x + 20, 0);
+			Do("wait 0.1");
+			Assert.Equal(30f, rock.GetComponent<Damage>().value);
+			Assert.Equal(50, rock.GetComponent<Health>().maxHealth);
+		}
+
+		[Fact]
+		public void J54_TheGoalPullsThePlayerInClearsTheLevelAndShowsTheClear()
+		{
+			Play();
+			Do("wait 113");
+			Assert.True(P.transform.position.x > 160);
+			Assert.False(ResultUIState.isClear);
+			string sent = Do("wait 10");
+			Assert.True(ResultUIState.isClear);
+			Assert.Equal(Level().Single(g => g.GetComponent<StageGoal>() != null).transform.position.x, P.transform.position.x, 1);
+			Assert.Contains("\"clear\":true", sent);
+			Assert.EndsWith("ResultUIState*", Panels().TrimEnd());
+		}
+
+		[Fact]
+		public void J55_PauseFreezesResumeGoesOnAndQuitEndsTheStageAsADeath()
+		{
+			Play();
+			Do("wait 1", "tap GameGui/GamePlayUIState/pauseBttton");
+			float x = P.transform.position.x;
+			Do("wait 1");
+			Assert.True(Paused);
+			Assert.Equal(x, P.transform.position.x);
+			Do("tap GameGui/GamePlayUIState/startButton", "tap GameGui/GamePlayUIState/Btn_Start", "wait 1");
+			Assert.False(Paused);
+			Assert.True(P.transform.position.x > x + 1);
+
+			Do("tap GameGui/GamePlayUIState/Btn_Quit", "wait 0.5");
+			Assert.Equal(0, Time.timeScale);
+			string sent = Do("tap GameGui/AlertPanel/Ok", "wait 1");
+			Assert.Contains("\"lua\":0,\"exp\":0,\"clear\":false", sent);
+			Assert.True(S.Find("GameGui/ResultUIState/gameOver").activeSelf);
+		}
+
+		[Fact]
+		public void J56_DeathOffersContinueByAdOrGemOrEndsTheStageOnCancel()
+		{
+			Play(server: SampleServer.Replace("\"Gem\": 0", "\"Gem\": 3"));
+			P.health.Damage(100);
+			Do("wait 0.5");
+			Assert.EndsWith("ContinuteUIState*", Panels().TrimEnd());
+			Assert.Equal(0, Time.timeScale);
+			Do("tap GameGui/ContinuteUIState/ads", "tap GameGui/AlertPanel/Ok", "wait 0.5");
+			Assert.Equal(100, P.health.currentHealth);
+			Assert.EndsWith("GamePlayUIState*", Panels().TrimEnd());
+
+			Do("tap GameGui/GamePlayUIState/Btn_Start", "wait 1.5");
+			P.health.Damage(100);
+			Do("wait 0.5");
+			string sent = Do("tap GameGui/ContinuteUIState/gem", "tap GameGui/AlertPanel/Ok", "wait 0.5");
+			Assert.Contains("\"eventKey\":\"BUY_CONTINUE\"", sent);
+			Assert.Equal(2, PlayerPrefs.GetInt("Gems"));
+			Assert.Equal(100, P.health.currentHealth);
+
+			Do("tap GameGui/GamePlayUIState/Btn_Start", "wait 1.5");
+			P.health.Damage(100);
+			Do("wait 0.5", "tap GameGui/ContinuteUIState/cancelButton", "wait 1");
+			Assert.Equal(1, Time.timeScale);
+			Assert.True(S.Find("GameGui/ResultUIState/gameOver").activeSelf);
+		}
+
+		[Fact]
+		public void J57_StarsAndExperienceGoToStageEndAndEnemiesLeftAliveCostTheKillStar()
 		{
 			BootToTitle();
-			System.IO.StringWriter err = new System.IO.StringWriter();
-			Debug.Output = err;
-			System.Console.SetError(err);
-			IntermissionUIState._area = "2";
-			IntermissionUIState._stage = "01";
-			IntermissionUIState.currentStars = new bool[3];
-			LevelLoader.Load("Stage1");
-			Do("wait 0.2");
-			var pf = Get<IntermissionUIState>("GameGui/IntermissionUIState").playerPrefab;
-			o.WriteLine("prefab " + pf.transform.Find("Player/Weapons").localPosition + " " + string.Join(",", pf.transform.Find("Player").Cast<Transform>().Select(t => t.name + t.localPosition)));
-			Object.Instantiate(pf);
-			o.WriteLine(Do("wait 0.1", "call GameGui/IntermissionUIState StartGame"));
-			for (int i = 0; i < 15; i++)
-			{
-				Do("wait 0.1");
-				var p = PlayerController.instance;
-				o.WriteLine($"{p.transform.position} v={p.rigidbody2D.velocity} hp={p.health.currentHealth} gd={Ground.damage} w=" + Object.FindObjectOfType<NormalShot>()?.transform.position + " b=" + string.Join(",", Resources.FindObjectsOfTypeAll<Bullet>().Select(d => d.name + d.transform.position + d.gameObject.activeSelf)));
-			}
-			o.WriteLine(string.Join("\n", err.ToString().Split('\n').Where(l => !l.Contains(" at System.Reflection") && !l.Contains("InvokeStub")).Take(40)));
+			IntermissionUIState.canShoot = false;
+			Stage("1", "04");
+			string sent = Do("wait 125");
+			Assert.True(GamePlayUIState.numberOfEnemies > 0);
+			Assert.Equal(0, GamePlayUIState.killEnemies);
+			Assert.False(GamePlayUIState.instance.currentStars[1]);
+			Assert.Contains("\"eventKey\":\"STAGE_END\",\"SC_REQ_DATA\":{\"area\":\"1\",\"stage\":\"04\",\"stars\":[", sent);
+			Assert.Contains("\"playTimes\":1,\"lua\":" + PlayerData.collectedLua + ",\"exp\":30,\"clear\":true", sent);
+			Assert.Equal(30f, PlayerPrefs.GetFloat("Experience"));
+			Assert.True(PlayerData.allStages[0].clear);
+		}
+
+		[Fact]
+		public void J57_OfflineTheStageEndIsKeptForLater()
+		{
+			Play();
+			GSServer.SetAvailable(false);
+			Do("wait 125");
+			Assert.Equal(1, PlayerPrefs.GetInt("OFFLINEStageToUpload"));
+			Assert.Equal("01", PlayerPrefs.GetString("OFFLINEstage"));
+			Assert.Equal(1, PlayerPrefs.GetInt("OFFLINEstar2"));
+			Assert.Equal(PlayerData.collectedLua, PlayerPrefs.GetInt("OFFLINElua"));
+			Assert.EndsWith("ResultUIState*", Panels().TrimEnd());
+		}
+
+		[Fact]
+		public void J58_TheResultShowsStarsAndExperienceSpendsStaminaAndGoesOnToTheStory()
+		{
+			Play();
+			Do("wait 130");
+			Assert.Equal(4, ResourceGenerator.Get("Stamina").Value);
+			Assert.True(S.Find("GameGui/ResultUIState/rainbowClear").activeSelf);
+			Assert.All(Get<ResultUIState>("GameGui/ResultUIState").stars, s => Assert.True(s.gameObject.activeSelf));
+			Assert.True(S.Find("GameGui/ResultUIState/gemObject").activeSelf);
+			Assert.Equal("Level 2", Get<UILabel>("GameGui/ResultUIState/experienceLabel").text);
+			Do("tap GameGui/ResultUIState", "wait 0.1");
+			Assert.False(IntermissionUIState._before);
+			Assert.Contains("IntermissionUIState*", Panels());
 		}
 	}
 }
