@@ -27,7 +27,7 @@ namespace Host
 		// Pool ids of the stage scenes (the code's literals, the FastPoolID enum, and the prefabs' own fields).
 		public const int RegenVfx = 1, HitVfx = 2, DestructVfx = 3, WideBullet = 4, NormalBullet = 5, MissileHit = 6, BulletHit = 7,
 			ShootingEnemy = 8, Laser = 9, Bomb = 10, Missile = 11, RockPool = 12, FlyingEnemy = 13, LuaPool = 14, FukurokuBomb = 15,
-			WindPool = 16, SpawnerPool = 17, TokuyamaPool = 36, EnemyShot = 40, FukurokuPool = 2256;
+			WindPool = 16, SpawnerPool = 17, TokuyamaPool = 36, EnemyShot = 40, FukurokuPool = 2256, BossLayer = 19;
 
 		static partial void AddStageScenes(Dictionary<string, Action<SceneLoader>> all)
 		{
@@ -114,7 +114,26 @@ namespace Host
 			GameObject rotating = State(o, "Rotating Shield", typeof(RotatingShield));
 			Trigger(Make(rotating, "Blade", typeof(BoxCollider2D), typeof(RotatingShieldDamage)), 0.5f, 0.5f).transform.localPosition = new Vector3(1, 0, 0);
 			State(o, "Health Regen", typeof(HealthRegen)).GetComponent<HealthRegen>().player = pc;
+			foreach (Transform t in p.GetComponentsInChildren<Transform>(true))
+				t.gameObject.layer = Layer("Player");
 			return Filled(root);
+		}
+
+		static int Layer(string name)
+		{
+			return LayerMask.NameToLayer(name);
+		}
+
+		/// <summary>
+		/// The project's layer collision matrix: bullets pass their own side and the pickups.
+		/// </summary>
+		static void Layers()
+		{
+			string[][] apart = { new[] { "Player", "PlayerBullet" }, new[] { "PlayerBullet", "PlayerBullet" }, new[] { "PlayerBullet", "Pickup" },
+				new[] { "Enemy", "EnemyBullet" }, new[] { "EnemyBullet", "EnemyBullet" }, new[] { "EnemyBullet", "Obstacle" }, new[] { "EnemyBullet", "Pickup" } };
+			foreach (string[] pair in apart)
+				Physics2D.IgnoreLayerCollision(Layer(pair[0]), Layer(pair[1]));
+			Physics2D.IgnoreLayerCollision(BossLayer, Layer("EnemyBullet"));
 		}
 
 		static GameObject Make(GameObject parent, string name, params Type[] types)
@@ -166,6 +185,12 @@ namespace Host
 			return go;
 		}
 
+		static GameObject OnLayer(GameObject go, string layer)
+		{
+			go.layer = Layer(layer);
+			return go;
+		}
+
 		static GameObject Pool(int id, GameObject prefab)
 		{
 			FastPoolManager.CreatePool(id, Filled(prefab));
@@ -191,7 +216,7 @@ namespace Host
 			Pool(EnemyShot, Hazard("KanaBullet", 10)).GetComponent<Rigidbody2D>().isKinematic = false;
 			Pool(WindPool, Obstacle(Prefab("Wind", typeof(SpriteRenderer), typeof(ParticleSystem), typeof(WindObtacle)), WindPool)).GetComponent<ParticleSystem>().Stop();
 			GameObject spawner = Pool(SpawnerPool, Obstacle(Prefab("Spawner", typeof(SpriteRenderer), typeof(EnemySpawnObstacle)), SpawnerPool));
-			spawner.GetComponent<EnemySpawnObstacle>().enemies = new[] { Trigger(Make(spawner, "Bat", typeof(Health), typeof(Damage)), 0.6f, 0.6f).transform };
+			spawner.GetComponent<EnemySpawnObstacle>().enemies = new[] { OnLayer(Trigger(Make(spawner, "Bat", typeof(Health), typeof(Damage)), 0.6f, 0.6f), "Enemy").transform };
 		}
 
 		/// <summary>
@@ -199,6 +224,7 @@ namespace Host
 		/// </summary>
 		static GameObject StageBase(SceneLoader s)
 		{
+			Layers();
 			GameObject cam = s.Root("Main Camera", typeof(Camera), typeof(CameraFollower));
 			cam.tag = "MainCamera";
 			cam.transform.position = new Vector3(-5, 1, -10);
@@ -213,17 +239,17 @@ namespace Host
 				Pool(id, Vfx(id));
 			Pool(NormalBullet, Bullet("NormalBullet", NormalBullet));
 			Pool(WideBullet, Bullet("WideBullet", WideBullet));
-			GameObject laser = Pool(Laser, Kinematic(Trigger(Prefab("PiercingLaser", typeof(ParticleSystem), typeof(Projectile), typeof(Damage), typeof(AutoDespawn)), 1, 0.3f)));
+			GameObject laser = Pool(Laser, OnLayer(Kinematic(Trigger(Prefab("PiercingLaser", typeof(ParticleSystem), typeof(Projectile), typeof(Damage), typeof(AutoDespawn)), 1, 0.3f)), "PlayerBullet"));
 			laser.GetComponent<ParticleSystem>().loop = false;
 			laser.GetComponent<ParticleSystem>().startLifetime = 1;
 			laser.GetComponent<AutoDespawn>().FastPoolID = Laser;
-			GameObject bomb = Pool(Bomb, Trigger(Prefab("Bomb", typeof(Rigidbody2D), typeof(RadiusDamage), typeof(Bullet)), 0.3f, 0.3f));
-			bomb.GetComponent<RadiusDamage>().layers.value = -1;
+			GameObject bomb = Pool(Bomb, OnLayer(Trigger(Prefab("Bomb", typeof(Rigidbody2D), typeof(RadiusDamage), typeof(Bullet)), 0.3f, 0.3f), "PlayerBullet"));
+			bomb.GetComponent<RadiusDamage>().layers.value = ~(1 << Layer("Player"));
 			bomb.GetComponent<Bullet>().sourcePrefabPoolID = Bomb;
 			bomb.GetComponent<Bullet>().hitVfxPrefabPoolID = BulletHit;
-			Pool(Missile, Kinematic(Trigger(Prefab("Missile", typeof(Projectile), typeof(MissilesCenter)), 0.3f, 0.3f))).GetComponent<Projectile>().speed = 8;
-			Pool(TokuyamaPool, Kinematic(Trigger(Prefab("TokuyamaKu", typeof(Damage), typeof(Tokuyama)), 1, 1)));
-			Pool(FukurokuPool, Kinematic(Trigger(Prefab("Fukuroku", typeof(Fukuroku), typeof(Projectile)), 1, 1))).GetComponent<Projectile>().speed = 10;
+			Pool(Missile, OnLayer(Kinematic(Trigger(Prefab("Missile", typeof(Projectile), typeof(MissilesCenter)), 0.3f, 0.3f)), "PlayerBullet")).GetComponent<Projectile>().speed = 8;
+			Pool(TokuyamaPool, OnLayer(Kinematic(Trigger(Prefab("TokuyamaKu", typeof(Damage), typeof(Tokuyama)), 1, 1)), "PlayerBullet"));
+			Pool(FukurokuPool, OnLayer(Kinematic(Trigger(Prefab("Fukuroku", typeof(Fukuroku), typeof(Projectile)), 1, 1)), "PlayerBullet")).GetComponent<Projectile>().speed = 10;
 			return level;
 		}
 
@@ -235,7 +261,7 @@ namespace Host
 			StageBase(s);
 			GameObject boss = SceneLoader.Child(SceneLoader.Child(s.Root("Area3_Boss"), "Boss3", true), "Boss", true,
 				typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Health), typeof(Boss), typeof(HealthEvents));
-			Trigger(boss, 2, 3, 1).layer = 19;
+			Trigger(boss, 2, 3, 1).layer = BossLayer;
 			boss.GetComponent<Health>().maxHealth = boss.GetComponent<Health>().currentHealth = 30;
 			boss.GetComponent<HealthEvents>().damaged = "OnDame";
 			boss.GetComponent<HealthEvents>().death = "OnDead";
@@ -259,7 +285,7 @@ namespace Host
 
 		static GameObject Bullet(string name, int id)
 		{
-			GameObject bullet = Kinematic(Trigger(Prefab(name, typeof(Bullet), typeof(Projectile), typeof(Damage)), 0.3f, 0.3f));
+			GameObject bullet = OnLayer(Kinematic(Trigger(Prefab(name, typeof(Bullet), typeof(Projectile), typeof(Damage)), 0.3f, 0.3f)), "PlayerBullet");
 			bullet.GetComponent<Bullet>().sourcePrefabPoolID = id;
 			bullet.GetComponent<Bullet>().hitVfxPrefabPoolID = BulletHit;
 			return bullet;
@@ -270,7 +296,7 @@ namespace Host
 		/// </summary>
 		static GameObject Hazard(string name, float damage)
 		{
-			GameObject go = Kinematic(Trigger(Prefab(name, typeof(Damage), typeof(Projectile)), 0.4f, 0.4f));
+			GameObject go = OnLayer(Kinematic(Trigger(Prefab(name, typeof(Damage), typeof(Projectile)), 0.4f, 0.4f)), "EnemyBullet");
 			go.GetComponent<Damage>().value = damage;
 			go.GetComponent<Projectile>().speed = 0;
 			return go;
@@ -303,7 +329,7 @@ namespace Host
 		{
 			GameObject komori = Obstacle(Prefab("Komori", typeof(SpriteRenderer), typeof(Komori), typeof(AllEnemiesBlinkingoHit)), FlyingEnemy);
 			GameObject body = Trigger(Make(komori, "target", typeof(Health), typeof(Damage)), 0.6f, 0.6f);
-			body.tag = "Enemy";
+			OnLayer(body, "Enemy").tag = "Enemy";
 			body.GetComponent<Health>().maxHealth = body.GetComponent<Health>().currentHealth = 5;
 			body.GetComponent<Damage>().value = 10;
 			komori.GetComponent<Komori>().target = body;
@@ -316,7 +342,7 @@ namespace Host
 		static GameObject Shooting()
 		{
 			GameObject enemy = Obstacle(Trigger(Prefab("Enemy", typeof(SpriteRenderer), typeof(Health), typeof(Damage), typeof(Enemy), typeof(LuaDropper), typeof(HealthEvents)), 0.6f, 4), ShootingEnemy);
-			enemy.tag = "Enemy";
+			OnLayer(enemy, "Enemy").tag = "Enemy";
 			enemy.GetComponent<Health>().maxHealth = enemy.GetComponent<Health>().currentHealth = 10;
 			enemy.GetComponent<Enemy>().isBulletType = true;
 			enemy.GetComponent<Enemy>().bulletID = EnemyShot;
@@ -334,7 +360,7 @@ namespace Host
 		static GameObject Pickup(string name, Type type)
 		{
 			GameObject root = Engine.NewPrefab(name);
-			Trigger(Make(root, "Item", typeof(SpriteRenderer), type), 0.5f, 0.5f);
+			OnLayer(Trigger(Make(root, "Item", typeof(SpriteRenderer), type), 0.5f, 0.5f), "Pickup");
 			return Filled(root);
 		}
 	}

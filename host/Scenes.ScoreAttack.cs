@@ -45,12 +45,16 @@ namespace Host
 			GameObject level = StageBase(s);
 			MapLoader map = Resources.FindObjectsOfTypeAll<MapLoader>().First(m => m.target == level);
 			map.IsScoreAttack = true;
+			map.raiseTheDifficulty = true;
 			for (int i = 1; i <= 5; i++)
 				SceneLoader.Set(map, "levelFileD" + i, Resources.Load<TextAsset>("Levels/D" + i));
 			Pool(RockPool, Rock());
-			Pool(FlyingEnemy, Flying());
+			Pool(ShootingEnemy, Shooting());
+			Pool(EnemyShot, Hazard("KanaBullet", 10)).GetComponent<Rigidbody2D>().isKinematic = false;
 			ScoreAttack attack = s.Root("ScoreAttack", typeof(ScoreAttack), typeof(ScoreAttackLog)).GetComponent<ScoreAttack>();
 			attack.target = attack.obstacles = level;
+			attack.lua = new[] { Pickup("Lua", typeof(LuaPickup)) };
+			attack.heathRegen = Pickup("HealthPickup", typeof(HealthRestorePickups));
 			GameObject bg = s.Root("BGObjects", typeof(ScrollingBackground));
 			attack.backgrounds = Enumerable.Range(0, 16).Select(i => SceneLoader.Child(bg, "Background" + i, i == 1)).ToArray();
 			s.Root("ChangeAlpha", typeof(ChangeAlpha)).GetComponent<ChangeAlpha>().sprite = SceneLoader.Child(bg, "Fade", true, typeof(UISprite));

@@ -119,6 +119,7 @@ namespace UnityEngine
 			Resources.prefabs.Clear();
 			Time.Reset();
 			Input.Reset();
+			Random.Reset();
 		}
 
 		public static void SetDataPath(string dir)

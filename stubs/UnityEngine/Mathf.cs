@@ -53,7 +53,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random rng = new System.Random(0);
+		static System.Random rng = new System.Random(0);
+
+		internal static void Reset() { rng = new System.Random(0); }
 
 		public static float value { get { return rng.Next(16777217) / 16777216f; } }
 

@@ -72,6 +72,17 @@ namespace UnityEngine
 	{
 		const float Gravity = 9.81f;
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+		static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+		// The project's layer collision matrix: pairs of layers that never touch.
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			foreach (var pair in new[] { (layer1, layer2), (layer2, layer1) })
+				if (ignore)
+					ignored.Add(pair);
+				else
+					ignored.Remove(pair);
+		}
 
 		// Called by Engine.Step after FixedUpdate with the scaled fixed step.
 		internal static void Simulate(float dt)
@@ -93,7 +104,7 @@ namespace UnityEngine
 				{
 					Collider2D a = all[i], c = all[j];
 					Rigidbody2D ra = a.Body, rc = c.Body;
-					if (a.gameObject == c.gameObject || ra == rc || !a.isActiveAndEnabled || !c.isActiveAndEnabled || !Overlap(a.Box, c.Box))
+					if (a.gameObject == c.gameObject || ra == rc || !a.isActiveAndEnabled || !c.isActiveAndEnabled || ignored.Contains((a.gameObject.layer, c.gameObject.layer)) || !Overlap(a.Box, c.Box))
 						continue;
 					bool first = !touching.Contains((a, c)) && !touching.Contains((c, a));
 					now.Add((a, c));

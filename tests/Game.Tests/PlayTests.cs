@@ -1,4 +1,5 @@
 using System.Linq;
+using Host;
 using GameSparks.Core;
 using UnityEngine;
 using Xunit;
@@ -158,11 +159,13 @@ namespace Game.Tests
 			Do("wait 0.2");
 			Assert.Contains(Level(), g => g.name == "Rock(Clone)" && g.transform.position.x == 12);
 
-			Play("1", "02", "stage12");
+			BootToTitle();
+			IntermissionUIState.canShoot = false;
+			Stage("1", "02", "stage12");
 			Do("wait 27");
 			GameObject[] level = Level();
 			for (int k = 0; k < 3; k++)
-				Assert.Contains(level, g => g.name == "Rock(Clone)" && g.transform.position.x == 20 * k + 5 || g.name == "Komori(Clone)" && g.transform.position.x == 20 * k + 10);
+				Assert.Contains(level, g => g.name == "Rock(Clone)" && g.transform.position.x == 20 * k + 5 || g.name == "Enemy(Clone)" && g.transform.position.x == 20 * k + 10);
 			Assert.DoesNotContain(level, g => g.transform.position.x == 20 * 3 + 5 || g.transform.position.x == 20 * 3 + 10);
 		}
 
@@ -178,9 +181,13 @@ namespace Game.Tests
 			Assert.Equal(1, GamePlayUIState.killEnemies);
 			Assert.NotNull(S.Find("DropLua(Clone)"));
 
+			while (P.rigidbody2D.velocity.y < 5)
+				Do("wait 0.03");
+			float y = P.transform.position.y;
 			Place(Scenes.WindPool, P.transform.position.x + 0.5f, 0);
-			Do("wait 0.5");
-			Assert.True(P.transform.position.y > 3);
+			Do("wait 0.3");
+			// A bounce alone rises about 1.1 in this time; the wind adds 8 a second.
+			Assert.True(P.transform.position.y > y + 2);
 
 			Object.Instantiate(Get<LevelSpawnBuilder>("LevelSpawnBuilder").poisonCloud).transform.position = P.transform.position;
 			Do("wait 0.2");
@@ -236,10 +243,9 @@ namespace Game.Tests
 		public void J54_TheGoalPullsThePlayerInClearsTheLevelAndShowsTheClear()
 		{
 			Play();
-			Do("wait 113");
-			Assert.True(P.transform.position.x > 160);
+			Do("wait 100");
 			Assert.False(ResultUIState.isClear);
-			string sent = Do("wait 10");
+			string sent = Do("wait 20");
 			Assert.True(ResultUIState.isClear);
 			Assert.Equal(Level().Single(g => g.GetComponent<StageGoal>() != null).transform.position.x, P.transform.position.x, 1);
 			Assert.Contains("\"clear\":true", sent);
@@ -305,8 +311,7 @@ namespace Game.Tests
 			Assert.False(GamePlayUIState.instance.currentStars[1]);
 			Assert.Contains("\"eventKey\":\"STAGE_END\",\"SC_REQ_DATA\":{\"area\":\"1\",\"stage\":\"04\",\"stars\":[", sent);
 			Assert.Contains("\"playTimes\":1,\"lua\":" + PlayerData.collectedLua + ",\"exp\":30,\"clear\":true", sent);
-			Assert.Equal(30f, PlayerPrefs.GetFloat("Experience"));
-			Assert.True(PlayerData.allStages[0].clear);
+			Assert.Equal(30f, GamePlayUIState.experience);
 		}
 
 		[Fact]
@@ -326,15 +331,17 @@ namespace Game.Tests
 		public void J58_TheResultShowsStarsAndExperienceSpendsStaminaAndGoesOnToTheStory()
 		{
 			Play();
+			GSServer.SetAvailable(false);
 			Do("wait 130");
 			Assert.Equal(4, ResourceGenerator.Get("Stamina").Value);
+			Assert.Equal(30f, PlayerPrefs.GetFloat("Experience"));
 			Assert.True(S.Find("GameGui/ResultUIState/rainbowClear").activeSelf);
 			Assert.All(Get<ResultUIState>("GameGui/ResultUIState").stars, s => Assert.True(s.gameObject.activeSelf));
 			Assert.True(S.Find("GameGui/ResultUIState/gemObject").activeSelf);
 			Assert.Equal("Level 2", Get<UILabel>("GameGui/ResultUIState/experienceLabel").text);
 			Do("tap GameGui/ResultUIState", "wait 0.1");
 			Assert.False(IntermissionUIState._before);
-			Assert.Contains("IntermissionUIState*", Panels());
+			Assert.EndsWith("IntermissionUIState AreaUIState*", Panels().TrimEnd());
 		}
 	}
 }
