@@ -1,7 +1,6 @@
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Loads a level scene additively under the UI, in place of the level scene it loaded before.
@@ -10,7 +9,7 @@ public class LevelLoader : MonoBehaviour
 {
 	private static LevelLoader runner;
 	private static int loads;
-	private static readonly List<GameObject> loaded = new List<GameObject>();
+	private static string current;
 
 	public static bool IsLoading
 	{
@@ -24,7 +23,7 @@ public class LevelLoader : MonoBehaviour
 			runner = new GameObject("LevelLoader").AddComponent<LevelLoader>();
 			DontDestroyOnLoad(runner.gameObject);
 			loads = 0;
-			loaded.Clear();
+			current = null;
 		}
 		loads++;
 		runner.StartCoroutine(LoadScene(scene));
@@ -36,20 +35,15 @@ public class LevelLoader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The roots that appear while the scene loads are taken as that scene's objects.
+	/// The level becomes the active scene, so what is made while it plays (the player) is unloaded with it.
 	/// </summary>
 	private static IEnumerator LoadScene(string scene)
 	{
-		foreach (GameObject root in loaded)
-		{
-			if (root != null)
-				Destroy(root);
-		}
-		loaded.Clear();
-
-		HashSet<GameObject> before = new HashSet<GameObject>(Engine.Roots());
-		yield return Application.LoadLevelAdditiveAsync(scene);
-		loaded.AddRange(Engine.Roots().Where(root => !before.Contains(root)));
+		if (current != null)
+			SceneManager.UnloadScene(current);
+		current = scene;
+		yield return SceneManager.LoadSceneAsync(scene, LoadSceneMode.Additive);
+		SceneManager.SetActiveScene(SceneManager.GetSceneByName(scene));
 		loads--;
 	}
 }

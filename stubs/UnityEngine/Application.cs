@@ -19,6 +19,5 @@ namespace UnityEngine
 		// Loads happen at the end of the frame (Engine.Step).
 		public static void LoadLevel(string name) { Engine.Ask(name, false); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.Ask(name, false); }
-		public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Engine.Ask(name, true); }
 	}
 }

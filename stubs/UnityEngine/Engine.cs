@@ -79,8 +79,9 @@ namespace UnityEngine
 		}
 
 		public static void LoadScene(string name) { Load(name, false); }
-		public static void LoadSceneAdditive(string name) { Load(name, true); }
 
+		// An object belongs to the scene that was active when it was made (a child, to its root's); an additive load
+		// builds into the new scene and leaves the active scene as it was.
 		static void Load(string name, bool additive)
 		{
 			if (!additive)
@@ -89,8 +90,26 @@ namespace UnityEngine
 						Object.DestroyImmediate(g);
 			if (!sceneIndex.ContainsKey(name))
 				sceneIndex[name] = sceneIndex.Count;
+			string active = LoadedScene;
 			LoadedScene = name;
 			SceneBuilder?.Invoke(name);
+			if (additive)
+				LoadedScene = active;
+		}
+
+		internal static void Unload(string name)
+		{
+			foreach (GameObject g in Roots())
+				if (!g.keep && g.scene == name)
+					Object.Destroy(g);
+		}
+
+		internal static bool SetActive(string name)
+		{
+			if (!sceneIndex.ContainsKey(name))
+				return false;
+			LoadedScene = name;
+			return true;
 		}
 
 		internal static AsyncOperation Ask(string scene, bool additive)

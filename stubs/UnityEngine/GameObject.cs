@@ -9,6 +9,7 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool self = true, prefab, keep;
+		internal readonly string scene = Engine.LoadedScene;
 
 		public GameObject() : this("New Game Object") { }
 

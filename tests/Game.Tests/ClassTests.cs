@@ -234,7 +234,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void LevelLoader_ASecondLoadReplacesTheFirstScenesObjects()
+		public void LevelLoader_ASecondLoadReplacesTheFirstLevelAndWhatItsPlayMade()
 		{
 			Engine.Reset();
 			Engine.SceneBuilder = name => new GameObject(name + "Ground");
@@ -243,10 +243,16 @@ namespace Game.Tests
 			Engine.Run(0.1f);
 			Assert.False(LevelLoader.IsLoading);
 			Assert.NotNull(GameObject.Find("Stage1Ground"));
+			Engine.LoadScene("Start");
+			LevelLoader.Load("Stage1");
+			Engine.Run(0.1f);
+			new GameObject("Player");
 
 			LevelLoader.Load("JapanBackground");
 			Engine.Run(0.1f);
 			Assert.Null(GameObject.Find("Stage1Ground"));
+			Assert.Null(GameObject.Find("Player"));
+			Assert.NotNull(GameObject.Find("StartGround"));
 			Assert.NotNull(GameObject.Find("JapanBackgroundGround"));
 		}
 
