@@ -33,6 +33,7 @@ namespace Host
 		{
 			all["Stage1"] = Stage;
 			all["Stage3Boss"] = BossStage;
+			AddBossScenes(all);
 		}
 
 		/// <summary>

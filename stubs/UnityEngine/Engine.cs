@@ -49,6 +49,7 @@ namespace UnityEngine
 			Coroutine.Tick(false);
 			MonoBehaviour.RunInvokes();
 			Each("LateUpdate");
+			Renderer.CheckVisibility();
 			Coroutine.Tick(true);
 			while (doomed.Count > 0)
 			{

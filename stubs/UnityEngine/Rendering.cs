@@ -9,6 +9,25 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public int sortingOrder;
+		static HashSet<Renderer> seen = new HashSet<Renderer>();
+
+		// After LateUpdate: a renderer that comes into or goes out of the main camera's view tells its object's scripts.
+		internal static void CheckVisibility()
+		{
+			Camera cam = Camera.main;
+			HashSet<Renderer> now = new HashSet<Renderer>();
+			if (cam != null)
+				foreach (Renderer r in FindObjectsOfType<Renderer>())
+					if (r.enabled && cam.Sees(r.bounds))
+						now.Add(r);
+			foreach (Renderer r in now)
+				if (!seen.Contains(r))
+					r.gameObject.SendMessage("OnBecameVisible");
+			foreach (Renderer r in seen)
+				if (!now.Contains(r) && r != null && r.gameObject.activeInHierarchy)
+					r.gameObject.SendMessage("OnBecameInvisible");
+			seen = now;
+		}
 
 		// A unit quad under the transform's scale.
 		public Bounds bounds
@@ -60,6 +79,12 @@ namespace UnityEngine
 		public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
 
 		float HalfWidth { get { return orthographicSize * pixelWidth / pixelHeight; } }
+
+		internal bool Sees(Bounds b)
+		{
+			Vector3 c = transform.position;
+			return Math.Abs(b.center.x - c.x) <= HalfWidth + b.extents.x && Math.Abs(b.center.y - c.y) <= orthographicSize + b.extents.y;
+		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
