@@ -61,7 +61,8 @@ public class Obstacles : MonoBehaviour, IFastPoolItem {
     public virtual void SetupDifficulty(float difficulty) { }
 
     public void DestroyPool() {
-        fastPool.FastDestroy(gameObject);
+        // Rock and Enemy hide Start with their own, so their pool is fetched here.
+        (fastPool ?? FastPoolManager.GetPool(FastPoolID, null, false)).FastDestroy(gameObject);
     }
 
     /// <summary>
