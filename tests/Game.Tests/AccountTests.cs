@@ -13,9 +13,7 @@ namespace Game.Tests
 		/// <summary>Starts with the file's account "ann" (or another password) stored; the first frame signs in.</summary>
 		void SignIn(string password = "pw")
 		{
-			Start("Start", Account);
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", password);
+			StartAs(Account, password);
 		}
 
 		void SaveOfflineResult()

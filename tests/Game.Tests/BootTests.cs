@@ -41,9 +41,7 @@ namespace Game.Tests
 		[Fact]
 		public void J03_WrongStoredPasswordGoesToTheLoginOptions()
 		{
-			Start("Start", WithUser("ann", "right", ""));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "wrong");
+			StartAs(WithUser("ann", "right", ""), "wrong");
 			Do("wait 3");
 			Assert.EndsWith("LoginOptionsUIState*", Panels().TrimEnd());
 			Assert.False(GS.Authenticated);
@@ -78,9 +76,7 @@ namespace Game.Tests
 			Do("tap GameGui/TitleUIState/Tap", "wait 1");
 			Assert.EndsWith("ConfirmDisplayNameUIState*", Panels().TrimEnd());
 
-			Start("Start", WithUser("ann", "pw", "Taro"));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(WithUser("ann", "pw", "Taro"));
 			Do("wait 3");
 			Do("tap GameGui/TitleUIState/Tap", "wait 1");
 			Assert.EndsWith("HomeUIState*", Panels().TrimEnd());

@@ -57,6 +57,14 @@ namespace Game.Tests
 				+ "\", \"displayName\": \"" + displayName + "\"}]");
 		}
 
+		/// <summary>Starts the Start scene with the prefs holding the account ann (the server must know it: WithUser).</summary>
+		protected void StartAs(string server, string password = "pw")
+		{
+			Start("Start", server);
+			PlayerPrefs.SetString("UserName", "ann");
+			PlayerPrefs.SetString("Password", password);
+		}
+
 		/// <summary>Signs in on the Start scene with the sample server and waits for the ready panel.</summary>
 		protected void BootToTitle(string server = null)
 		{

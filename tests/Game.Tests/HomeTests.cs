@@ -17,9 +17,7 @@ namespace Game.Tests
 		/// <summary>Signs in as Taro, taps the title and returns what the boot printed.</summary>
 		string BootToHome(string server = null)
 		{
-			Start("Start", server ?? WithUser("ann", "pw", "Taro"));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(server ?? WithUser("ann", "pw", "Taro"));
 			return Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1");
 		}
 
@@ -197,9 +195,7 @@ namespace Game.Tests
 		[Fact]
 		public void J19_NoViewsLeftTodayHidesOkAndAFailedRewardCountsNothing()
 		{
-			Start("Start", WithUser("ann", "pw", "Taro"));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(WithUser("ann", "pw", "Taro"));
 			PlayerPrefs.SetInt("watch_adsallowed", 0);
 			PlayerPrefs.SetInt("watch_adsallowedlastupdated", int.Parse(DateTime.Today.ToString("yyyyMMdd")));
 			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1", "tap " + Home + "viewAdBtn");

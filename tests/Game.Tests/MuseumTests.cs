@@ -11,9 +11,7 @@ namespace Game.Tests
 		/// <summary>Signs in as Taro with the museum's server data (tests/Game.Tests/data/museum.json) and goes home.</summary>
 		void Home()
 		{
-			Start("Start", File.ReadAllText(Path.Combine(Root, "tests", "Game.Tests", "data", "museum.json")));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(File.ReadAllText(Path.Combine(Root, "tests", "Game.Tests", "data", "museum.json")));
 			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1");
 		}
 

@@ -18,9 +18,7 @@ namespace Game.Tests
 		/// <summary>Signs in as ann and goes home; the server answers the rank rewards, the score posts and a stamina restore.</summary>
 		void Home(string server = null)
 		{
-			Start("Start", server ?? Server());
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(server ?? Server());
 			GSServer.SetEvent("GET_REWARD", "{\"scriptData\": {\"rewards\": [{\"reward\": \"Gem\", \"value\": 10, \"minRank\": 1, \"maxRank\": 3}]}}");
 			GSServer.SetEvent("GET_PARTSPROPERTIES", "{\"scriptData\": {\"partsproperties\": [{\"name\": \"Lua\", \"shortCode\": \"Lua\", \"type\": \"\", \"description\": \"\", \"damage\": 0, \"HP\": 1, \"ScoreAttackPoints\": 100}]}}");
 			GSServer.SetEvent("REFRESH_STAMINA", "{\"scriptData\": {\"result\": \"Ok\", \"stamina\": 5}}");

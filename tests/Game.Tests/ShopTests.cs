@@ -27,9 +27,7 @@ namespace Game.Tests
 				.Replace("\"requests\": {", "\"requests\": {" + Goods + ",");
 			for (int i = 0; i < swaps.Length; i += 2)
 				server = server.Replace(swaps[i], swaps[i + 1]);
-			Start("Start", server);
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
+			StartAs(server);
 			GSServer.SetEvent("GET_IAP_DETAILS", Ipas);
 			foreach (string key in new[] { "BUY_ITEM", "TRANSFER_GEMS", "TRANSFER_GEMS_BACK", "IAPPurchase" })
 				GSServer.SetEvent(key, "{\"scriptData\": {}}");

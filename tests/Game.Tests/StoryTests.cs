@@ -25,10 +25,8 @@ namespace Game.Tests
 		{
 			string server = Regex.Replace(WithUser("ann", "pw", "Taro"), @"""stages"": \[[\s\S]*?\n\t*\{""area"": ""Score Attack""",
 				"\"stages\": [" + string.Concat(stages) + "{\"area\": \"Score Attack\"");
-			Start("Start", server.Replace("\"wide\": 0", "\"wide\": 2").Replace("\"shield\": 0", "\"shield\": 1")
+			StartAs(server.Replace("\"wide\": 0", "\"wide\": 2").Replace("\"shield\": 0", "\"shield\": 1")
 				.Replace("\"health\": 0", "\"health\": 1").Replace("\"power\": 0", "\"power\": 1"));
-			PlayerPrefs.SetString("UserName", "ann");
-			PlayerPrefs.SetString("Password", "pw");
 			GSServer.SetEvent("STAGE_START", "{\"scriptData\": {\"playTimes\": 1}}");
 			GSServer.SetEvent("UPDATE_COLLECTION", "{\"scriptData\": {}}");
 			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1", "call GameGui/HomeUIState PushAreasPanel " + area, "wait 1");
