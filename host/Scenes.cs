@@ -79,9 +79,6 @@ namespace Host
 			name.okButton = SceneLoader.Button(name.gameObject, "okButton", name.sendDisplayName);
 			HomeUIState home = (HomeUIState)gui.GetPanel("HomeUIState");
 			SceneLoader.Set(home, "RG", game.GetComponent<ResourceGenerator>());
-			home.listCharacterSprite = Art<Sprite>(16, "Character").ToList();
-			home.listCharacterSpeech = Enumerable.Repeat("", 56).ToList();
-			home.listSEFileCharacterSpeech = Enumerable.Repeat("", 56).ToList();
 			home.listJAPANESECharacterSpeech = Enumerable.Range(0, 56).Select(i => "Speech " + i).ToList();
 			home.listENGLISHCharacterSpeech = Enumerable.Range(0, 56).Select(i => "Speech " + i).ToList();
 			SceneLoader.Child(gui.GetPanel("GamePlayUIState").gameObject, "Btn_Start", true);

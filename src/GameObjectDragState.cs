@@ -1,5 +1,5 @@
 public enum GameObjectDragState
 {
-	STOP,
-	MOVE
+	MOVE,
+	STOP
 }

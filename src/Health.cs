@@ -15,8 +15,13 @@ public class Health : MonoBehaviour
 	public UnityEvent OnValueChanged = new UnityEvent();
 	public UnityEvent OnAddedValueChanged = new UnityEvent();
 	int addedHealth;
+	bool isInvulnerable;
 
-	public bool IsInvulnerable { get; set; }
+	public bool IsInvulnerable
+	{
+		get { return isInvulnerable; }
+		set { isInvulnerable = value; }
+	}
 
 	public bool IsDead
 	{

@@ -52,36 +52,30 @@ public class LeaderboardUIState : AnimatedPanel
 
 	public void ShowAllTime()
 	{
-		NGUITools.DestroyChildren(grid.transform);
-		new LeaderboardDataRequest_SCORE_ATTACK().SetEntryCount(100).Send(res =>
-		{
-			if (res.HasErrors)
-				return;
-			foreach (_LeaderboardEntry_SCORE_ATTACK entry in res.Data_SCORE_ATTACK)
-				AddEntry(entry.Rank, entry.UserName, entry.SC_SCORE);
-			grid.Reposition();
-		});
+		new LeaderboardDataRequest_SCORE_ATTACK().SetEntryCount(100).Send(res => ShowBoard(res, res.Data_SCORE_ATTACK, entry => entry.SC_SCORE));
 	}
 
 	public void ShowWeekly()
 	{
-		NGUITools.DestroyChildren(grid.transform);
-		new LeaderboardDataRequest_SCORE_ATTACK_WEEKLY().SetEntryCount(100).Send(res =>
-		{
-			if (res.HasErrors)
-				return;
-			foreach (_LeaderboardEntry_SCORE_ATTACK_WEEKLY entry in res.Data_SCORE_ATTACK_WEEKLY)
-				AddEntry(entry.Rank, entry.UserName, entry.SC_WEEKLY_SCORE);
-			grid.Reposition();
-		});
+		new LeaderboardDataRequest_SCORE_ATTACK_WEEKLY().SetEntryCount(100).Send(res => ShowBoard(res, res.Data_SCORE_ATTACK_WEEKLY, entry => entry.SC_WEEKLY_SCORE));
 	}
 
-	private void AddEntry(long? rank, string userName, long? score)
+	/// <summary>
+	/// One row per entry of the board; an error answer leaves the board empty.
+	/// </summary>
+	private void ShowBoard<T>(LeaderboardDataResponse res, IEnumerable<T> entries, System.Func<T, long?> score) where T : LeaderboardDataResponse._LeaderboardData
 	{
-		LeaderboardEntry row = NGUITools.AddChild(grid.gameObject, entryPrefab).GetComponent<LeaderboardEntry>();
-		row.rankString = rank.ToString();
-		row.usernameString = userName;
-		row.scoreString = score.ToString();
+		NGUITools.DestroyChildren(grid.transform);
+		if (res.HasErrors)
+			return;
+		foreach (T entry in entries)
+		{
+			LeaderboardEntry row = NGUITools.AddChild(grid.gameObject, entryPrefab).GetComponent<LeaderboardEntry>();
+			row.rankString = entry.Rank.ToString();
+			row.usernameString = entry.UserName;
+			row.scoreString = score(entry).ToString();
+		}
+		grid.Reposition();
 	}
 
 	/// <summary>

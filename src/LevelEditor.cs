@@ -69,7 +69,7 @@ public class LevelEditor : MonoBehaviour
 
 		GameObject createdObj = (GameObject)Instantiate(Prefab);
 
-		createdObj.AddComponent<GameObjectDragger>().ChangeState(GameObjectDragState.MOVE);
+		createdObj.AddComponent<GameObjectDragger>();
 
 
 		Obstacles obs = createdObj.GetComponent<Obstacles>();

@@ -9,8 +9,13 @@ public class PanelController : PanelStack
 	/// The stack that pushed this panel last.
 	/// </summary>
 	internal PanelStack owner;
+	bool isShowing;
 
-	public bool IsShowing { get; protected set; }
+	public bool IsShowing
+	{
+		get { return isShowing; }
+		protected set { isShowing = value; }
+	}
 
 	public float alpha
 	{

@@ -58,7 +58,7 @@ public class PatternEditor : MonoBehaviour
 		GameObject instanceGO = Instantiate(g) as GameObject;
 
 
-		instanceGO.AddComponent<GameObjectDragger>().ChangeState(GameObjectDragState.MOVE);
+		instanceGO.AddComponent<GameObjectDragger>();
 
 
 		Obstacles obs = instanceGO.GetComponent<Obstacles>();

@@ -14,6 +14,8 @@ public class ResourceGenerator : MonoBehaviour
 	[SerializeField]
 	private float secondsPerPoint = 360;
 	private float elapsed;
+	private int value;
+	private int currentMax;
 	private static Dictionary<string, ResourceGenerator> _dict = new Dictionary<string, ResourceGenerator>();
 
 	public static ResourceGenerator Get(string key)
@@ -21,9 +23,17 @@ public class ResourceGenerator : MonoBehaviour
 		return _dict[key];
 	}
 
-	public int Value { get; set; }
+	public int Value
+	{
+		get { return value; }
+		set { this.value = value; }
+	}
 
-	public int MaxValue { get; private set; }
+	public int MaxValue
+	{
+		get { return currentMax; }
+		private set { currentMax = value; }
+	}
 
 	/// <summary>
 	/// Seconds until the next point; a full period while the value is at its maximum.

@@ -10,8 +10,13 @@ public class StateManager : MonoBehaviour
 {
 	public event EventHandler<StateChangingEventArgs> StateChanging;
 	public event EventHandler<StateChangedEventArgs> StateChanged;
+	GameObject _current;
 
-	public GameObject current { get; private set; }
+	public GameObject current
+	{
+		get { return _current; }
+		private set { _current = value; }
+	}
 
 	/// <summary>
 	/// An unknown name leaves no state active and current null.

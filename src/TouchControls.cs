@@ -9,8 +9,13 @@ public class TouchControls : MonoBehaviour
 	public float glideDelay = 0.25f;
 	float _pressTime;
 	bool _gliding;
+	static bool _enabled;
 
-	public static new bool enabled { get; set; }
+	public static new bool enabled
+	{
+		get { return _enabled; }
+		set { _enabled = value; }
+	}
 
 	void Update()
 	{

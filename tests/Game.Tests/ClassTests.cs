@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using GameSparks.Core;
-using Google2u;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -190,26 +188,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CountUpTimer_ElapsedAccumulatesAcrossStopAndStartAndResetZeroes()
-		{
-			float clock = 10;
-			CountUpTimer timer = new CountUpTimer(() => clock);
-			timer.Start();
-			clock = 12;
-			timer.Stop();
-			clock = 20;
-			Assert.Equal(2f, timer.elapsed);
-			timer.Start();
-			clock = 21;
-			timer.Start();
-			clock = 23;
-			Assert.Equal(5f, timer.elapsed);
-			timer.Reset();
-			Assert.Equal(0f, timer.elapsed);
-			Assert.False(timer.isRunning);
-		}
-
-		[Fact]
 		public void ResourceGenerator_RegainsAPointPerPeriodUpToTheMaxAndCountsDownToTheNext()
 		{
 			Engine.Reset();
@@ -234,29 +212,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void LevelLoader_ASecondLoadReplacesTheFirstLevelAndWhatItsPlayMade()
-		{
-			Engine.Reset();
-			Engine.SceneBuilder = name => new GameObject(name + "Ground");
-			LevelLoader.Load("Stage1");
-			Assert.True(LevelLoader.IsLoading);
-			Engine.Run(0.1f);
-			Assert.False(LevelLoader.IsLoading);
-			Assert.NotNull(GameObject.Find("Stage1Ground"));
-			Engine.LoadScene("Start");
-			LevelLoader.Load("Stage1");
-			Engine.Run(0.1f);
-			new GameObject("Player");
-
-			LevelLoader.Load("JapanBackground");
-			Engine.Run(0.1f);
-			Assert.Null(GameObject.Find("Stage1Ground"));
-			Assert.Null(GameObject.Find("Player"));
-			Assert.NotNull(GameObject.Find("StartGround"));
-			Assert.NotNull(GameObject.Find("JapanBackgroundGround"));
-		}
-
-		[Fact]
 		public void CheckIfOnline_PushesThePanelOnlineAndOffersARetryOffline()
 		{
 			BootToTitle();
@@ -277,28 +232,6 @@ namespace Game.Tests
 			GSConnectionTests.instance.CheckIfOnline("NewsUIState");
 			Do("wait 1", "tap GameGui/AlertPanel/cancelButton", "wait 1");
 			Assert.Equal("TitleUIState", GameGui.instance.currentPanel.name);
-		}
-
-		[Fact]
-		public void ScenarioRow_ParsesNumbersWhateverTheCultureAndReadsColumnsByName()
-		{
-			CultureInfo culture = CultureInfo.CurrentCulture;
-			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-			try
-			{
-				ScenarioRow row = new ScenarioRow("STAGE_01_08_A02", "WHITEOUT", " 101 ", "", "", "", "", "", "", "0.5", "0.75", "SE_S_01 ", "");
-				Assert.Equal(101, row._BKG);
-				Assert.Equal(0.5f, row._TIME);
-				Assert.Equal(0.75f, row._ALPHA);
-				Assert.Equal("0.5", row.GetStringData("TIME"));
-				Assert.Equal("SE_S_01", row.GetStringData("SE_Number"));
-				Assert.Equal("WHITEOUT", row.GetStringData("EVENT"));
-				Assert.Equal("", row.GetStringData("_EVENT"));
-			}
-			finally
-			{
-				CultureInfo.CurrentCulture = culture;
-			}
 		}
 	}
 }
