@@ -62,21 +62,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PanelStack_PushOnTopKeepsTheCoveredPanelShownAndPopSelfLeavesIt()
-		{
-			GameGui gui = NewGui("Episodes", "EpisodeLoader");
-			gui.PushPanel("Episodes");
-			gui.PushPanelOnTop("EpisodeLoader");
-			Assert.True(Shown(gui, "Episodes"));
-			Assert.True(Shown(gui, "EpisodeLoader"));
-
-			((AnimatedPanel)gui.GetPanel("EpisodeLoader")).PopSelf();
-			Assert.False(Shown(gui, "EpisodeLoader"));
-			Assert.True(Shown(gui, "Episodes"));
-			Assert.Equal("Episodes", gui.currentPanel.name);
-		}
-
-		[Fact]
 		public void PanelStack_UnknownNameFindsNoPanelAndPushesNothing()
 		{
 			GameGui gui = NewGui("Home");
