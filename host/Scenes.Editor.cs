@@ -91,6 +91,30 @@ namespace Host
 			row.PatternNameLabel = SceneLoader.Child(row.gameObject, "Name", true, typeof(UILabel)).GetComponent<UILabel>();
 			row.PatternLengthLabel = SceneLoader.Child(row.gameObject, "Length", true, typeof(UILabel)).GetComponent<UILabel>();
 			row.PatternNumberLabel = NameInput(row, "SetPatternNumber");
+
+			// Debug: the editor runs muted. The list menus, a button per file: the levels' opened by "Levels", the patterns'
+			// (in place of the pattern popup) by "Patterns".
+			cam.AddComponent<MuteAudio>();
+			GameObject levelActions = ui.GetPanel("LevelActionSelectionPanel").gameObject;
+			SceneLoader.Child(levelActions, "Levels", true, typeof(HideShowMenu)).GetComponent<HideShowMenu>().menuToEnable = ListMenu<CreateButtonsForLevelMenu, madLevelLoad>(levelActions, "LevelMenu");
+			EnableScrollView patternList = SceneLoader.Child(editLevel.gameObject, "Patterns", true, typeof(EnableScrollView)).GetComponent<EnableScrollView>();
+			patternList.menuToEnable = ListMenu<CreateButtonsForMenu, madPatternLoad>(editLevel.gameObject, "PatternMenu");
+			patternList.menuToEnable.AddComponent<StopClickThrough>();
+			patternList.menuToDisable = editLevel.PatternLoader.gameObject;
+		}
+
+		/// <summary>
+		/// A hidden list menu whose buttons (TButton with a label) go in its "Grid".
+		/// </summary>
+		static GameObject ListMenu<TMenu, TButton>(GameObject parent, string name) where TMenu : MonoBehaviour where TButton : MonoBehaviour
+		{
+			GameObject menu = SceneLoader.Child(parent, name, false, typeof(TMenu));
+			GameObject button = Engine.NewPrefab(typeof(TButton).Name);
+			button.AddComponent<TButton>();
+			SceneLoader.Child(button, "Label", true, typeof(UILabel));
+			SceneLoader.Set(menu.GetComponent<TMenu>(), "buttonPrefab", button);
+			SceneLoader.Set(menu.GetComponent<TMenu>(), "grid", SceneLoader.Child(menu, "Grid", true, typeof(UIGrid)));
+			return menu;
 		}
 
 		static T Panel<T>(LevelEditorUI ui, string name) where T : PanelController

@@ -22,7 +22,13 @@ namespace Host
 			home.listCharacterSprite = characterArt.Select(n => new Sprite { name = n }).ToList();
 			home.listCharacterSpeech = Enumerable.Range(0, 56).Select(i => speakers[i % speakers.Length]).ToList();
 			home.listSEFileCharacterSpeech = Enumerable.Range(0, 56).Select(i => "Voice" + i).ToList();
-			SceneLoader.Set(home, "areaScroll", SceneLoader.Child(h, "areaScroll", true, typeof(UIScrollView), typeof(SpringPanel)).GetComponent<UIScrollView>());
+			// The area pages: a grid cell each, snapped to and named in areaLabel when a drag ends.
+			GameObject areaScroll = SceneLoader.Child(h, "areaScroll", true, typeof(UIScrollView), typeof(SpringPanel), typeof(AutoSnapScrollview), typeof(PageScrollView));
+			SceneLoader.Set(home, "areaScroll", areaScroll.GetComponent<UIScrollView>());
+			areaScroll.GetComponent<UIPanel>().baseClipRegion = new Vector4(0, 0, 570, 400);
+			UIGrid pages = SceneLoader.Child(areaScroll, "Grid", true, typeof(UIGrid)).GetComponent<UIGrid>();
+			pages.cellWidth = 570;
+			SceneLoader.Set(areaScroll.GetComponent<PageScrollView>(), "areaLabel", SceneLoader.Child(h, "areaLabel", true, typeof(UILabel)).GetComponent<UILabel>());
 			foreach (string boost in new[] { "Lua", "Health", "Damage" })
 			{
 				GameObject badge = SceneLoader.Child(h, "boost2x" + boost + "Object", false);
@@ -33,6 +39,7 @@ namespace Host
 			{
 				string name = area.ToString();
 				SceneLoader.Button(h, "Area" + name, () => home.PushAreasPanel(name));
+				SceneLoader.Child(pages.gameObject, "Page" + name, true, typeof(UIWidget)).GetComponent<UIWidget>().width = 570;
 			}
 			EventDelegate.Callback[] pushes = { home.PushShopPanel, home.PushIPAUIState, home.PushMuseumPanel, home.PushPresentsPanel, home.PushOptionsPanel,
 				home.PushHowToPlayPanel, home.PushNewsPanel, home.PushTitle, home.PushLeaderBoard, home.PushBuyItemPanel };

@@ -95,6 +95,9 @@ namespace Host
 			WireStory(s, gui, game);
 			WirePlay(s, gui, game);
 			WireScoreAttack(s, gui, game);
+			// The screens' buttons play the button sound when tapped.
+			foreach (UIButton b in gui.GetComponentsInChildren<UIButton>(true))
+				b.gameObject.AddComponent<ButtonSoundPlayer>();
 		}
 
 		/// <summary>

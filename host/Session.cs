@@ -120,6 +120,7 @@ namespace Host
 					Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), kd[0]), kd[1] == "down");
 					return;
 				case "tap":
+				case "drag":
 				case "call":
 				case "type":
 					break;
@@ -134,6 +135,8 @@ namespace Host
 				Console.WriteLine("error: no object at " + (args.Length > 0 ? args[0] : "(no path)"));
 			else if (words[0] == "tap")
 				Tap(go, args[0]);
+			else if (words[0] == "drag")
+				Drag(go.GetComponent<UIScrollView>(), more.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 			else if (words[0] == "call")
 				Call(go, more.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 			else if (go.GetComponent<UIInput>() == null)
@@ -142,17 +145,27 @@ namespace Host
 				go.GetComponent<UIInput>().value = more;
 		}
 
+		// As NGUI does for a mouse: the object under the pointer gets OnHover(true), then OnClick (a UIButton runs its delegates).
 		static void Tap(GameObject go, string path)
 		{
 			UIButton button = go.GetComponent<UIButton>();
 			if (!go.activeInHierarchy)
 				Console.WriteLine(path + " is not shown");
-			else if (button == null || button.onClick.Count == 0)
-				go.SendMessage("OnClick");
-			else if (!button.isEnabled)
+			else if (button != null && !button.isEnabled)
 				Console.WriteLine(path + " is disabled");
 			else
-				EventDelegate.Execute(button.onClick);
+			{
+				go.SendMessage("OnHover", true);
+				go.SendMessage("OnClick");
+			}
+		}
+
+		// The player drags the scroll view by (dx, dy) and lets go.
+		static void Drag(UIScrollView view, string[] d)
+		{
+			view.MoveRelative(new Vector3(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture), 0f));
+			if (view.onDragFinished != null)
+				view.onDragFinished();
 		}
 
 		/// <summary>
