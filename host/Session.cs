@@ -111,17 +111,28 @@ namespace Host
 				case "message":
 					GSServer.Push(rest);
 					return;
+				case "net":
+					if (rest == "on" || rest == "off")
+						GSServer.SetAvailable(rest == "on");
+					else
+						Console.WriteLine("error: net takes on or off");
+					return;
 				case "mouse":
 					string[] xy = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 					Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
 					return;
 				case "key":
+				case "button":
 					string[] kd = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-					Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), kd[0]), kd[1] == "down");
+					if (words[0] == "button")
+						Input.SetMouseButton(kd[0] == "right" ? 1 : 0, kd[1] == "down");
+					else
+						Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), kd[0]), kd[1] == "down");
 					return;
 				case "tap":
 				case "call":
 				case "type":
+				case "get":
 					break;
 				default:
 					Console.WriteLine("error: unknown command: " + command);
@@ -136,6 +147,8 @@ namespace Host
 				Tap(go, args[0]);
 			else if (words[0] == "call")
 				Call(go, more.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			else if (words[0] == "get")
+				Get(go, more);
 			else if (go.GetComponent<UIInput>() == null)
 				Console.WriteLine("error: no UIInput at " + args[0]);
 			else
@@ -182,6 +195,23 @@ namespace Host
 				}
 			}
 			Console.WriteLine("error: no method " + words[0] + " with " + args.Length + " arguments on " + go.name);
+		}
+
+		/// <summary>
+		/// Prints a field or property of the first component that has one of that name.
+		/// </summary>
+		static void Get(GameObject go, string name)
+		{
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				MemberInfo m = c.GetType().GetMember(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(x => x is FieldInfo || x is PropertyInfo);
+				if (m != null)
+				{
+					Console.WriteLine("= " + (m is FieldInfo f ? f.GetValue(c) : ((PropertyInfo)m).GetValue(c)));
+					return;
+				}
+			}
+			Console.WriteLine("error: no field " + name + " on " + go.name);
 		}
 
 		static void Show()
