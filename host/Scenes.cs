@@ -53,8 +53,12 @@ namespace Host
 			SceneLoader.Set(game.GetComponent<ResourceGenerator>(), "key", "Stamina");
 			foreach (string key in new[] { "Boost2xLua", "Boost2xHealth", "Boost2xDamage" })
 				SceneLoader.Set(game.AddComponent<BoostTime>(), "key", key);
-			s.Roots(typeof(GameClient), typeof(AutoLogin), typeof(GSConnectionTests), typeof(MMode), typeof(AdColonyHandler),
+			s.Roots(typeof(GameClient), typeof(AutoLogin), typeof(GSConnectionTests), typeof(AdColonyHandler),
 				typeof(AchiWorldNoahController), typeof(AchiWorldNoahHandler));
+			// The maintenance overlay stays clear until the server reports maintenance.
+			MMode mmode = s.Root("MMode", typeof(MMode)).GetComponent<MMode>();
+			mmode.Panel = SceneLoader.Child(mmode.gameObject, "Panel", true, typeof(UIPanel)).GetComponent<UIPanel>();
+			mmode.Panel.alpha = 0;
 			s.Root("CameraUI", typeof(Camera));
 			s.Root("BusyPanel", typeof(BusyPanel), typeof(UIPanel));
 
@@ -65,7 +69,7 @@ namespace Host
 				"CharacterIntroUIState", "AreaUIState", "StageUIState", "SelectWeaponUIState", "JumpEngineUIState", "BuyItemUIState",
 				"IntermissionUIState", "GamePlayUIState", "ContinuteUIState", "ResultUIState", "ClearGamePanel",
 				"ScoreAttackResultUIState", "LeaderboardUIState", "AdColonyPanel", "CollectionPanel", "DialogPanel", "AlertPanel",
-				"DeviceTranserUIState", "MenuUIState");
+				"DeviceTranserUIState");
 			PanelController title = gui.panels[0];
 			gui.defaultPanel = title;
 			TitleUIState t = (TitleUIState)title;

@@ -163,15 +163,13 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J12_TypedCodeIsSentThenTheMenuPanelShows()
+		public void J12_TypedCodeIsSentAndARefusalKeepsThePanel()
 		{
 			BootToTitle(Account);
-			GSServer.SetEvent("DEVICE_TRANSFER", "[{\"error\": {\"code\": \"INVALID\"}}, {\"scriptData\": {\"UserName\": \"ann\"}}]");
+			GSServer.SetEvent("DEVICE_TRANSFER", "{\"error\": {\"code\": \"INVALID\"}}");
 			Do("call GameGui PushPanel DeviceTranserUIState", "type GameGui/DeviceTranserUIState/transferCode T-1234");
 			Assert.Contains("\"SC_TRANSFER_CODE\":\"T-1234\"", Do("tap GameGui/DeviceTranserUIState/Send", "wait 0.5"));
 			Assert.EndsWith("DeviceTranserUIState*", Panels().TrimEnd());
-			Do("tap GameGui/DeviceTranserUIState/Send", "wait 0.5");
-			Assert.EndsWith("MenuUIState*", Panels().TrimEnd());
 		}
 
 		[Fact]

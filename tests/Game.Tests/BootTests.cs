@@ -86,6 +86,7 @@ namespace Game.Tests
 		public void J07_MaintenanceModeShowsTheOverlayAndRestoresAfterwards()
 		{
 			BootToTitle();
+			Assert.Equal(0f, MMode.instance.Panel.alpha);
 			GSServer.SetEvent("CHECK_ONLINE", "[{\"scriptData\": {\"MMode\": \"true\"}}, {\"scriptData\": {\"MMode\": \"false\"}}]");
 			Do("wait 10");
 			Assert.Equal(1f, MMode.instance.Panel.alpha);
