@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace Host
 {
@@ -56,9 +57,10 @@ namespace Host
 			AlertPanel alert = SceneLoader.Child(ui.gameObject, "AlertPanel", false, typeof(UIPanel), typeof(AlertPanel)).GetComponent<AlertPanel>();
 			SceneLoader.Button(alert.gameObject, "Ok", alert.Ok);
 			SceneLoader.Set(alert, "cancelButton", SceneLoader.Button(alert.gameObject, "cancelButton", alert.Cancel).gameObject);
-			UpdatePosWindow window = SceneLoader.Child(ui.gameObject, "UpdatePosWindow", false, typeof(UpdatePosWindow)).GetComponent<UpdatePosWindow>();
-			window.axes = axes;
-			Buttons(window, "UpdatePos", "Cancel", "increase", "descrease");
+			ButtonsIn(ui.gameObject, move, "Forward", "Backward", "Upward", "Down");
+			ZoomLevel zoom = cam.GetComponent<ZoomLevel>();
+			zoom.ZoomController = SceneLoader.Child(ui.gameObject, "ZoomController", false);
+			ButtonsIn(zoom.ZoomController, zoom, "ZoomIn", "ZoomOut");
 
 			ui.defaultPanel = Buttons(Panel<LESelectStatePanel>(ui, "SelectStagePanel"), "EnterPatternEditor", "EnterLevelEditor");
 			Buttons(Panel<LEPatternActionsSelectionPanel>(ui, "PatternActionSelectionPanel"), "CreatePattern", "UpdatePattern", "DeletePattern", "Back");
@@ -74,14 +76,16 @@ namespace Host
 			LEPatternEditingPanel editPattern = Buttons(Panel<LEPatternEditingPanel>(ui, "PatternEditingPanel"), "SavePattern", "Back");
 			editPattern.LevelDragger = SceneLoader.Child(editPattern.gameObject, "LevelDragger", true, typeof(BoxCollider));
 			editPattern.EditorDropList = Popup(editPattern, "EditorDropList", false, "OnSelectOptionChange", "").gameObject;
-			editPattern.UpdatePosWindow = window;
+			editPattern.UpdatePosWindow = PosWindow(editPattern, axes, patterns.SaveSelectedPattern);
+			Palette(editPattern, units, patterns.CreateUnit);
 
 			LELevelEditingPanel editLevel = Buttons(Panel<LELevelEditingPanel>(ui, "LevelEditingPanel"), "SaveLevel", "Back");
 			editLevel.LevelDragger = SceneLoader.Child(editLevel.gameObject, "LevelDragger", true, typeof(BoxCollider));
 			editLevel.EditorDropList = Popup(editLevel, "EditorDropList", false, "OnSelectOptionChange", "").gameObject;
 			editLevel.AddPatternMenuDropList = Popup(editLevel, "AddPatternMenuDropList", false, "OnSelectOptionAddPatternChange", "").gameObject;
 			editLevel.PatternLoader = Popup(editLevel, "PatternLoader", true, null, "Pattern");
-			editLevel.UpdatePosWindow = window;
+			editLevel.UpdatePosWindow = PosWindow(editLevel, axes, levels.SaveSelectedPattern);
+			Palette(editLevel, units, levels.CreatePattern);
 			editLevel.RandomPatternWindow = SceneLoader.Child(editLevel.gameObject, "RandomPatternWindow", false);
 			PatternPicker picker = SceneLoader.Child(editLevel.RandomPatternWindow, "PatternPicker", true, typeof(PatternPicker)).GetComponent<PatternPicker>();
 			editLevel.PatternPicker = Buttons(picker, "generateByChance");
@@ -105,9 +109,41 @@ namespace Host
 		/// </summary>
 		static T Buttons<T>(T target, params string[] methods) where T : MonoBehaviour
 		{
+			return ButtonsIn(target.gameObject, target, methods);
+		}
+
+		/// <summary>
+		/// The same buttons under another parent (the camera's controls sit in the editor's UI).
+		/// </summary>
+		static T ButtonsIn<T>(GameObject parent, T target, params string[] methods) where T : MonoBehaviour
+		{
 			foreach (string m in methods)
-				EventDelegate.Add(SceneLoader.Child(target.gameObject, m, true, typeof(UIButton)).GetComponent<UIButton>().onClick, new EventDelegate(target, m));
+				EventDelegate.Add(SceneLoader.Child(parent, m, true, typeof(UIButton)).GetComponent<UIButton>().onClick, new EventDelegate(target, m));
 			return target;
+		}
+
+		/// <summary>
+		/// The panel's position window; its Update and Cancel hand the unit back to the editor's save.
+		/// </summary>
+		static UpdatePosWindow PosWindow(PanelController panel, AxesSystem axes, UnityAction save)
+		{
+			UpdatePosWindow window = SceneLoader.Child(panel.gameObject, "UpdatePosWindow", false, typeof(UpdatePosWindow)).GetComponent<UpdatePosWindow>();
+			window.axes = axes;
+			window.caller = new UnityEvent();
+			window.caller.AddListener(save);
+			return Buttons(window, "UpdatePos", "Cancel", "increase", "descrease");
+		}
+
+		/// <summary>
+		/// The unit palette: a button per prefab, named after it, that creates the unit (the method takes its index as text).
+		/// </summary>
+		static void Palette(PanelController panel, List<GameObject> units, Action<string> create)
+		{
+			for (int i = 0; i < units.Count; i++)
+			{
+				string index = i.ToString();
+				SceneLoader.Button(panel.gameObject, units[i].name, () => create(index));
+			}
 		}
 
 		/// <summary>

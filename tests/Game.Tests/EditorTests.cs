@@ -196,7 +196,7 @@ namespace Game.Tests
 			Editor();
 			Do("tap " + Ui + "SelectStagePanel/EnterPatternEditor", "tap " + Ui + "PatternActionSelectionPanel/CreatePattern");
 			Name("CreatePatternPanel", "p");
-			Do("call PatternEditor CreateUnit 0");
+			Do("tap " + Ui + "PatternEditingPanel/Obstacle1");
 			Assert.True(LevelEditorUI.Instance.Blocker.activeSelf);
 			Do("mouse 3.4 1.6", "wait 0.2");
 			GameObject unit = PatternEditor.Instance.SelectedObject;
@@ -204,15 +204,17 @@ namespace Game.Tests
 			Assert.False(LevelEditorUI.Instance.Blocker.activeSelf);
 			Press(KeyCode.Space);
 			Assert.True(Get<UIPopupList>(Ui + "PatternEditingPanel/EditorDropList").gameObject.activeSelf);
-			Do("call " + Ui + "PatternEditingPanel/EditorDropList set_value Update", "type " + Ui + "UpdatePosWindow/XInputField 9",
-				"type " + Ui + "UpdatePosWindow/YInputField -1", "type " + Ui + "UpdatePosWindow/layer 35", "tap " + Ui + "UpdatePosWindow/UpdatePos");
+			const string Window = Ui + "PatternEditingPanel/UpdatePosWindow";
+			Do("call " + Ui + "PatternEditingPanel/EditorDropList set_value Update", "type " + Window + "/XInputField 9",
+				"type " + Window + "/YInputField -1", "type " + Window + "/layer 35", "tap " + Window + "/UpdatePos");
 			Assert.Equal(new Vector2(9, -1), (Vector2)unit.transform.position);
+			Assert.Equal(new Vector2(9, -1), (Vector2)PatternEditor.Instance.createdPattern[unit].Postion);
 			Assert.Equal(10, unit.GetComponent<Obstacles>().addLayer);
-			Assert.False(S.Find(Ui + "UpdatePosWindow").activeSelf);
+			Assert.False(S.Find(Window).activeSelf);
 
 			Camera cam = Camera.main;
 			for (int i = 0; i < 6; i++)
-				Do("call Camera Backward", "call Camera Upward", "call Camera ZoomIn");
+				Do("tap " + Ui + "Backward", "tap " + Ui + "Upward", "tap " + Ui + "ZoomController/ZoomIn");
 			Assert.Equal(new Vector3(-5, 8, -10), cam.transform.position);
 			Assert.Equal(1f, cam.orthographicSize);
 			Do("wait 0.2");
