@@ -37,6 +37,11 @@ namespace Host
 			Text(credits, "Title", "txt_credit");
 			Text(credits, "Credits", "txt_credit_list");
 			SceneLoader.Button(credits, "Back", () => gui.PopPanel("StaffCreditUIState"));
+			OptionsUIState options = (OptionsUIState)gui.GetPanel("OptionsUIState");
+			SceneLoader.Button(options.gameObject, "Back", options.PopSelf);
+			SceneLoader.Button(options.gameObject, "Terms", options.OpenTermUIState);
+			SceneLoader.Button(options.gameObject, "Law", options.OpenTransition);
+			SceneLoader.Button(options.gameObject, "StaffCredit", options.OpenStaffCreditUIState);
 
 			TransactionUIState transaction = (TransactionUIState)gui.GetPanel("TransactionUIState");
 			transaction.URL = "http://game-portal.example/archiworld/sp/transaction/index.html";

@@ -29,6 +29,8 @@ namespace Host
 			SceneLoader.Fill(item, row.transform, 0);
 			SceneLoader.Set(iap, "itemPrefab", item);
 			SceneLoader.Button(iap.gameObject, "Back", iap.PopSelf);
+			SceneLoader.Button(iap.gameObject, "Terms", iap.PushTermUIState);
+			SceneLoader.Button(iap.gameObject, "Law", iap.PushLaw);
 		}
 
 		static void ShopItems(GameObject panel, string category, params string[] names)

@@ -131,17 +131,35 @@ namespace Game.Tests
 			Assert.Equal(new[] { "みらい", "徳山", "しずね", "ナハシェラ" }, Open("Character", "CharacterIntroUIState"));
 		}
 
-		[Fact]
-		public void J28_TheStoryEndUnlocksItsCharactersScenesAndMusic()
+		/// <summary>Starts stage 1-01 from home and taps through its story, online or, once the stage start is answered, offline.</summary>
+		string FirstStory(bool online)
 		{
 			Home();
 			Do("call GameGui/HomeUIState PushAreasPanel 1", "wait 1", "tap GameGui/AreaUIState/scrollView/StageUI(Clone)", "tap GameGui/AreaUIState/Start", "wait 0.5");
-			string sent = Do("tap GameGui/StageUIState/Start");
+			string sent = Do("tap GameGui/StageUIState/Start", "wait 0.2");
+			GSServer.SetAvailable(online);
 			for (int i = 0; i < 100 && !S.Find("GameGui/IntermissionUIState/startButton").activeSelf; i++)
 				sent += Do("tap GameGui/DialogPanel", "wait 0.3");
+			return sent;
+		}
+
+		[Fact]
+		public void J28_TheStoryEndUnlocksItsCharactersScenesAndMusic()
+		{
+			string sent = FirstStory(true);
 			Assert.Contains("\"eventKey\":\"UPDATE_COLLECTION\",\"SC_REQ_DATA\":{\"type\":\"Character Introduction\",\"item_name\":\"Mirai\"}", sent);
 			Assert.Contains("\"eventKey\":\"UPDATE_COLLECTION\",\"SC_REQ_DATA\":{\"type\":\"Event Scene\",\"item_name\":\"Background0\"}", sent);
 			Assert.Contains("\"eventKey\":\"UPDATE_COLLECTION\",\"SC_REQ_DATA\":{\"type\":\"Music\",\"item_name\":\"Area 1 BGM\"}", sent);
+		}
+
+		[Fact]
+		public void J28_OfflineTheStoryEndKeepsItsUnlocksForTheTitle()
+		{
+			FirstStory(false);
+			Assert.Equal(1, PlayerPrefs.GetInt("UnlocksForOffline"));
+			Assert.Contains("Mirai", Enumerable.Range(0, PlayerPrefs.GetInt("listCharacters_count")).Select(i => PlayerPrefs.GetString("listCharacters_" + i)));
+			Assert.True(PlayerPrefs.GetInt("listBackgrounds_count") > 0);
+			Assert.Equal("Area 1 BGM", PlayerPrefs.GetString("listMusic_0"));
 		}
 
 		[Fact]
@@ -160,9 +178,9 @@ namespace Game.Tests
 		{
 			Home();
 			Do("call GameGui/HomeUIState PushOptionsPanel");
-			Assert.Equal("OpenURL: http://game-portal.example/archiworld/sp/agreement/index.html", Do("call GameGui/OptionsUIState OpenTermUIState").Trim());
-			Assert.Equal("OpenURL: http://game-portal.example/archiworld/sp/transaction/index.html", Do("call GameGui/OptionsUIState OpenTransition").Trim());
-			Do("call GameGui/OptionsUIState OpenStaffCreditUIState", "wait 0.1");
+			Assert.Equal("OpenURL: http://game-portal.example/archiworld/sp/agreement/index.html", Do("tap GameGui/OptionsUIState/Terms").Trim());
+			Assert.Equal("OpenURL: http://game-portal.example/archiworld/sp/transaction/index.html", Do("tap GameGui/OptionsUIState/Law").Trim());
+			Do("tap GameGui/OptionsUIState/StaffCredit", "wait 0.1");
 			Assert.EndsWith("StaffCreditUIState*", Panels().TrimEnd());
 			Assert.Equal(Ui("txt_credit_list"), Text("GameGui/StaffCreditUIState/Credits"));
 			Do("tap GameGui/StaffCreditUIState/Back");
@@ -183,13 +201,13 @@ namespace Game.Tests
 			Home();
 			Do("call GameGui/HomeUIState PushOptionsPanel");
 			GSServer.SetAvailable(false);
-			Assert.DoesNotContain("OpenURL", Do("call GameGui/OptionsUIState OpenTransition"));
+			Assert.DoesNotContain("OpenURL", Do("tap GameGui/OptionsUIState/Law"));
 			Assert.Equal(Ui("alert_a_fail_transmission"), Text("GameGui/AlertPanel/messageLabel"));
 			GSServer.SetAvailable(true);
 			Assert.Contains("OpenURL: http://game-portal.example/archiworld/sp/transaction/index.html", Do("tap GameGui/AlertPanel/Ok"));
 
 			GSServer.SetAvailable(false);
-			Do("call GameGui/OptionsUIState OpenTransition", "tap GameGui/AlertPanel/cancelButton");
+			Do("tap GameGui/OptionsUIState/Law", "tap GameGui/AlertPanel/cancelButton");
 			Assert.StartsWith("panels (* shown): TitleUIState*", Panels());
 			Assert.DoesNotContain("OptionsUIState", Panels());
 		}
