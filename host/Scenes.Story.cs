@@ -91,6 +91,9 @@ namespace Host
 			SceneLoader.Set(dialog, "nameLabel", SceneLoader.Child(plate, "nameLabel", true, typeof(UILabel)).GetComponent<UILabel>());
 			foreach (string side in new[] { "leftCharacter", "rightCharacter" })
 				SceneLoader.Set(dialog, side, SceneLoader.Child(dialog.gameObject, side, false, typeof(UITexture)).GetComponent<UITexture>());
+			UITexture white = SceneLoader.Child(dialog.gameObject, "whiteout", true, typeof(UITexture)).GetComponent<UITexture>();
+			white.alpha = 0;
+			SceneLoader.Set(dialog, "whiteout", white);
 			SceneLoader.Set(dialog, "backgrounds", Art<Texture>(32, "Background").ToList());
 			SceneLoader.Set(dialog, "portraits", Google2u.Scenario.Instance.Rows.Select(r => r._CHARACTER_FILENAME).Distinct()
 				.Select(n => new Texture { name = n }).ToList());

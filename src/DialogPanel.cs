@@ -33,11 +33,6 @@ public class DialogPanel : AnimatedPanel
 	UITexture whiteout = null;
 	[SerializeField]
 	float fadeTime = 1f;
-	/// <summary>
-	/// A line moves on by itself after this many seconds without a tap.
-	/// </summary>
-	[SerializeField]
-	float autoAdvanceTime = 5f;
 
 	private bool tapped;
 
@@ -52,7 +47,7 @@ public class DialogPanel : AnimatedPanel
 	}
 
 	/// <summary>
-	/// Shows the picture at idx (an index outside the list keeps the current one) at full alpha.
+	/// Shows the picture at idx (an index outside the list keeps the current one) at full alpha, clear of the white overlay.
 	/// </summary>
 	public static void SetBackground(int idx)
 	{
@@ -60,6 +55,7 @@ public class DialogPanel : AnimatedPanel
 		if (idx >= 0 && idx < panel.backgrounds.Count)
 			panel.background.mainTexture = panel.backgrounds[idx];
 		panel.background.alpha = 1f;
+		panel.whiteout.alpha = 0f;
 	}
 
 	public static void ShowName()
@@ -79,7 +75,7 @@ public class DialogPanel : AnimatedPanel
 	}
 
 	/// <summary>
-	/// Shows the line and ends when the player taps (OnClick) or after autoAdvanceTime.
+	/// Shows the line and ends when the player taps (OnClick).
 	/// </summary>
 	public static IEnumerator WaitDisplay(string speaker, string text, string portraitFile, bool rightSide)
 	{
@@ -121,8 +117,7 @@ public class DialogPanel : AnimatedPanel
 		}
 
 		tapped = false;
-		float end = Time.realtimeSinceStartup + autoAdvanceTime;
-		while (!tapped && Time.realtimeSinceStartup < end)
+		while (!tapped)
 			yield return null;
 	}
 

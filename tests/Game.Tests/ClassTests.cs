@@ -109,7 +109,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void DialogPanel_WaitDisplayEndsOnATapOrAfterItsTime()
+		public void DialogPanel_WaitDisplayEndsOnlyOnATap()
 		{
 			BootToTitle();
 			int lines = 0;
@@ -127,9 +127,9 @@ namespace Game.Tests
 			Assert.Contains("Hello", Do("show"));
 			Do("tap GameGui/DialogPanel", "wait 0.1");
 			Assert.Equal(1, lines);
-			Do("wait 4.5");
+			Do("wait 6");
 			Assert.Equal(1, lines);
-			Do("wait 0.6");
+			Do("tap GameGui/DialogPanel", "wait 0.1");
 			Assert.Equal(2, lines);
 		}
 

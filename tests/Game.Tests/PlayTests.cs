@@ -59,7 +59,9 @@ namespace Game.Tests
 			IntermissionUIState.currentStars = new bool[3];
 			GamePlayUIState.numberOfLua = 7;
 			LevelLoader.Load("Stage1");
-			string sent = Do("call GameGui/StageUIState StageOne", "wait 12");
+			string sent = Do("call GameGui/StageUIState StageOne", "wait 1");
+			for (int i = 0; i < 100 && !S.Find("GameGui/IntermissionUIState/startButton").activeSelf; i++)
+				sent += Do("tap GameGui/DialogPanel", "wait 0.3");
 			Assert.Contains("\"eventKey\":\"STAGE_START\",\"SC_REQ_DATA\":{\"area\":\"1\",\"stage\":\"04\",\"stamina\":0}", sent);
 			Assert.True(Get<UIButton>("GameGui/IntermissionUIState/startButton").gameObject.activeSelf);
 			Assert.False(P.enabled);

@@ -185,6 +185,10 @@ namespace Game.Tests
 			Do("call GameGui/ResultUIState PushIntermissionPanel", "wait 0.5");
 			Assert.Equal("HappyEnd", SoundManager.Instance.BackgroundSoundSource.clip.name);
 			Assert.Equal(Google2u.Scenario.Instance.GetRow("STAGE_05_END2_A00")._TEXT, Label("GameGui/DialogPanel/textLabel"));
+			// After the white flash the next line clears it, and waits for the tap.
+			Do("tap GameGui/DialogPanel", "wait 6");
+			Assert.Equal(Google2u.Scenario.Instance.GetRow("STAGE_05_END2_A02")._TEXT, Label("GameGui/DialogPanel/textLabel"));
+			Assert.Equal(0f, Get<UITexture>("GameGui/DialogPanel/whiteout").alpha);
 			TapStory(() => Panels().TrimEnd().EndsWith("ClearGamePanel*"));
 			Assert.True(Shown("GameGui/ClearGamePanel/ClearImage2"));
 			Do("wait 19.5");
