@@ -419,6 +419,7 @@ public class IPAItemUI : MonoBehaviour
         }
         else
         {
+            BusyPanel.Unblock();
             string title = Language.Get("alert_q_gem_buy", "UIStrings");
 
             AlertPanel.Show(title, (bool ok) =>

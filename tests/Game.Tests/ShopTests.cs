@@ -209,6 +209,7 @@ namespace Game.Tests
 			Do("call GameGui/HomeUIState PushIPAUIState", "wait 2");
 			Buy("RESTORE_STAMINA");
 			Assert.Equal("天空石が足りません。\nショップで購入しますか？", Label("GameGui/AlertPanel/messageLabel"));
+			Assert.Equal(0f, Get<UIPanel>("BusyPanel").alpha);
 			Assert.Equal(2, ResourceGenerator.Get("Stamina").Value);
 			Assert.Equal(4, PlayerPrefs.GetInt("Gems"));
 		}
