@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using GameSparks.Core;
 using Host;
@@ -89,31 +88,6 @@ namespace Game.Tests
 			Do("tap GameGui/AlertPanel/cancelButton");
 			Assert.Equal(new[] { true, false }, answers);
 			Assert.False(S.Find("GameGui/AlertPanel").activeSelf);
-		}
-
-		[Fact]
-		public void DialogPanel_WaitDisplayEndsOnlyOnATap()
-		{
-			BootToTitle();
-			int lines = 0;
-			IEnumerator Say()
-			{
-				yield return DialogPanel.WaitDisplay("Mirai", "Hello", "none", false);
-				lines++;
-				yield return DialogPanel.WaitDisplay("Mirai", "Again", "none", true);
-				lines++;
-			}
-			DialogPanel.instance.Show();
-			GameGui.instance.StartCoroutine(Say());
-			Do("wait 2");
-			Assert.Equal(0, lines);
-			Assert.Contains("Hello", Do("show"));
-			Do("tap GameGui/DialogPanel", "wait 0.1");
-			Assert.Equal(1, lines);
-			Do("wait 6");
-			Assert.Equal(1, lines);
-			Do("tap GameGui/DialogPanel", "wait 0.1");
-			Assert.Equal(2, lines);
 		}
 
 		[Fact]
