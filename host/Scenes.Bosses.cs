@@ -10,14 +10,12 @@ namespace Host
 		public const int MoguraPool = 18, TowerLaser = 33, TowerBullet = 66;
 
 		/// <summary>
-		/// The boss stages of areas 4 (stage 502) and 5 (stage 513), and the ground enemy's pool on stage 1.
+		/// The boss stages of areas 4 (stage 502) and 5 (stage 513).
 		/// </summary>
 		static void AddBossScenes(Dictionary<string, Action<SceneLoader>> all)
 		{
 			all["Stage4Boss"] = Boss4Stage;
 			all["Stage5Boss"] = Boss5Stage;
-			Action<SceneLoader> stage = all["Stage1"];
-			all["Stage1"] = s => { stage(s); Pool(MoguraPool, Mogura()); };
 		}
 
 		/// <summary>
@@ -97,7 +95,7 @@ namespace Host
 		/// </summary>
 		static GameObject Mogura()
 		{
-			GameObject mole = Obstacle(Trigger(Prefab("Mogura", typeof(SpriteRenderer), typeof(Obstacles), typeof(Rigidbody2D), typeof(Mogura), typeof(Health), typeof(Damage)), 0.6f, 0.6f), MoguraPool);
+			GameObject mole = Obstacle(Trigger(Prefab("Mogura", typeof(SpriteRenderer), typeof(Obstacles), typeof(Rigidbody2D), typeof(Mogura), typeof(Health), typeof(Damage), typeof(Destructible)), 0.6f, 0.6f), MoguraPool);
 			OnLayer(mole, "Enemy").tag = "Enemy";
 			mole.GetComponent<Rigidbody2D>().gravityScale = 0;
 			mole.GetComponent<Health>().maxHealth = mole.GetComponent<Health>().currentHealth = 5;

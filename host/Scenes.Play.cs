@@ -31,7 +31,11 @@ namespace Host
 
 		static partial void AddStageScenes(Dictionary<string, Action<SceneLoader>> all)
 		{
-			all["Stage1"] = Stage;
+			for (int area = 1; area <= 5; area++)
+			{
+				int a = area;
+				all["Stage" + a] = s => Stage(s, a);
+			}
 			all["Stage3Boss"] = BossStage;
 			AddBossScenes(all);
 		}
@@ -199,16 +203,16 @@ namespace Host
 		}
 
 		/// <summary>
-		/// A stage: camera, ground, the level root, MapLoader (level file by MapLoader.LevelName), LevelSpawnBuilder
-		/// (spawns by area and stage, and the goal), touch input, the special helpers, and the pools.
+		/// The stage scene of an area: camera, ground, the level root, MapLoader (level file by MapLoader.LevelName),
+		/// LevelSpawnBuilder (spawns by stage from the area's obstacles and enemies, and the goal), touch input, the special
+		/// helpers, and the pools.
 		/// </summary>
-		static void Stage(SceneLoader s)
+		static void Stage(SceneLoader s, int area)
 		{
 			GameObject level = StageBase(s);
 			LevelSpawnBuilder builder = s.Root("LevelSpawnBuilder", typeof(LevelSpawnBuilder)).GetComponent<LevelSpawnBuilder>();
 			builder.target = level;
-			builder.Obstacles = new[] { Pool(RockPool, Rock()).GetComponent<Obstacles>() };
-			builder.enemy = new[] { Pool(FlyingEnemy, Flying()).GetComponent<Obstacles>() };
+			(builder.Obstacles, builder.enemy) = Families()[area - 1];
 			builder.poisonCloud = Filled(Obstacle(Prefab("PoisonCloud", typeof(SpriteRenderer), typeof(PoisonCloud)), 0));
 			builder.heathRegen = Pickup("HealthPickup", typeof(HealthRestorePickups));
 			builder.lua = new[] { Pickup("Lua", typeof(LuaPickup)) };
@@ -324,16 +328,18 @@ namespace Host
 		}
 
 		/// <summary>
-		/// Flying enemy: dives at the player once near; its body ("target") has the health.
+		/// Flying enemy: dives at the player once near, flapping; its body ("target") has the health and is put back whole
+		/// on each reuse.
 		/// </summary>
 		static GameObject Flying()
 		{
-			GameObject komori = Obstacle(Prefab("Komori", typeof(SpriteRenderer), typeof(Komori), typeof(AllEnemiesBlinkingoHit)), FlyingEnemy);
-			GameObject body = Trigger(Make(komori, "target", typeof(Health), typeof(Damage)), 0.6f, 0.6f);
+			GameObject komori = Obstacle(Prefab("Komori", typeof(SpriteRenderer), typeof(Komori), typeof(AllEnemiesBlinkingoHit), typeof(ResetPoolObjects)), FlyingEnemy);
+			GameObject body = Trigger(Make(komori, "target", typeof(SpriteRenderer), typeof(Health), typeof(Damage), typeof(Destructible), typeof(KomoriFly)), 0.6f, 0.6f);
 			OnLayer(body, "Enemy").tag = "Enemy";
 			body.GetComponent<Health>().maxHealth = body.GetComponent<Health>().currentHealth = 5;
 			body.GetComponent<Damage>().value = 10;
-			komori.GetComponent<Komori>().target = body;
+			body.GetComponent<KomoriFly>()._spriteRedender = body.GetComponent<SpriteRenderer>();
+			komori.GetComponent<Komori>().target = komori.GetComponent<ResetPoolObjects>().thingsToReset = body;
 			return komori;
 		}
 
@@ -343,7 +349,8 @@ namespace Host
 		static GameObject Shooting()
 		{
 			GameObject enemy = Obstacle(Trigger(Prefab("Enemy", typeof(SpriteRenderer), typeof(Health), typeof(Damage), typeof(Enemy), typeof(LuaDropper), typeof(HealthEvents)), 0.6f, 4), ShootingEnemy);
-			OnLayer(enemy, "Enemy").tag = "Enemy";
+			// Not tagged Enemy (the shield barrier's mark of a Destructible): its death handler puts its health back itself.
+			OnLayer(enemy, "Enemy");
 			enemy.GetComponent<Health>().maxHealth = enemy.GetComponent<Health>().currentHealth = 10;
 			enemy.GetComponent<Enemy>().isBulletType = true;
 			enemy.GetComponent<Enemy>().bulletID = EnemyShot;

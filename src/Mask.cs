@@ -26,6 +26,8 @@ public class Mask : MonoBehaviour {
 		health = gameObject.GetComponent<Health> ();
 		if (health != null) {
 			health.OnDeath.AddListener (OnDead);
+			// Counted on the death itself: a touch runs OnDead twice (once through this death).
+			health.OnDeath.AddListener (delegate { GamePlayUIState.killEnemies++; });
 		}
 		timer.Start (1.25f);
 		StartCoroutine("BodyAnimation");

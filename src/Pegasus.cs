@@ -53,6 +53,7 @@ public class Pegasus : MonoBehaviour
         {
         }
         Destroy(transform.parent.gameObject);
+        GamePlayUIState.killEnemies++;
     }
 
     private IEnumerator LaserShot()

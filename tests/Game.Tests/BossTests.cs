@@ -15,6 +15,10 @@ namespace Game.Tests
 		// Stage 1-05, the first of area 1 where the player shoots.
 		static readonly string Stage105 = SampleServer.Replace("\"stage\": \"01\"", "\"stage\": \"05\"");
 
+		// Stage 5 of each area as the server lists it, on that area's stage scene.
+		static readonly string AreaServer = SampleServer.Replace("\"stages\": [", "\"stages\": [" + string.Concat(Enumerable.Range(1, 5).Select(a =>
+			"{\"area\": \"" + a + "\", \"stage\": \"05\", \"stamina\": 1, \"scene\": \"Stage" + a + "\", \"exp\": 30, \"clear\": true, \"stars\": [false, false, false]},")));
+
 		PlayerController P { get { return PlayerController.instance; } }
 
 		UIProgressBar Bar { get { return Get<UIProgressBar>("GameGui/GamePlayUIState/bossHPBar"); } }
@@ -67,6 +71,44 @@ namespace Game.Tests
 		static Projectile[] Shots(string name)
 		{
 			return Object.FindObjectsOfType<Projectile>().Where(p => p.name == name).ToArray();
+		}
+
+		/// <summary>
+		/// Stage 5 of each area, entered as the server lists it: every family of the area comes near the player as it
+		/// flies through, and the ones that shoot, spin, fly or leap play their sounds.
+		/// </summary>
+		[Fact]
+		public void J50_EachAreasStageBringsItsEnemiesAndHazardsAndEachActs()
+		{
+			System.Type[][] families =
+			{
+				new[] { typeof(Kanma), typeof(DarumaLaser), typeof(OBBlock), typeof(ToriGate), typeof(Bamboo), typeof(PowerupSpawnObstacles) },
+				new[] { typeof(KomoriFly), typeof(RockPillar), typeof(FlyingLanter), typeof(GolemBody), typeof(GolemArm), typeof(Mogura), typeof(EnemySpawnObstacle) },
+				new[] { typeof(DrillBirdFlyAnims), typeof(SpawnObstaclesPosition), typeof(PartDestructible), typeof(Vacura), typeof(HitBarrier) },
+				new[] { typeof(Snake), typeof(Conpass), typeof(Nail), typeof(Mask) },
+				new[] { typeof(Fan), typeof(AngelArrow), typeof(Pegasus), typeof(Whale), typeof(WindObstacleDown) },
+			};
+			var heard = new System.Collections.Generic.HashSet<string>();
+			BootToTitle(AreaServer);
+			for (int area = 1; area <= 5; area++)
+			{
+				Enter(area.ToString(), "05");
+				P.health.maxHealth = P.health.currentHealth = 1000000;
+				var met = new System.Collections.Generic.HashSet<System.Type>();
+				for (int i = 0; i < 30 * 60; i++)
+				{
+					if (P.transform.position.y < 0.5f)
+						P.Jump();
+					Engine.Run(1 / 30f);
+					heard.Add(SoundManager.Instance.GameplaySoundSource.clip?.name ?? "");
+					if (i % 5 == 0)
+						met.UnionWith(S.Find("GamePlay/Level").GetComponentsInChildren<MonoBehaviour>()
+							.Where(b => Mathf.Abs(b.transform.position.x - P.transform.position.x) < 12).Select(b => b.GetType()));
+				}
+				Assert.Empty(families[area - 1].Except(met));
+			}
+			// Kanma, Daruma, Mogura, the lantern's lasers, the golem, the drill bird, the snake, Conpass, the nails, the mask, the whale.
+			Assert.Empty(new[] { 4, 6, 10, 13, 14, 17, 21, 23, 26, 27, 35 }.Select(n => "SE_ENEMY_0" + n.ToString("00")).Except(heard));
 		}
 
 		[Fact]
