@@ -79,7 +79,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J60_TheRunAdvancesTimeAndAreaTakesTheLevelFileByDifficultyAndScoresPickups()
+		public void J60_TheRunAdvancesTimeAndAreaAndEachSwitchBringsPatternsOfTheNextLevelFileAndPickupsScore()
 		{
 			Home();
 			Do("tap GameGui/HomeUIState/scoreattackbtn", "wait 1", "tap GameGui/LeaderboardUIState/CheckedStamina", "wait 1");
@@ -93,13 +93,15 @@ namespace Game.Tests
 			Do("wait 26");
 			Assert.True(attack.backgrounds[2].activeSelf);
 			Assert.False(attack.backgrounds[1].activeSelf);
-			Do("wait 50");
+			Assert.Equal("D2", MapLoader.LevelName);
+			// The switch cleared the level; what it holds now came in this second slot.
+			Do("wait 20");
+			Assert.True(S.Find("GamePlay/Level").transform.childCount > 0);
+			Do("wait 30");
 			Assert.True(attack.backgrounds[4].activeSelf);
 			Assert.Equal("Area2", SoundManager.Instance.BackgroundSoundSource.clip.name);
-
-			ScoreAttack.difficultyLevel = 3;
-			Do("wait 0.1");
-			Assert.Equal("D3", MapLoader.LevelName);
+			Assert.Equal("D4", MapLoader.LevelName);
+			Assert.True(S.Find("GamePlay/Level").transform.childCount > 0);
 
 			Object.Instantiate(attack.lua[0]).transform.position = p.transform.position;
 			Do("wait 0.1");
