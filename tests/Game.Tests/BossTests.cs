@@ -12,13 +12,6 @@ namespace Game.Tests
 			"\"stages\": [{\"area\": \"5\", \"stage\": \"02\", \"stamina\": 1, \"scene\": \"Stage4Boss\", \"exp\": 45, \"clear\": false, \"stars\": [false, false, false]},"
 			+ "{\"area\": \"5\", \"stage\": \"13\", \"stamina\": 1, \"scene\": \"Stage5Boss\", \"exp\": 45, \"clear\": false, \"stars\": [false, false, false]},");
 
-		// Stage 1-05, the first of area 1 where the player shoots.
-		static readonly string Stage105 = SampleServer.Replace("\"stage\": \"01\"", "\"stage\": \"05\"");
-
-		// Stage 5 of each area as the server lists it, on that area's stage scene.
-		static readonly string AreaServer = SampleServer.Replace("\"stages\": [", "\"stages\": [" + string.Concat(Enumerable.Range(1, 5).Select(a =>
-			"{\"area\": \"" + a + "\", \"stage\": \"05\", \"stamina\": 1, \"scene\": \"Stage" + a + "\", \"exp\": 30, \"clear\": true, \"stars\": [false, false, false]},")));
-
 		PlayerController P { get { return PlayerController.instance; } }
 
 		UIProgressBar Bar { get { return Get<UIProgressBar>("GameGui/GamePlayUIState/bossHPBar"); } }
@@ -75,7 +68,7 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Stage 5 of each area, entered as the server lists it: every family of the area comes near the player as it
-		/// flies through, and the ones that shoot, spin, fly or leap play their sounds.
+		/// flies through without shooting, and the ones that shoot, spin, fly or leap play their sounds.
 		/// </summary>
 		[Fact]
 		public void J50_EachAreasStageBringsItsEnemiesAndHazardsAndEachActs()
@@ -89,10 +82,10 @@ namespace Game.Tests
 				new[] { typeof(Fan), typeof(AngelArrow), typeof(Pegasus), typeof(Whale), typeof(WindObstacleDown) },
 			};
 			var heard = new System.Collections.Generic.HashSet<string>();
-			BootToTitle(AreaServer);
+			BootToTitle();
 			for (int area = 1; area <= 5; area++)
 			{
-				Enter(area.ToString(), "05");
+				Enter(area.ToString(), "05", false);
 				P.health.maxHealth = P.health.currentHealth = 1000000;
 				var met = new System.Collections.Generic.HashSet<System.Type>();
 				for (int i = 0; i < 30 * 60; i++)
@@ -133,7 +126,7 @@ namespace Game.Tests
 		[Fact]
 		public void J50_TheSpawnersEnemiesStandWhereItPutThemAndTakeThePlayersFire()
 		{
-			Play("1", "05", Stage105);
+			Play("1", "05", SampleServer);
 			GameObject spawner = Place(Scenes.SpawnerPool, P.transform.position.x + 5, 0);
 			Health bat = spawner.GetComponentInChildren<Health>();
 			Assert.Equal(spawner.transform.position, bat.transform.position);
@@ -144,7 +137,7 @@ namespace Game.Tests
 		[Fact]
 		public void J53_TheEnergyBarriersHitCountComesFromTheServerSettingOptionsEnergyBarrier()
 		{
-			BootToTitle(Stage105.Replace("\"energy\": 0", "\"energy\": 1").Replace("\"wholeNumber\": 3", "\"wholeNumber\": 1"));
+			BootToTitle(SampleServer.Replace("\"energy\": 0", "\"energy\": 1").Replace("\"wholeNumber\": 3", "\"wholeNumber\": 1"));
 			PlayerPrefs.SetInt("Options", 3);
 			Enter("1", "05");
 			Do("wait 0.1");
