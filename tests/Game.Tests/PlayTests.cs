@@ -234,7 +234,7 @@ namespace Game.Tests
 		public void J53_PartsPropertiesAndSettingsFromTheServerReachTheObjectsByName()
 		{
 			string parts = "{\"name\": \"Rock\", \"shortCode\": \"R\", \"type\": \"\", \"description\": \"\", \"damage\": 30, \"HP\": 50, \"ScoreAttackPoints\": 3}";
-			Play(server: SampleServer.Replace("\"partsproperties\": []", "\"partsproperties\": [" + parts + "]"));
+			Play(server: SampleServer.Replace("\"partsproperties\": [", "\"partsproperties\": [" + parts + ","));
 			GameObject rock = Place(Scenes.RockPool, P.transform.position.x + 20, 0);
 			Do("wait 0.1");
 			Assert.Equal(30f, rock.GetComponent<Damage>().value);
