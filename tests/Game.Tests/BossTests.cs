@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Host;
 using UnityEngine;
@@ -11,6 +12,9 @@ namespace Game.Tests
 		static readonly string BossServer = SampleServer.Replace("\"stages\": [",
 			"\"stages\": [{\"area\": \"5\", \"stage\": \"02\", \"stamina\": 1, \"scene\": \"Stage4Boss\", \"exp\": 45, \"clear\": false, \"stars\": [false, false, false]},"
 			+ "{\"area\": \"5\", \"stage\": \"13\", \"stamina\": 1, \"scene\": \"Stage5Boss\", \"exp\": 45, \"clear\": false, \"stars\": [false, false, false]},");
+
+		// Stage 1-05, the first of area 1 where the player shoots.
+		static readonly string Stage105 = SampleServer.Replace("\"stage\": \"01\"", "\"stage\": \"05\"");
 
 		PlayerController P { get { return PlayerController.instance; } }
 
@@ -82,7 +86,8 @@ namespace Game.Tests
 				new[] { typeof(Fan), typeof(AngelArrow), typeof(Pegasus), typeof(Whale), typeof(WindObstacleDown) },
 			};
 			var heard = new System.Collections.Generic.HashSet<string>();
-			BootToTitle();
+			// The player of tests/Game.Tests/data/areas.json has cleared stage 5 of each area.
+			BootToTitle(File.ReadAllText(Path.Combine(Root, "tests", "Game.Tests", "data", "areas.json")));
 			for (int area = 1; area <= 5; area++)
 			{
 				Enter(area.ToString(), "05", false);
@@ -126,7 +131,7 @@ namespace Game.Tests
 		[Fact]
 		public void J50_TheSpawnersEnemiesStandWhereItPutThemAndTakeThePlayersFire()
 		{
-			Play("1", "05", SampleServer);
+			Play("1", "05", Stage105);
 			GameObject spawner = Place(Scenes.SpawnerPool, P.transform.position.x + 5, 0);
 			Health bat = spawner.GetComponentInChildren<Health>();
 			Assert.Equal(spawner.transform.position, bat.transform.position);
@@ -137,7 +142,7 @@ namespace Game.Tests
 		[Fact]
 		public void J53_TheEnergyBarriersHitCountComesFromTheServerSettingOptionsEnergyBarrier()
 		{
-			BootToTitle(SampleServer.Replace("\"energy\": 0", "\"energy\": 1").Replace("\"wholeNumber\": 3", "\"wholeNumber\": 1"));
+			BootToTitle(Stage105.Replace("\"energy\": 0", "\"energy\": 1").Replace("\"wholeNumber\": 3", "\"wholeNumber\": 1"));
 			PlayerPrefs.SetInt("Options", 3);
 			Enter("1", "05");
 			Do("wait 0.1");
