@@ -133,6 +133,7 @@ namespace Host
 				case "drag":
 				case "call":
 				case "type":
+				case "get":
 					break;
 				default:
 					Console.WriteLine("error: unknown command: " + command);
@@ -149,6 +150,8 @@ namespace Host
 				Drag(go.GetComponent<UIScrollView>(), more.Split(' ', StringSplitOptions.RemoveEmptyEntries));
 			else if (words[0] == "call")
 				Call(go, more.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			else if (words[0] == "get")
+				Get(go, more);
 			else if (go.GetComponent<UIInput>() == null)
 				Console.WriteLine("error: no UIInput at " + args[0]);
 			else
@@ -205,6 +208,23 @@ namespace Host
 				}
 			}
 			Console.WriteLine("error: no method " + words[0] + " with " + args.Length + " arguments on " + go.name);
+		}
+
+		/// <summary>
+		/// Prints a field or property of the first component that has one of that name.
+		/// </summary>
+		static void Get(GameObject go, string name)
+		{
+			foreach (Component c in go.GetComponents<Component>())
+			{
+				MemberInfo m = c.GetType().GetMember(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault(x => x is FieldInfo || x is PropertyInfo);
+				if (m != null)
+				{
+					Console.WriteLine("= " + (m is FieldInfo f ? f.GetValue(c) : ((PropertyInfo)m).GetValue(c)));
+					return;
+				}
+			}
+			Console.WriteLine("error: no field " + name + " on " + go.name);
 		}
 
 		static void Show()
