@@ -199,9 +199,9 @@ public class LevelBuilder : MonoBehaviour
             sumWeights += weight;
         }
         
-        // Random.value can be 1, so finalWeight runs from 0 to sum. With weights 2 and 3, values
-        // 0–2 pick the first and 3–5 the second.
-        int finalWeight = Mathf.FloorToInt(sumWeights * Random.value);
+        // finalWeight runs from 0 to sum: with weights 2 and 3, up to 2 picks the first and above
+        // 2 the second.
+        float finalWeight = sumWeights * Random.value;
 
         int weightSoFar = 0;
         for (int i = 0; i < list.Count; i++)

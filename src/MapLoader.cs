@@ -3,6 +3,7 @@ using System.Collections;
 using System;
 using System.Xml;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
@@ -147,8 +148,8 @@ public class MapLoader : MonoBehaviour
         }
         loadLevelFromResource ();
         if (IsAuto) {
-            // Appends to PatternList without clearing it, so each restart on a difficulty change
-            // adds the new level's patterns to the old ones.
+            // A restart on a difficulty change replaces the old level's patterns with the new ones.
+            PatternList.Clear ();
             loadPatternsInLevel ();
         }
     }
@@ -229,8 +230,7 @@ public class MapLoader : MonoBehaviour
         foreach (XElement patternDa in patternDatas) {
             string patternName = patternDa.Element ("PatternName").Value;
 
-            // float.Parse uses the current culture, so a comma-decimal locale can misread "0.5".
-            float patternPercent = float.Parse (patternDa.Element ("Percentage").Value);
+            float patternPercent = float.Parse (patternDa.Element ("Percentage").Value, CultureInfo.InvariantCulture);
 
             Data data = new Data ();
             data.patternName = patternName;
@@ -257,7 +257,7 @@ public class MapLoader : MonoBehaviour
         foreach (XElement patternDa in patternDatas) {
             string patternName = patternDa.Element ("PatternName").Value;
 
-            float patternPercent = float.Parse (patternDa.Element ("Percentage").Value);
+            float patternPercent = float.Parse (patternDa.Element ("Percentage").Value, CultureInfo.InvariantCulture);
 
             Data data = new Data ();
             data.patternName = patternName;
@@ -363,9 +363,9 @@ public class MapLoader : MonoBehaviour
         foreach (XElement patternDa in patternDatas) {
             int poolId = int.Parse (patternDa.Element ("PoolId").Value);
 
-            float x = float.Parse (patternDa.Element ("Position").Element ("x").Value);
-            float y = float.Parse (patternDa.Element ("Position").Element ("y").Value);
-            float z = float.Parse (patternDa.Element ("Position").Element ("z").Value);
+            float x = float.Parse (patternDa.Element ("Position").Element ("x").Value, CultureInfo.InvariantCulture);
+            float y = float.Parse (patternDa.Element ("Position").Element ("y").Value, CultureInfo.InvariantCulture);
+            float z = float.Parse (patternDa.Element ("Position").Element ("z").Value, CultureInfo.InvariantCulture);
 
             FastPool Newpool = FastPoolManager.GetPool (poolId, null, true);
 
@@ -373,6 +373,7 @@ public class MapLoader : MonoBehaviour
 
             if (Newpool == null) {
                 Debug.LogError ("Null pool object id = " + poolId);
+                continue;
             }
 
             GameObject NewUserObject = Newpool.FastInstantiate (null);
@@ -426,15 +427,16 @@ public class MapLoader : MonoBehaviour
         foreach (XElement patternDa in patternDatas) {
             int poolId = int.Parse (patternDa.Element ("PoolId").Value);
 
-            float x = float.Parse (patternDa.Element ("Position").Element ("x").Value);
-            float y = float.Parse (patternDa.Element ("Position").Element ("y").Value);
-            float z = float.Parse (patternDa.Element ("Position").Element ("z").Value);
+            float x = float.Parse (patternDa.Element ("Position").Element ("x").Value, CultureInfo.InvariantCulture);
+            float y = float.Parse (patternDa.Element ("Position").Element ("y").Value, CultureInfo.InvariantCulture);
+            float z = float.Parse (patternDa.Element ("Position").Element ("z").Value, CultureInfo.InvariantCulture);
 
             FastPool Newpool = FastPoolManager.GetPool (poolId, null, true);
             int AddLayer = int.Parse (patternDa.Element ("AddLayer").Value);
 
             if (Newpool == null) {
                 Debug.LogError ("Null pool object id = " + poolId);
+                continue;
             }
 
             GameObject NewUserObject = Newpool.FastInstantiate (null);

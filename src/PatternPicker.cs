@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -213,14 +214,15 @@ public class PatternPicker : MonoBehaviour
 		foreach(XElement d in Datas)
 		{
 			int poolID = int.Parse(d.Element("PoolId").Value);
-			float x = float.Parse(d.Element("Position").Element("x").Value);
-			float y = float.Parse(d.Element("Position").Element("y").Value);
-			float z = float.Parse(d.Element("Position").Element("z").Value);
+			float x = float.Parse(d.Element("Position").Element("x").Value, CultureInfo.InvariantCulture);
+			float y = float.Parse(d.Element("Position").Element("y").Value, CultureInfo.InvariantCulture);
+			float z = float.Parse(d.Element("Position").Element("z").Value, CultureInfo.InvariantCulture);
 			FastPool pool = FastPoolManager.GetPool(poolID);
 
 			int layer =  int.Parse(d.Element("AddLayer").Value);
 			if(pool == null){
 				UnityEngine.Debug.LogError("Null pool object id = "+ poolID);
+				continue;
 			}
 			
 			GameObject go = pool.FastInstantiate();

@@ -232,9 +232,8 @@ public class PlayerData : MonoBehaviour
 			{
                 string _area = currentStage["area"].ToString();
                 string _stage = currentStage["stage"].ToString();
-                // Contains matching means area "1" also matches "11"; FirstOrDefault returns null
-                // when no stage matches, and reading scene then throws.
-                string currentScene = tmp_allStageMeta.Where(x => x.area.Contains(_area) && x.stage.Contains(_stage)).FirstOrDefault().scene;
+                // FirstOrDefault returns null when no stage matches, and reading scene then throws.
+                string currentScene = tmp_allStageMeta.Where(x => x.area == _area && x.stage == _stage).FirstOrDefault().scene;
                 currentStage.Add("scene", currentScene);
 			}
 

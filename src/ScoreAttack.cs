@@ -124,8 +124,7 @@ public class ScoreAttack : MonoBehaviour
     }
     else if (area == 3){
       SoundManager.Instance.PlayBackgroundSound("Area3");
-      // Area 3 returns the area 2 obstacle set.
-      return obstaclesArea2;
+      return obstaclesArea3;
     } 
       
     else if (area == 4) {

@@ -169,6 +169,21 @@ namespace Game.Tests
 			for (int k = 0; k < 3; k++)
 				Assert.Contains(level, g => g.name == "Rock(Clone)" && g.transform.position.x == 20 * k + 5 || g.name == "Enemy(Clone)" && g.transform.position.x == 20 * k + 10);
 			Assert.DoesNotContain(level, g => g.transform.position.x == 20 * 3 + 5 || g.transform.position.x == 20 * 3 + 10);
+
+			// The level files are written with a decimal point, whatever the device's language.
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				BootToTitle();
+				Stage("2", "01", "stage21", "Stage2");
+				Do("wait 0.2");
+				Assert.Contains(Level(), g => g.transform.position.x == 60 && g.transform.position.y == -1.5f);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

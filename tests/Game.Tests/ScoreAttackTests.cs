@@ -107,6 +107,11 @@ namespace Game.Tests
 			Do("wait 0.1");
 			Assert.Equal(100, ScoreAttack._scoreAttack);
 			Assert.Equal("Score : 000100", Get<UILabel>("GameGui/GamePlayUIState/scorelabel").text);
+
+			// Three more switches: area 3 brings its own obstacles.
+			Do("wait 75");
+			Assert.True(attack.backgrounds[7].activeSelf);
+			Assert.Same(attack.obstaclesArea3, attack.allObstacles);
 		}
 
 		[Fact]
