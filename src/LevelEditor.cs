@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Xml.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.IO;
 using System.Xml;
@@ -31,10 +32,10 @@ public class LevelEditor : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
-		// A second instance removes only this component, leaving its GameObject alive.
+		// A second instance removes its whole GameObject.
 		if(Instance != null)
 		{
-			DestroyImmediate(this);
+			DestroyImmediate(gameObject);
 		}
 		else
 		{
@@ -183,9 +184,9 @@ public class LevelEditor : MonoBehaviour
 			// Expects the fixed layout; a random-layout file lacks PoolId and fails here with a
 			// null reference.
 			int id = int.Parse(pData.Element("PoolId").Value);
-			float x = float.Parse(pData.Element("Position").Element("x").Value);
-			float y = float.Parse(pData.Element("Position").Element("y").Value);
-			float z = float.Parse(pData.Element("Position").Element("z").Value);
+			float x = float.Parse(pData.Element("Position").Element("x").Value, CultureInfo.InvariantCulture);
+			float y = float.Parse(pData.Element("Position").Element("y").Value, CultureInfo.InvariantCulture);
+			float z = float.Parse(pData.Element("Position").Element("z").Value, CultureInfo.InvariantCulture);
 
 			int addLayer = int.Parse(pData.Element("AddLayer").Value);
 			
@@ -242,9 +243,9 @@ public class LevelEditor : MonoBehaviour
 		foreach (var pData in patternDatas)
 		{
 			int id = int.Parse(pData.Element("PoolId").Value);
-			float x = float.Parse(pData.Element("Position").Element("x").Value);
-			float y = float.Parse(pData.Element("Position").Element("y").Value);
-			float z = float.Parse(pData.Element("Position").Element("z").Value);
+			float x = float.Parse(pData.Element("Position").Element("x").Value, CultureInfo.InvariantCulture);
+			float y = float.Parse(pData.Element("Position").Element("y").Value, CultureInfo.InvariantCulture);
+			float z = float.Parse(pData.Element("Position").Element("z").Value, CultureInfo.InvariantCulture);
 			
 			FastPool pool = FastPoolManager.GetPool(id);
 			GameObject go = pool.FastInstantiate();
@@ -353,9 +354,9 @@ public class LevelEditor : MonoBehaviour
 		foreach (var pData in patternDatas)
 		{
 			int id = int.Parse(pData.Element("PoolId").Value);
-			float x = float.Parse(pData.Element("Position").Element("x").Value);
-			float y = float.Parse(pData.Element("Position").Element("y").Value);
-			float z = float.Parse(pData.Element("Position").Element("z").Value);
+			float x = float.Parse(pData.Element("Position").Element("x").Value, CultureInfo.InvariantCulture);
+			float y = float.Parse(pData.Element("Position").Element("y").Value, CultureInfo.InvariantCulture);
+			float z = float.Parse(pData.Element("Position").Element("z").Value, CultureInfo.InvariantCulture);
 
 			int addLayer = int.Parse(pData.Element("AddLayer").Value);
 
@@ -403,7 +404,7 @@ public class LevelEditor : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Registers an object with no AddLayer set, so it keeps the PatternData default.
+	/// Registers an object with its pool id, position and the layer set on its obstacle.
 	/// </summary>
 	public void AddPatternGO(GameObject go)
 	{
@@ -412,6 +413,7 @@ public class LevelEditor : MonoBehaviour
 		int id = go.GetComponent<Obstacles>().FastPoolID;
 		patternData.PoolId = id;
 		patternData.Postion = iPos;
+		patternData.AddLayer = go.GetComponent<Obstacles>().addLayer;
 		
 		
 		createdPattern.Add(go, patternData);

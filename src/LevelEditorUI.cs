@@ -20,9 +20,9 @@ public class LevelEditorUI : PanelStack
 
 	void Awake ()
 	{
-		// A second copy removes only this component, leaving its GameObject in the scene.
+		// A second copy removes its whole GameObject, panels included.
 		if (Instance != null) {
-			DestroyImmediate (this);
+			DestroyImmediate (gameObject);
 		} else {
 			DontDestroyOnLoad (this);
 			Instance = this;

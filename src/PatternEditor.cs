@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using System.Linq;
@@ -27,11 +28,11 @@ public class PatternEditor : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		// A second instance removes only this component, so the first instance stays the one
+		// A second instance removes its whole object, so the first instance stays the one
 		// reached through Instance.
 		if(Instance != null)
 		{
-			DestroyImmediate(this);
+			DestroyImmediate(gameObject);
 		}else
 		{
 			Instance = this;
@@ -179,12 +180,11 @@ public class PatternEditor : MonoBehaviour
 		
 		foreach(XElement d in Datas)
 		{
-			// Parsing uses the current culture, so a file written under a comma decimal separator
-			// will not read back under a dot separator.
+			// Save writes invariant numbers, so they are read back invariant whatever the culture.
 			int poolID = int.Parse(d.Element("PoolId").Value);
-			float x = float.Parse(d.Element("Position").Element("x").Value);
-			float y = float.Parse(d.Element("Position").Element("y").Value);
-			float z = float.Parse(d.Element("Position").Element("z").Value);
+			float x = float.Parse(d.Element("Position").Element("x").Value, CultureInfo.InvariantCulture);
+			float y = float.Parse(d.Element("Position").Element("y").Value, CultureInfo.InvariantCulture);
+			float z = float.Parse(d.Element("Position").Element("z").Value, CultureInfo.InvariantCulture);
 
 			int layer = int.Parse(d.Element("AddLayer").Value);
 			FastPool pool = FastPoolManager.GetPool(poolID);
