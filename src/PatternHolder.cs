@@ -17,9 +17,8 @@ public class PatternHolder : MonoBehaviour
 	{
 		if(IsMoving)
 		{
-			// This counts down by the fixed timestep and not the frame time, so the real snap
-			// interval depends on the frame rate.
-			TimeToSnap -= Time.fixedDeltaTime;
+			// Counts down by the frame time, so a snap comes every 0.1 seconds at any frame rate.
+			TimeToSnap -= Time.deltaTime;
 			if(TimeToSnap <=0 )
 			{
 				SnapGrid();
@@ -29,7 +28,7 @@ public class PatternHolder : MonoBehaviour
 		
 		// GetKey is true on every frame the key is held, so these actions repeat while the key
 		// stays down.
-		if(Input.GetKey(KeyCode.Escape))
+		if(IsMoving && Input.GetKey(KeyCode.Escape))
 		{
 			cancelUseCurrentPattern();
 		}
@@ -77,8 +76,8 @@ public class PatternHolder : MonoBehaviour
 		float posX = position.x + Mathf.Abs (coordinateOffset.x);
 		float posY = position.y + Mathf.Abs (coordinateOffset.y);
 		
-		int currentX = Mathf.RoundToInt (posX / Grid.instance.gridWidth);
-		int currentY = Mathf.RoundToInt (posY / Grid.instance.gridHeight) ;
+		int currentX = Mathf.FloorToInt (posX / Grid.instance.gridWidth);
+		int currentY = Mathf.FloorToInt (posY / Grid.instance.gridHeight) ;
 		
 		return new Vector2 (currentX, currentY);
 	}
