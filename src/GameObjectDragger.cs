@@ -37,10 +37,8 @@ public class GameObjectDragger : MonoBehaviour
 			ChangeState (GameObjectDragState.STOP);
 		}
 		if (state == GameObjectDragState.MOVE) {
-			// Counts down by the fixed step rather than the frame time, so the 0.05 interval
-			// tracks frame count, not wall time: at 60 fps with the default 0.02 fixed step, a
-			// snap happens every third frame.
-			TimeToSnap -= Time.fixedDeltaTime;
+			// Counts down by the frame time, so a snap comes every 0.05 seconds at any frame rate.
+			TimeToSnap -= Time.deltaTime;
 			if (TimeToSnap <= 0) {
 				SnapGrid ();
 				// Reset to the same value as the field default; changing the inspector value only
@@ -125,8 +123,8 @@ public class GameObjectDragger : MonoBehaviour
 
 	private Vector3 inferPosByAxes(int xAxes, int yAxes)
 	{
-		// Z takes the current y, not z, so the depth of a dragged object changes with its height.
-		var a = new Vector3(AxesSystem.staticScript.unit * xAxes, AxesSystem.staticScript.unit * yAxes, this.transform.position.y);
+		// Z keeps the current z, so the depth of a dragged object does not change with its height.
+		var a = new Vector3(AxesSystem.staticScript.unit * xAxes, AxesSystem.staticScript.unit * yAxes, this.transform.position.z);
 		var b = a - AxesSystem.staticScript.transform.position;
 		return b;
 	}

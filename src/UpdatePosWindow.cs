@@ -95,8 +95,8 @@ public class UpdatePosWindow : MonoBehaviour
 
 	Vector3 inferPosByAxes(int xAxes, int yAxes){
 		
-		// The z coordinate is taken from the object's current y.
-		Vector3 newPos = new Vector3(axes.unit * xAxes , axes.unit * yAxes , selectedObject.transform.position.y);
+		// The z coordinate is kept from the object's current z.
+		Vector3 newPos = new Vector3(axes.unit * xAxes , axes.unit * yAxes , selectedObject.transform.position.z);
 		Vector3 offsetPos = newPos - coordinateOffset;
 		return offsetPos;
 	}
