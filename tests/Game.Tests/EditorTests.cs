@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -80,6 +81,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J62_ReloadingTheEditorSceneLeavesOneOfEachEditorObject()
+		{
+			Editor();
+			Application.LoadLevel("LevelEditor");
+			Do("wait 0.1");
+			foreach (string name in new[] { "LevelEditorUI", "LevelEditor", "PatternEditor" })
+				Assert.Single(Engine.Roots(), g => g.name == name);
+		}
+
+		[Fact]
 		public void J63_UnitsPlacedWithTheMouseAreSavedAndLoadedAgain()
 		{
 			Editor();
@@ -100,7 +111,7 @@ namespace Game.Tests
 			Do("tap " + Ui + "PatternEditingPanel/Back", "tap " + Ui + "AlertPanel/Ok");
 			Assert.Empty(PatternEditor.Instance.createdPattern);
 			Do("tap " + Ui + "PatternActionSelectionPanel/UpdatePattern", "call " + Ui + "UpdatePatternPanel/PatternPopupList set_value rocks");
-			Assert.Equal(new[] { new Vector3(5, 0, 0), new Vector3(12, 2, 2) }, PatternEditor.Instance.createdPattern.Keys.Select(g => g.transform.position));
+			Assert.Equal(new[] { new Vector3(5, 0, 0), new Vector3(12, 2, 0) }, PatternEditor.Instance.createdPattern.Keys.Select(g => g.transform.position));
 			Assert.Equal(20, PatternEditor.Instance.getMaxLayer());
 		}
 
@@ -169,6 +180,49 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J65_APatternPlacedWithSpaceOutlastsEscapeAndIsAdded()
+		{
+			Editor("rocks");
+			Do("tap " + Ui + "SelectStagePanel/EnterLevelEditor", "tap " + Ui + "LevelActionSelectionPanel/CreateLevel");
+			Name("CreateLevelPanel", "level1");
+			Do("call " + Ui + "LevelEditingPanel/PatternLoader set_value rocks");
+			DropAt(20, 0);
+			Press(KeyCode.Escape);
+			Do("call " + Ui + "LevelEditingPanel/AddPatternMenuDropList set_value Save", "wait 0.1");
+			Assert.Equal(2, LevelEditor.Instance.createdPattern.Keys.Count(g => g != null));
+		}
+
+		/// <summary>The files hold invariant numbers (a decimal point); a comma-decimal culture reads them at their place.</summary>
+		[Fact]
+		public void J65_PatternsAndLevelsWithDecimalPointsOpenAtTheirPlaceUnderACommaCulture()
+		{
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Editor();
+				File.WriteAllText(Path.Combine(Folder("Patterns"), "rocks.txt"), Rocks.Replace("<x>12</x><y>2</y>", "<x>12.5</x><y>2.5</y>"));
+				Do("tap " + Ui + "SelectStagePanel/EnterPatternEditor", "tap " + Ui + "PatternActionSelectionPanel/UpdatePattern",
+					"call " + Ui + "UpdatePatternPanel/PatternPopupList set_value rocks");
+				Assert.Equal(new[] { new Vector3(5, 0, 0), new Vector3(12.5f, 2.5f, 0) }, PatternEditor.Instance.createdPattern.Keys.Select(g => g.transform.position));
+
+				Do("tap " + Ui + "PatternEditingPanel/Back", "tap " + Ui + "AlertPanel/Ok", "tap " + Ui + "PatternActionSelectionPanel/Back",
+					"tap " + Ui + "SelectStagePanel/EnterLevelEditor", "tap " + Ui + "LevelActionSelectionPanel/CreateLevel");
+				Name("CreateLevelPanel", "level1");
+				Do("call " + Ui + "LevelEditingPanel/PatternLoader set_value rocks");
+				DropAt(20, 0);
+				Do("call " + Ui + "LevelEditingPanel/AddPatternMenuDropList set_value Save", "tap " + Ui + "LevelEditingPanel/SaveLevel", "tap " + Ui + "AlertPanel/Ok",
+					"tap " + Ui + "LevelEditingPanel/Back", "tap " + Ui + "AlertPanel/Ok", "wait 0.1",
+					"tap " + Ui + "LevelActionSelectionPanel/UpdateLevel", "call " + Ui + "UpdateLevelPanel/PatternPopupList set_value level1");
+				Assert.Equal(new[] { 25.5f, 33f }, LevelEditor.Instance.createdPattern.Values.Select(d => d.Postion.x));
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
 		public void J66_WeightsUpTo100AreSavedAsARandomLevelWhileThePickerIsOpen()
 		{
 			Editor("rocks", "birds");
@@ -191,6 +245,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J66_PatternsGeneratedByChanceAreAddedWithTheirUnitsLayers()
+		{
+			Editor("rocks");
+			Do("tap " + Ui + "SelectStagePanel/EnterLevelEditor", "tap " + Ui + "LevelActionSelectionPanel/RandomLevel");
+			Name("CreateLevelPanel", "random1");
+			UIInput input = PatternPicker.Instance.PatternList.Single().GetComponentInChildren<UIInput>();
+			input.value = "100";
+			input.Submit();
+			Do("tap " + Ui + "LevelEditingPanel/RandomPatternWindow/PatternPicker/generateByChance");
+			Assert.Equal(16, LevelEditor.Instance.createdPattern.Count);
+			Assert.Equal(new[] { 10, 20 }, LevelEditor.Instance.createdPattern.Values.Select(d => d.AddLayer).Distinct().OrderBy(l => l));
+		}
+
+		[Fact]
 		public void J67_DraggerSnapsToAxesUnitsAndTheWindowCameraAndZoomMoveWithinLimits()
 		{
 			Editor();
@@ -207,7 +275,7 @@ namespace Game.Tests
 			const string Window = Ui + "PatternEditingPanel/UpdatePosWindow";
 			Do("call " + Ui + "PatternEditingPanel/EditorDropList set_value Update", "type " + Window + "/XInputField 9",
 				"type " + Window + "/YInputField -1", "type " + Window + "/layer 35", "tap " + Window + "/UpdatePos");
-			Assert.Equal(new Vector2(9, -1), (Vector2)unit.transform.position);
+			Assert.Equal(new Vector3(9, -1, 0), unit.transform.position);
 			Assert.Equal(new Vector2(9, -1), (Vector2)PatternEditor.Instance.createdPattern[unit].Postion);
 			Assert.Equal(10, unit.GetComponent<Obstacles>().addLayer);
 			Assert.False(S.Find(Window).activeSelf);
