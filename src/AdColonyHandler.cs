@@ -153,6 +153,7 @@ public class AdColonyHandler : MonoBehaviour
 			Debug.Log ("Ads is playable" + _ad.ToString ());
 
 			Ads.ShowAd(_ad);
+			_ad = null;
 
 			// Asks for the next ad straight away so one is ready for the following showing.
 			RequestAd ();
@@ -201,6 +202,21 @@ public class AdColonyHandler : MonoBehaviour
 				zoneId, success, name, amount));
 			
 			Debug.Log("In the Reward Granted bit on RegisterForAdsCallbacks");
+
+			// A video not watched to its end earns nothing: the flags are cleared, the sound muted for the ad comes
+			// back and a continue is offered again.
+			if (!success)
+			{
+				SoundManager.Instance.BackgroundSoundSource.volume = 1 - Game.BGM;
+				SoundManager.Instance.EffectSoundSource.volume = 1 - Game.EffectMusic;
+				if (gamePlay == true)
+				{
+					GameGui.instance.PushPanel("ContinuteUIState");
+				}
+				gamePlay = false;
+				videoPrize = false;
+				return;
+			}
 
 	      	// Each flag is cleared once used, so the reward is applied once per showing; if both
 	      	// flags are set, both rewards are given.

@@ -78,6 +78,8 @@ public class AdColonyPanel : AnimatedPanel
 		GemAmountToGive = HomeUIState.instance.GemsToRewardforVideo;
 		labelRuwa.text = Language.Get ("Lua", "UIStrings") + " " + LuaAmountToGive;
 		labelGems.text = Language.Get( "txt_item_iap_skygem", "UIStrings")+ " " + GemAmountToGive.ToString();
+		NGUITools.SetActive(labelRuwa.gameObject, true);
+		NGUITools.SetActive(lua.gameObject, true);
 
 		// With both rewards the Lua pair sits at x = -90 and the gem pair at x = 90, side by side.
 		if (LuaAmountToGive != 0 && GemAmountToGive != 0)
@@ -116,12 +118,8 @@ public class AdColonyPanel : AnimatedPanel
 			NGUITools.SetActive(Gems.gameObject, false);
 			NGUITools.SetActive(labelGems.gameObject, false);
 		}
-		// With zero or fewer watches left the OK button is hidden.
-		if (Game.Watch_AdsAllowed <= 0)
-		{
-			NGUITools.SetActive (okButton.gameObject, false);
-
-		}
+		// The OK button shows only while watches are left.
+		NGUITools.SetActive (okButton.gameObject, Game.Watch_AdsAllowed > 0);
 	}
 
 	/// <summary>

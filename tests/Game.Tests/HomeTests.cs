@@ -165,6 +165,7 @@ namespace Game.Tests
 			server = Setting(Setting(Setting(server, "WatchAdsToGetRuwaReward", 500), "WatchAdsToGetGemReward", 2), "WatchAdsAllowedOnHomeScreen", 3);
 			BootToHome(server);
 			GSServer.SetEvent("ADD_PLAYER_PRESENT", "{\"scriptData\": {}}");
+			AdColony.Ads.TestRewards = true;
 			Assert.True(Shown(Home + "viewAdBtn"));
 			Do("tap " + Home + "viewAdBtn");
 			Assert.EndsWith("HomeUIState* AdColonyPanel*", Panels().TrimEnd());
@@ -200,6 +201,35 @@ namespace Game.Tests
 			Assert.Equal(0, PlayerData.numberOfPresent);
 			Assert.Empty(PlayerPrefs.GetString("LastViewAds"));
 			Assert.True(!log.ToString().Contains("Exception"), log.ToString());
+		}
+
+		[Fact]
+		public void J19_NewViewsBringOkBackASkippedVideoGivesNothingAndAUsedAdIsNotShownAgain()
+		{
+			StartAs(Setting(Setting(Setting(WithUser("ann", "pw", "Taro"), "WatchAdsToGetRuwaReward", 500), "WatchAdsToGetGemReward", 2), "WatchAdsAllowedOnHomeScreen", 3));
+			PlayerPrefs.SetInt("watch_adsallowed", 0);
+			PlayerPrefs.SetInt("watch_adsallowedlastupdated", int.Parse(DateTime.Today.ToString("yyyyMMdd")));
+			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1", "tap " + Home + "viewAdBtn");
+			Assert.False(Shown("GameGui/AdColonyPanel/okButton"));
+
+			// The next day home hands out the day's views again (as each showing of home does): the panel offers the video.
+			Do("tap GameGui/AdColonyPanel/cancelButton");
+			PlayerPrefs.SetInt("watch_adsallowedlastupdated", int.Parse(DateTime.Today.AddDays(-1).ToString("yyyyMMdd")));
+			Do("call GameGui/HomeUIState GetRuwaRewardSize", "tap " + Home + "viewAdBtn");
+			Assert.Equal(3, PlayerPrefs.GetInt("watch_adsallowed"));
+			Assert.True(Shown("GameGui/AdColonyPanel/okButton"));
+
+			// A video not watched to its end gives nothing and uses no view.
+			GSServer.SetEvent("ADD_PLAYER_PRESENT", "{\"scriptData\": {}}");
+			Assert.DoesNotContain("ADD_PLAYER_PRESENT", Do("tap GameGui/AdColonyPanel/okButton", "wait 1"));
+			Assert.Equal(3, PlayerPrefs.GetInt("watch_adsallowed"));
+			Assert.Equal(0, PlayerData.numberOfPresent);
+
+			// A watched one rewards; asked again before the next ad has loaded, the used ad is not shown and nothing is muted.
+			AdColony.Ads.TestRewards = true;
+			Assert.Contains("\"itemType\":\"Lua\",\"quantity\":500", Do("tap GameGui/AdColonyPanel/okButton", "call AdColonyHandler PlayAd", "wait 1"));
+			Assert.Equal(2, PlayerPrefs.GetInt("watch_adsallowed"));
+			Assert.Equal(1f, SoundManager.Instance.BackgroundSoundSource.volume);
 		}
 
 		[Fact]
