@@ -96,14 +96,23 @@ public class IAPUIState : AnimatedPanel
                     item.transform.localPosition = new Vector3(i * 300 - 350, 0f, 0f);
                 }
 
-                // The loading overlay is cleared only on success; the error callback leaves it
-                // visible.
                 DoneLoading();
 
             },
             errorResponse =>
             {
-
+                DoneLoading();
+                AlertPanel.Show(Language.Get("alert_a_fail_transmission", "UIStrings"), delegate(bool _ok)
+                {
+                    if (_ok)
+                    {
+                        Refresh();
+                    }
+                    else
+                    {
+                        GameGui.instance.PushPanel("TitleUIState");
+                    }
+                }, true, true);
             },
             false
         );
@@ -230,7 +239,9 @@ public class IAPUIState : AnimatedPanel
     public void Refresh()
     {
         // Refreshing repeats the whole show sequence, including the music handling and the server
-        // request.
+        // request; the rows shown so far are removed first.
+        foreach (IPAItemUI row in scrollView.GetComponentsInChildren<IPAItemUI>())
+            GameObject.Destroy(row.gameObject);
         PanelWillShow();
     }
 }

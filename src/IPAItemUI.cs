@@ -121,7 +121,7 @@ public class IPAItemUI : MonoBehaviour
                 BoostTime.Get("Boost2xHealth").OnValueChanged.AddListener(onBoostTimeDeactive);
             }
             texture.mainTexture = boost2xHealthTexture;
-            nameLabel.text = Language.Get("txt_item_attackdouble_label", "UIStrings");
+            nameLabel.text = Language.Get("txt_item_healthdouble_label", "UIStrings");
         }
         else if (iapItem.short_code == "BOOST_2xDAMAGE")
         {
@@ -131,7 +131,7 @@ public class IPAItemUI : MonoBehaviour
                 BoostTime.Get("Boost2xDamage").OnValueChanged.AddListener(onBoostTimeDeactive);
             }
             texture.mainTexture = boost2xDameTexture;
-            nameLabel.text = Language.Get("txt_item_healthdouble_label", "UIStrings");
+            nameLabel.text = Language.Get("txt_item_attackdouble_label", "UIStrings");
         }
         else if (iapItem.short_code == "BOOST_2xLUA")
         {
@@ -215,6 +215,8 @@ public class IPAItemUI : MonoBehaviour
     void OnDestroy()
     {
         BoostTime.Get("Boost2xDamage").OnValueChanged.RemoveListener(onBoostTimeDeactive);
+        BoostTime.Get("Boost2xHealth").OnValueChanged.RemoveListener(onBoostTimeDeactive);
+        BoostTime.Get("Boost2xLua").OnValueChanged.RemoveListener(onBoostTimeDeactive);
     }
     void onDeactive()
     {
@@ -515,8 +517,8 @@ public class IPAItemUI : MonoBehaviour
                         if (IAPUIState.instance != null)
                         {
                             IAPUIState.instance.UpdateTotalLabel();
+                            IAPUIState.instance.UpdateValueText();
                         }
-                        IAPUIState.instance.UpdateValueText();
                     }
                     else if (iapItem.itemType == "Hour")
                     {
@@ -543,9 +545,12 @@ public class IPAItemUI : MonoBehaviour
                     }
 
                     GameObject go = GameObject.Find("IAPUIState");
-                    IAPUIState script = go.GetComponent<IAPUIState>();
-                    script.UpdateValueText();
-                    script.UpdateTotalLabel();
+                    if (go != null)
+                    {
+                        IAPUIState script = go.GetComponent<IAPUIState>();
+                        script.UpdateValueText();
+                        script.UpdateTotalLabel();
+                    }
 
                 }, false, false);
 

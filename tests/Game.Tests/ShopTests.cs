@@ -122,6 +122,20 @@ namespace Game.Tests
 			Assert.Equal(3, Rows().Length);
 		}
 
+		[Fact]
+		public void J31_AFailedCatalogueRequestClearsTheLoadingAndOffersARetry()
+		{
+			Home();
+			GSServer.SetEvent("GET_IAP_DETAILS", "{\"error\": {\"ipas\": \"failed\"}}");
+			Do("call GameGui/HomeUIState PushIPAUIState", "wait 1");
+			Assert.False(S.Find("GameGui/IAPUIState/Loading").activeSelf);
+			Assert.Equal(Language.Get("alert_a_fail_transmission", "UIStrings"), Label("GameGui/AlertPanel/messageLabel"));
+
+			GSServer.SetEvent("GET_IAP_DETAILS", Ipas);
+			Do("tap GameGui/AlertPanel/Ok", "wait 1");
+			Assert.Equal(new[] { "GEM_POUCH", "BOOST_2xLUA", "RESTORE_STAMINA" }, Rows());
+		}
+
 		string[] Rows()
 		{
 			return S.Find("GameGui/IAPUIState/scrollView").GetComponentsInChildren<IPAItemUI>().Select(r => r.name).ToArray();
@@ -180,6 +194,19 @@ namespace Game.Tests
 			// The one present gem goes first, the rest from bought gems, once.
 			Assert.Equal(3, PlayerPrefs.GetInt("Gems"));
 			Assert.Equal(0, PlayerPrefs.GetInt("gems_present"));
+		}
+
+		[Fact]
+		public void J33_ARowLeftWhileItsBoostRunsIsNotCalledWhenTheBoostEnds()
+		{
+			Home("\"boost2xLuaTime\": 0", "\"boost2xLuaTime\": 10");
+			Do("call GameGui/HomeUIState PushIPAUIState", "wait 1");
+			UIButton row = Get<UIButton>(Row + "BOOST_2xLUA");
+			Assert.False(row.isEnabled);
+			Do("call GameGui/IAPUIState PopSelf", "wait 10");
+			Assert.False(BoostTime.Get("Boost2xLua").isEnable);
+			// The row went with the screen; its button is not switched on again.
+			Assert.False(row.isEnabled);
 		}
 
 		[Fact]
