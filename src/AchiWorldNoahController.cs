@@ -122,9 +122,8 @@ public class AchiWorldNoahController : MonoBehaviour
     {
         // Set first so other scripts can reach this object during the connect calls that follow.
         Instance = this;
-        // Turned on here no matter what the Setting values hold.
-        Noah.Instance.SetDebugMode(true);
         this.Setting();
+        Noah.Instance.SetDebugMode(NoahHandler.NoahDebug);
 
         // Connect NOAH
         this.Connection();
