@@ -1,6 +1,6 @@
 // Stand-in for the AdColony SDK (3.x API): a service that is up. A requested interstitial is ready on the
-// next frame; a shown ad opens, reports its reward and closes at once. The reward answers unrewarded (success
-// false, as for a skipped video) unless a test set Ads.TestRewards.
+// next frame; a shown ad opens, grants its reward and closes at once (a test may set Ads.TestSkips: the reward
+// then reports success false, as for a skipped video).
 using System;
 using UnityEngine;
 
@@ -30,7 +30,7 @@ namespace AdColony
 
 	public static class Ads
 	{
-		public static bool TestRewards;
+		public static bool TestSkips;
 		public static event Action<InterstitialAd> OnRequestInterstitial, OnOpened, OnClosed, OnExpiring;
 		public static event Action<string> OnRequestInterstitialFailedWithZone;
 		public static event Action<string, bool, string, int> OnRewardGranted;
@@ -52,7 +52,7 @@ namespace AdColony
 		public static void ShowAd(InterstitialAd ad)
 		{
 			OnOpened?.Invoke(ad);
-			OnRewardGranted?.Invoke(ad.ZoneId, TestRewards, "reward", 1);
+			OnRewardGranted?.Invoke(ad.ZoneId, !TestSkips, "reward", 1);
 			OnClosed?.Invoke(ad);
 		}
 	}

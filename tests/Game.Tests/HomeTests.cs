@@ -165,7 +165,6 @@ namespace Game.Tests
 			server = Setting(Setting(Setting(server, "WatchAdsToGetRuwaReward", 500), "WatchAdsToGetGemReward", 2), "WatchAdsAllowedOnHomeScreen", 3);
 			BootToHome(server);
 			GSServer.SetEvent("ADD_PLAYER_PRESENT", "{\"scriptData\": {}}");
-			AdColony.Ads.TestRewards = true;
 			Assert.True(Shown(Home + "viewAdBtn"));
 			Do("tap " + Home + "viewAdBtn");
 			Assert.EndsWith("HomeUIState* AdColonyPanel*", Panels().TrimEnd());
@@ -220,13 +219,14 @@ namespace Game.Tests
 			Assert.True(Shown("GameGui/AdColonyPanel/okButton"));
 
 			// A video not watched to its end gives nothing and uses no view.
+			AdColony.Ads.TestSkips = true;
 			GSServer.SetEvent("ADD_PLAYER_PRESENT", "{\"scriptData\": {}}");
 			Assert.DoesNotContain("ADD_PLAYER_PRESENT", Do("tap GameGui/AdColonyPanel/okButton", "wait 1"));
 			Assert.Equal(3, PlayerPrefs.GetInt("watch_adsallowed"));
 			Assert.Equal(0, PlayerData.numberOfPresent);
 
 			// A watched one rewards; asked again before the next ad has loaded, the used ad is not shown and nothing is muted.
-			AdColony.Ads.TestRewards = true;
+			AdColony.Ads.TestSkips = false;
 			Assert.Contains("\"itemType\":\"Lua\",\"quantity\":500", Do("tap GameGui/AdColonyPanel/okButton", "call AdColonyHandler PlayAd", "wait 1"));
 			Assert.Equal(2, PlayerPrefs.GetInt("watch_adsallowed"));
 			Assert.Equal(1f, SoundManager.Instance.BackgroundSoundSource.volume);

@@ -298,10 +298,11 @@ namespace Game.Tests
 			Assert.EndsWith("ContinuteUIState*", Panels().TrimEnd());
 			Assert.Equal(0, Time.timeScale);
 			// A video not watched to its end gives no continue: the question comes back.
+			AdColony.Ads.TestSkips = true;
 			Do("tap GameGui/ContinuteUIState/ads", "tap GameGui/AlertPanel/Ok", "wait 0.5");
 			Assert.True(P.health.IsDead);
 			Assert.EndsWith("ContinuteUIState*", Panels().TrimEnd());
-			AdColony.Ads.TestRewards = true;
+			AdColony.Ads.TestSkips = false;
 			Do("tap GameGui/ContinuteUIState/ads", "tap GameGui/AlertPanel/Ok", "wait 0.5");
 			Assert.Equal(100, P.health.currentHealth);
 			Assert.EndsWith("GamePlayUIState*", Panels().TrimEnd());
