@@ -57,9 +57,8 @@ public class Damage : MonoBehaviour
         // name.
         if (thisIsGreatGreatGrandChild)
         {
-            // TrimEnd removes any trailing run of these characters, not just the exact "(Clone)"
-            // suffix. A name that itself ends in one of them loses those letters too.
-            thisObject = (transform.parent.parent.parent.parent.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '('));
+            // Only the "(Clone)" that Instantiate adds is removed, so the name keeps its own letters.
+            thisObject = (transform.parent.parent.parent.parent.name.Replace("(Clone)", ""));
 
             // If no profile matches, value keeps its inspector default. If several match, the last
             // one wins.
@@ -97,7 +96,7 @@ public class Damage : MonoBehaviour
 
         if (thisIsGreatGrandChild)
         {
-            thisObject = (transform.parent.parent.parent.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '('));
+            thisObject = (transform.parent.parent.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
@@ -134,7 +133,7 @@ public class Damage : MonoBehaviour
 
         if (thisIsGrandChildObject)
         {
-            thisObject = (transform.parent.parent.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '('));
+            thisObject = (transform.parent.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
@@ -169,7 +168,7 @@ public class Damage : MonoBehaviour
 
         if (thisIsChildObject)
         {
-            thisObject = (transform.parent.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '('));
+            thisObject = (transform.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
@@ -202,11 +201,10 @@ public class Damage : MonoBehaviour
             }
         }
 
-        // This also runs when a grandchild or deeper flag is set without the child flag. In that
-        // case the object's own name is looked up last.
-        if (!thisIsChildObject)
+        // Only when no ancestor flag is set is the object's own name looked up.
+        if (!thisIsChildObject && !thisIsGrandChildObject && !thisIsGreatGrandChild && !thisIsGreatGreatGrandChild)
         {
-            thisObject = (transform.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '('));
+            thisObject = (transform.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
@@ -275,7 +273,7 @@ public class Damage : MonoBehaviour
             GetComponentInParent<AllEnemiesBlinkingoHit>().StartLazer();
         }
     }
-    protected virtual void OnColliderEnter2D(Collision2D collision)
+    protected virtual void OnCollisionEnter2D(Collision2D collision)
     {
 
         Trigger(collision.gameObject);

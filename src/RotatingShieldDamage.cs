@@ -10,7 +10,7 @@ public class RotatingShieldDamage : MonoBehaviour {
     Trigger(other.gameObject);
   }
 
-  protected virtual void OnColliderEnter2D(Collision2D collision) {
+  protected virtual void OnCollisionEnter2D(Collision2D collision) {
     Trigger(collision.gameObject);
   }
 

@@ -22,7 +22,7 @@ public class ShieldBarrierDamage : MonoBehaviour {
 		Trigger(other.gameObject);
 	}
 
-	protected virtual void OnColliderEnter2D(Collision2D collision)
+	protected virtual void OnCollisionEnter2D(Collision2D collision)
 	{
 		Trigger(collision.gameObject);
 	}
