@@ -13,7 +13,7 @@ public class DamageData
 	public DamageData (IDictionary<string, object> dict)
 	{
 		_enemy = (Dictionary<string, object>)dict["enemy"];
-		_all = (Dictionary<string, object>)dict[string.Empty];
+		_all = (Dictionary<string, object>)dict["all"];
 	}
 
 	#region Properties

@@ -13,9 +13,9 @@ public class HealthRestorePickups : PowerUp {
 	void Start () {
 		setupHealthRestore(healthType);
 
-        // TrimEnd strips any trailing run of these characters, so a parent named "Gem(Clone)"
-        // gives "Gem" for the profile lookup.
-        thisObject = transform.parent.name.TrimEnd(new char[] { ')', 'e', 'n', 'o', 'l', 'C', '(' });
+        // Only the "(Clone)" suffix goes, so a parent named "Gem(Clone)" gives "Gem" for the
+        // profile lookup.
+        thisObject = transform.parent.name.Replace("(Clone)", "");
         // If several profiles match, the last one wins; if none match, the inspector value stays.
         for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
         {

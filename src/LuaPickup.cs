@@ -16,9 +16,9 @@ public class LuaPickup : PowerUp {
 		// collected.
 		GamePlayUIState.numberOfLua += value;
 
-		// Strips trailing "(Clone)" characters that Unity adds to instantiated names so the name
-		// can match a profile name.
-		thisObject = transform.parent.name.TrimEnd(')', 'e', 'n', 'o', 'l', 'C', '(');
+		// Strips the "(Clone)" that Unity adds to instantiated names so the name can match a
+		// profile name.
+		thisObject = transform.parent.name.Replace("(Clone)", "");
 		for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++) {
 			if (PlayerData.allPartsPropertiesProfiles[i].name==thisObject) {
 				ScoreAttackPoints= PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
@@ -31,9 +31,9 @@ public class LuaPickup : PowerUp {
 		base.OnTriggerEnter2D(other);
 		if(other.gameObject == PlayerController.instance.gameObject)
 		{
-			// The boost doubles value in place, so the doubled amount stays on this instance.
+			// The boost credits value twice; value itself stays as set for the next reuse.
 			if (BoostTime.Get("Boost2xLua").isEnable)
-				value = value + value;
+				PlayerData.collectedLua += value;
 			ScoreAttack._scoreAttack += ScoreAttackPoints;
 			PlayerData.collectedLua += value;
 			GamePlayUIState.instance.SetLuaLabel();

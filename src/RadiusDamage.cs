@@ -10,10 +10,9 @@ public class RadiusDamage : Damage {
     foreach (Collider2D c in cs) {
       Health health = c.transform.gameObject.GetComponent<Health>();
 
-      // Hitting a PillarPart stops the whole loop, so colliders after it in the array take no
-      // damage.
+      // A PillarPart is skipped; colliders after it in the array still take damage.
       if(c.transform.gameObject.GetComponent<PillarPart>()) {
-        break;
+        continue;
       }
       if (health != null && !health.IsInvulnerable) {
         health.Damage(value);

@@ -13,7 +13,7 @@ public class WideShot : Weapon {
 	public override void Attack() {
 		base.Attack();
 		float da = 0;
-		if (bulletCount != 0)
+		if (bulletCount > 1)
 			da = angle/(bulletCount - 1);
 		for (int i = 0; i < bulletCount; i++) {
 			GameObject go = fastPool.FastInstantiate();
