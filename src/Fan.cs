@@ -4,6 +4,7 @@ public class Fan : MonoBehaviour
 {
 	private bool upwardFan;
 	public float strength = 40;
+	private bool pushing;
 
 	void Start ()
 	{
@@ -25,18 +26,19 @@ public class Fan : MonoBehaviour
 	private void OnTriggerEnter2D (Collider2D other)
 	{
 		if (other.tag == "Player" && !Game._isPause) {
+			pushing = true;
 			PlayerController player = other.GetComponent<PlayerController> ();
 			player.AddConstantForce (transform.up * strength);
 		}
 	}
 
 	/// <summary>
-	/// Exit subtracts unconditionally while Enter skips when paused, so entering during a pause and
-	/// leaving afterwards leaves an extra opposite force on the player.
+	/// Exit takes back only a force that Enter added; Enter skips when paused.
 	/// </summary>
 	private void OnTriggerExit2D (Collider2D other)
 	{
-		if (other.tag == "Player") {
+		if (other.tag == "Player" && pushing) {
+			pushing = false;
 			PlayerController player = other.GetComponent<PlayerController> ();
 			player.SubtractConstantForce (transform.up * strength);
 		}

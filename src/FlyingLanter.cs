@@ -32,9 +32,8 @@ public class FlyingLanter : Obstacles {
 		timeToFire -= Time.deltaTime;
 
 		if (timeToFire < 0 && theLamp.activeInHierarchy) {
-			// The signed x gap is positive when the lantern is right of the player. Any lantern
-			// left of the player also passes, because a negative gap is below distanceToStart.
-			if (gameObject.transform.position.x - PlayerController.instance.transform.position.x < distanceToStart && !Game._isPause) {
+			// The x gap on either side of the player must be below distanceToStart.
+			if (Mathf.Abs(gameObject.transform.position.x - PlayerController.instance.transform.position.x) < distanceToStart && !Game._isPause) {
 				timeToFire = 7f;
 				StartCoroutine (MultiLaserShot ());
 			}

@@ -4,6 +4,7 @@ public class PoisonCloud : Obstacles
 {
     string thisObject;
     float damage = 5f;
+    int boxesHoldingPlayer;
 
 	// Use this for initialization
 	void Start () {
@@ -26,8 +27,9 @@ public class PoisonCloud : Obstacles
 	// Update is called once per frame
 	void Update () {
 
-        // Damage is applied every frame while inside, so the drain scales with frame rate.
-        if (PlayerController.instance.isPosionCloud == true)
+        // Damage is applied every frame while inside this cloud; each hit makes the player
+        // invulnerable for about a second, so further frames change nothing until it ends.
+        if (boxesHoldingPlayer > 0)
         {	
             Health health = PlayerController.instance.health;
             health.Damage(damage);
@@ -38,10 +40,11 @@ public class PoisonCloud : Obstacles
         protected virtual void OnTriggerEnter2D(Collider2D other)
         {
 
-            // Entering any of the three trigger boxes sets the shared flag, and leaving any one
-            // clears it.
+            // Entering any of the three trigger boxes sets the shared flag, and leaving the last
+            // one the player is in clears it.
             if (other.gameObject == PlayerController.instance.gameObject)
             {
+                boxesHoldingPlayer++;
                 PlayerController.instance.isPosionCloud = true;
             }
         }
@@ -50,7 +53,8 @@ public class PoisonCloud : Obstacles
 
         if (other.gameObject == PlayerController.instance.gameObject)
         {
-            PlayerController.instance.isPosionCloud = false;
+            boxesHoldingPlayer--;
+            PlayerController.instance.isPosionCloud = boxesHoldingPlayer > 0;
         }
     }
 
