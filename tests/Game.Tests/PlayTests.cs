@@ -116,6 +116,13 @@ namespace Game.Tests
 			Assert.All(wide, d => Assert.Equal(24f, d.value));
 			Assert.Equal(new[] { 0.71f, 0f, -0.71f }, wide.Select(d => (float)System.Math.Round(d.GetComponent<Projectile>().direction.y, 2)).OrderByDescending(y => y));
 			Assert.All(wide, d => Assert.True(d.transform.position.x > P.transform.position.x + 1));
+
+			// One bullet a shot: it flies at the fan's top angle.
+			Get<WideShot>("PlayerRoot(Clone)/Player/Weapons/WideShot").bulletCount = 1;
+			Do("wait 2.5");
+			Projectile[] single = Object.FindObjectsOfType<Projectile>().Where(p => p.name == "WideBullet(Clone)").ToArray();
+			Assert.NotEmpty(single);
+			Assert.All(single, p => Assert.Equal(0.71f, (float)System.Math.Round(p.direction.y, 2)));
 		}
 
 		[Fact]
@@ -134,6 +141,14 @@ namespace Game.Tests
 			Do("wait 1");
 			Assert.False(lua.GetComponentInChildren<LuaPickup>(true).gameObject.activeSelf);
 			Assert.Equal(1, PlayerData.collectedLua);
+
+			// A row pulled on, sent back to the pool before it is taken and placed again ahead: its lua stay put.
+			GameObject row = Place(Scenes.LuaRowPool, P.transform.position.x + 1.5f, P.transform.position.y - 0.5f);
+			Do("wait 0.05");
+			Assert.NotNull(row.GetComponentInChildren<LuaPickup>().magnetTarget);
+			row.GetComponent<Obstacles>().DestroyPool();
+			Assert.Same(row, Place(Scenes.LuaRowPool, P.transform.position.x + 20, 0));
+			Assert.All(row.GetComponentsInChildren<LuaPickup>(), l => Assert.Null(l.magnetTarget));
 		}
 
 		[Fact]
@@ -198,6 +213,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J50_APillarPartHurtsThePlayerWhoRunsIntoItAndABombBesideOneStillHitsTheEnemiesAround()
+		{
+			Play();
+			// Its top part in the player's way, as the player rises from the start's jump.
+			Place(Scenes.PillarPool, P.transform.position.x + 0.5f, P.transform.position.y - 2);
+			Do("wait 0.5");
+			Assert.Equal(99, P.health.currentHealth);
+
+			// High above the player's fire: a pillar, a spawner's bat 1.2 to its right, a bomb between them.
+			float x = P.transform.position.x + 10;
+			Place(Scenes.PillarPool, x, 8);
+			Health bat = Place(Scenes.SpawnerPool, x + 1.2f, 8).GetComponentInChildren<Health>();
+			FastPoolManager.GetPool(Scenes.Bomb).FastInstantiate().transform.position = new Vector3(x + 0.6f, 8, 0);
+			Do("wait 0.1");
+			Assert.Equal(bat.maxHealth - 1, bat.currentHealth);
+		}
+
+		[Fact]
 		public void J51_TheBossFollowsShowsItsHpAndItsDeathClearsTheStage()
 		{
 			Play("3", "10", "stage310", "Stage3Boss");
@@ -223,6 +256,17 @@ namespace Game.Tests
 			Assert.Equal(2, PlayerData.collectedLua);
 			Assert.Equal("00002", Get<UILabel>("GameGui/GamePlayUIState/currencyLabel").text);
 
+			// A row's first lua taken, the row sent back to the pool, set up again as the builders do and its lua taken
+			// again: 2 each time.
+			GameObject row = Place(Scenes.LuaRowPool, P.transform.position.x, P.transform.position.y - 0.5f);
+			Do("wait 0.1");
+			Assert.Equal(4, PlayerData.collectedLua);
+			row.GetComponent<Obstacles>().DestroyPool();
+			Assert.Same(row, Place(Scenes.LuaRowPool, P.transform.position.x, P.transform.position.y - 0.5f));
+			row.GetComponent<Obstacles>().SetupDifficulty(0);
+			Do("wait 0.1");
+			Assert.Equal(6, PlayerData.collectedLua);
+
 			P.health.Damage(30);
 			Do("wait 1.1");
 			Object.Instantiate(builder.heathRegen).transform.position = P.transform.position;
@@ -239,6 +283,25 @@ namespace Game.Tests
 			Do("wait 0.1");
 			Assert.Equal(30f, rock.GetComponent<Damage>().value);
 			Assert.Equal(50, rock.GetComponent<Health>().maxHealth);
+		}
+
+		[Fact]
+		public void J53_ANameEndingInALetterOfCloneStillFindsItsProfile()
+		{
+			string parts = "{\"name\": \"Snake\", \"shortCode\": \"S\", \"type\": \"\", \"description\": \"\", \"damage\": 30, \"HP\": 1, \"ScoreAttackPoints\": 0},"
+				+ "{\"name\": \"Potion\", \"shortCode\": \"P\", \"type\": \"\", \"description\": \"\", \"damage\": 0, \"HP\": 1, \"ScoreAttackPoints\": 7},"
+				+ "{\"name\": \"Coin\", \"shortCode\": \"C\", \"type\": \"\", \"description\": \"\", \"damage\": 0, \"HP\": 1, \"ScoreAttackPoints\": 9},";
+			Play(server: SampleServer.Replace("\"partsproperties\": [", "\"partsproperties\": [" + parts));
+			GameObject snake = Place(Scenes.SnakePool, P.transform.position.x + 20, 0);
+			LevelSpawnBuilder builder = Get<LevelSpawnBuilder>("LevelSpawnBuilder");
+			GameObject potion = Object.Instantiate(builder.heathRegen);
+			potion.name = "Potion(Clone)";
+			GameObject coin = Object.Instantiate(builder.lua[0]);
+			coin.name = "Coin(Clone)";
+			Do("wait 0.1");
+			Assert.Equal(30f, snake.GetComponentInChildren<Damage>().value);
+			Assert.Equal(7, potion.GetComponentInChildren<HealthRestorePickups>().ScoreAttackPoints);
+			Assert.Equal(9, coin.GetComponentInChildren<LuaPickup>().ScoreAttackPoints);
 		}
 
 		[Fact]
