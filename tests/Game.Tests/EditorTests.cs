@@ -160,7 +160,10 @@ namespace Game.Tests
 			Name("CreateLevelPanel", "level1");
 			Do("call " + Ui + "LevelEditingPanel/PatternLoader set_value rocks");
 			DropAt(20, 0);
-			Do("call " + Ui + "LevelEditingPanel/AddPatternMenuDropList set_value Save");
+			// Escape once the pattern is placed cancels nothing.
+			Press(KeyCode.Escape);
+			Do("call " + Ui + "LevelEditingPanel/AddPatternMenuDropList set_value Save", "wait 0.1");
+			Assert.Equal(2, LevelEditor.Instance.createdPattern.Keys.Count(g => g != null));
 			Do("call " + Ui + "LevelEditingPanel/PatternLoader set_value rocks");
 			Do("mouse 40 0", "wait 0.2");
 			Press(KeyCode.Escape);
@@ -177,19 +180,6 @@ namespace Game.Tests
 			Do("tap " + Ui + "LevelActionSelectionPanel/UpdateLevel", "call " + Ui + "UpdateLevelPanel/PatternPopupList set_value level1");
 			Assert.Equal("LevelEditingPanel", Current());
 			Assert.Equal(new[] { 25.5f, 32.5f }, LevelEditor.Instance.createdPattern.Values.Select(d => d.Postion.x));
-		}
-
-		[Fact]
-		public void J65_APatternPlacedWithSpaceOutlastsEscapeAndIsAdded()
-		{
-			Editor("rocks");
-			Do("tap " + Ui + "SelectStagePanel/EnterLevelEditor", "tap " + Ui + "LevelActionSelectionPanel/CreateLevel");
-			Name("CreateLevelPanel", "level1");
-			Do("call " + Ui + "LevelEditingPanel/PatternLoader set_value rocks");
-			DropAt(20, 0);
-			Press(KeyCode.Escape);
-			Do("call " + Ui + "LevelEditingPanel/AddPatternMenuDropList set_value Save", "wait 0.1");
-			Assert.Equal(2, LevelEditor.Instance.createdPattern.Keys.Count(g => g != null));
 		}
 
 		/// <summary>The files hold invariant numbers (a decimal point); a comma-decimal culture reads them at their place.</summary>
