@@ -94,8 +94,9 @@ public class LoadDataUIState : AnimatedPanel {
         GameClient.SendEventRequest(eventKey, require, data, delegate(LogEventResponse response)
        {
            Debug.LogError("NEW USER NAME: " + response.ScriptData.GetString("UserName"));
-           // The password returned by DEVICE_TRANSFER replaces the typed one stored in the success
-           // callback above.
+           // The user name and password returned by DEVICE_TRANSFER replace the typed ones stored
+           // in the success callback above.
+           Game.UserName = response.ScriptData.GetString("UserName");
            string password = response.ScriptData.GetString("Password");
            Game.Password = password;
        }, delegate(LogEventResponse errResponse)

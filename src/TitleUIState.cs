@@ -153,6 +153,15 @@ public class TitleUIState : AnimatedPanel
 		// count reads as 0 and sends nothing.
 		if (PlayerPrefs.GetInt("UnlocksForOffline") == 1)
 		{
+			// A failed request puts the counts and the flag back, so the saved unlocks go out again
+			// after the next successful upload.
+			int characters = PlayerPrefs.GetInt("listCharacters_count"), backgrounds = PlayerPrefs.GetInt("listBackgrounds_count"), music = PlayerPrefs.GetInt("listMusic_count");
+			System.Action<LogEventResponse> keepUnlocks = (res) => {
+				PlayerPrefs.SetInt("listCharacters_count", characters);
+				PlayerPrefs.SetInt("listBackgrounds_count", backgrounds);
+				PlayerPrefs.SetInt("listMusic_count", music);
+				PlayerPrefs.SetInt("UnlocksForOffline", 1);
+			};
 			for (int i = 0; i < PlayerPrefs.GetInt("listCharacters_count"); i++)
 			{
 				string action = "UPDATE_COLLECTION";
@@ -163,7 +172,7 @@ public class TitleUIState : AnimatedPanel
 				eventData.Add("item_name", PlayerPrefs.GetString("listCharacters_" + i));
 
 				//post data
-				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, null, true);
+				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, keepUnlocks, true);
 			}
 			for (int i = 0; i < PlayerPrefs.GetInt("listBackgrounds_count"); i++)
 			{
@@ -177,7 +186,7 @@ public class TitleUIState : AnimatedPanel
 				eventData.Add("item_name", "Background" + PlayerPrefs.GetInt("listBackgrounds_" + i));
 
 				//post data
-				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, null, true);
+				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, keepUnlocks, true);
 			}
 			for (int i = 0; i < PlayerPrefs.GetInt("listMusic_count"); i++)
 			{
@@ -189,11 +198,11 @@ public class TitleUIState : AnimatedPanel
 				eventData.Add("item_name", PlayerPrefs.GetString("listMusic_" + i));
 
 				//post data
-				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, null, true);
+				GameClient.SendEventRequest(action, scriptName, eventData, OfflineUnlockCallBackSuccess, keepUnlocks, true);
 			}
 
 			// Counts and flag are reset right after the requests are sent, without waiting for
-			// replies, so an unlock whose request fails is not sent again.
+			// replies; keepUnlocks above sets them back when a request fails.
 			PlayerPrefs.SetInt("listCharacters_count", 0);
 			PlayerPrefs.SetInt("listBackgrounds_count", 0);
 			PlayerPrefs.SetInt("listMusic_count", 0);
@@ -558,9 +567,8 @@ public class TitleUIState : AnimatedPanel
 	void ErrorPostScoreResponeCallBack(LogEventResponse res)
 	{
 		Debug.Log("failed to upload SC offline score");
-		// Sends again at once after every failure, with no delay and no limit, until a send
-		// succeeds.
-		postScoreAttack();
+		// Not sent again here: SCOFFLINE keeps the score, and the next show of this panel sends it
+		// again.
 	}
 	void DisplayNetAlert()
 	{

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using GameSparks.Core;
 using UnityEngine;
 using Xunit;
@@ -110,6 +111,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J06_RefusedUnlocksAndScoreAreKeptAndTheScoreIsNotSentAgainAtOnce()
+		{
+			SignIn();
+			GSServer.SetEvent("UPDATE_COLLECTION", "{\"error\": {\"item_name\": \"INVALID\"}}");
+			GSServer.SetEvent("SC_POSTSCORE", "{\"error\": {\"SC_SCORE\": \"INVALID\"}}");
+			SaveOfflineResult();
+			PlayerPrefs.SetInt("UnlocksForOffline", 1);
+			PlayerPrefs.SetInt("listCharacters_count", 1);
+			PlayerPrefs.SetString("listCharacters_0", "Mirai");
+			PlayerPrefs.SetInt("SCOFFLINE", 1200);
+			string sent = Do("wait 3");
+			Assert.Contains("\"item_name\":\"Mirai\"", sent);
+			Assert.Single(Regex.Matches(sent, "\"eventKey\":\"SC_POSTSCORE\""));
+			Assert.Equal(0f, Get<UIPanel>("BusyPanel").alpha);
+			Assert.Equal(1200, PlayerPrefs.GetInt("SCOFFLINE"));
+			Assert.Equal(1, PlayerPrefs.GetInt("UnlocksForOffline"));
+			Assert.Equal(1, PlayerPrefs.GetInt("listCharacters_count"));
+
+			// The next start sends the score again, and the unlocks after the next offline result.
+			PlayerPrefs.SetInt("OFFLINEStageToUpload", 1);
+			Start("Start", Account);
+			sent = Do("wait 3");
+			Assert.Contains("\"eventKey\":\"SC_POSTSCORE\",\"SC_SCORE\":1200", sent);
+			Assert.Contains("\"item_name\":\"Mirai\"", sent);
+			Assert.Equal(0, PlayerPrefs.GetInt("SCOFFLINE"));
+			Assert.Equal(0, PlayerPrefs.GetInt("UnlocksForOffline"));
+		}
+
+		[Fact]
 		public void J09_NotAuthorizedOffersLoadDataOrANewAccount()
 		{
 			SignIn("wrong");
@@ -136,14 +166,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void J11_LoadDataSignsInTransfersAndStoresTheNewPassword()
+		public void J11_LoadDataSignsInTransfersAndStoresTheNewNameAndPassword()
 		{
 			BootToTitle(Account);
+			GSServer.SetEvent("DEVICE_TRANSFER", "{\"scriptData\": {\"UserName\": \"ann2\", \"Password\": \"pw2\"}}");
 			Do("tap GameGui/TitleUIState/transferLogin", "wait 0.5", "type GameGui/LoadDataUIState/userName ann", "type GameGui/LoadDataUIState/password pw");
 			string sent = Do("tap GameGui/LoadDataUIState/Login", "wait 0.5");
 			Assert.Contains("\"eventKey\":\"GENERATE_TRANSFERCODE\",\"SC_REQ_DATA\":{\"Password\":\"pw\"}", sent);
 			Assert.Contains("\"eventKey\":\"DEVICE_TRANSFER\",\"SC_REQ_DATA\":{\"SC_TRANSFER_CODE\":\"T-1234\"}", sent);
-			Assert.Equal("ann", PlayerPrefs.GetString("UserName"));
+			Assert.Equal("ann2", PlayerPrefs.GetString("UserName"));
 			Assert.Equal("pw2", PlayerPrefs.GetString("Password"));
 		}
 
