@@ -26,10 +26,9 @@ public class CharacterIntroUIState : AnimatedPanel
 
         if (useTheSecondString)
         {
-            // Both type strings are accepted in this mode, and the loop bound leaves out the last
-            // matching entry.
+            // Both type strings are accepted in this mode.
             var contents = MuseumUIState.allCollection.Where(u => u.type == characterIntroductionTypeString || u.type == characterIntroductionTypeStringTwo).ToArray();
-            for (int i = 0; i < contents.Length - 1; ++i)
+            for (int i = 0; i < contents.Length; ++i)
             {
                 var item = Instantiate(prefab);
                 item.museumItem = contents[i];

@@ -39,7 +39,9 @@ public class MuseumItemUI : MonoBehaviour {
         {
             if (museumItem.id <= 18)
             {
-                message = Language.Get(CHARACTER[museumItem.id - 1], "UIStrings");
+                // CHARACTER holds 17 profiles; id 18 has none and keeps ename as the message.
+                if (museumItem.id <= CHARACTER.Length)
+                    message = Language.Get(CHARACTER[museumItem.id - 1], "UIStrings");
                                 
                 CollectionPanel.instance.Show(title, message, museumItem.id-1, delegate(bool ok)
                 {

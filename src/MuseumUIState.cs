@@ -98,6 +98,15 @@ public class MuseumUIState : AnimatedPanel {
 
     void ErrorDownloadCollectionResponeCallBack(LogEventResponse res)
     {
+        // Loading stays up while the player retries; cancel goes to the title, as the message says.
+        string message = Language.Get("alert_a_fail_transmission", "UIStrings");
+        AlertPanel.Show(message, ok => {
+            if (ok) {
+                DownloadCollection();
+            } else {
+                GameGui.instance.PushPanel("TitleUIState");
+            }
+        }, true, true);
     }
 
     private static CollectionData[] LoadCollectionData(IList<object> list)
@@ -109,7 +118,7 @@ public class MuseumUIState : AnimatedPanel {
     public void DoneLoading()
     {
         // Loading is shown on every enable and hidden only after a successful download. After an
-        // error it stays visible.
+        // error it stays visible under the retry alert.
         Loading.SetActive(false);
     }
 

@@ -9,9 +9,9 @@ namespace Game.Tests
 	public class MuseumTests : GameTest
 	{
 		/// <summary>Signs in as Taro with the museum's server data (tests/Game.Tests/data/museum.json) and goes home.</summary>
-		void Home()
+		void Home(string addedEntry = "")
 		{
-			StartAs(File.ReadAllText(Path.Combine(Root, "tests", "Game.Tests", "data", "museum.json")));
+			StartAs(File.ReadAllText(Path.Combine(Root, "tests", "Game.Tests", "data", "museum.json")).Replace("\"cid\": 15, \"unlock\": true},", "\"cid\": 15, \"unlock\": true}," + addedEntry));
 			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1");
 		}
 
@@ -87,6 +87,41 @@ namespace Game.Tests
 			Assert.Equal(Ui("txt_a_character_intro_lock"), Text("GameGui/AlertPanel/messageLabel"));
 			Do("tap GameGui/AlertPanel/Ok", "tap GameGui/CharacterIntroUIState/Back");
 			Assert.EndsWith("MuseumUIState*", Panels().TrimEnd());
+		}
+
+		[Fact]
+		public void J27_TheLastCharacterOpensWithItsNameAndTheTwoTypeRoomListsEveryEntry()
+		{
+			Home("{\"type\": \"Character Introduction\", \"item_name\": \"Arika\", \"jname\": \"アーリカ\", \"ename\": \"Arika\", \"price\": 0, \"cid\": 18, \"unlock\": true},");
+			Do("call GameGui/HomeUIState PushMuseumPanel", "wait 0.5");
+			Assert.Equal(new[] { "みらい", "徳山", "しずね", "ナハシェラ", "アーリカ" }, Open("Character", "CharacterIntroUIState"));
+			TapTile("CharacterIntroUIState", 4);
+			Assert.Equal("アーリカ", Text("GameGui/CollectionPanel/nameLabel"));
+			Assert.Equal("Arika", Text("GameGui/CollectionPanel/contentLabel"));
+			Assert.Equal("CharIcon17", Get<UITexture>("GameGui/CollectionPanel/textureUI").mainTexture.name);
+			Do("tap GameGui/CollectionPanel/cancelButton", "tap GameGui/CharacterIntroUIState/Back", "wait 0.5");
+
+			// A room set to take both type strings lists the characters and the gallery, the last one too.
+			Get<CharacterIntroUIState>("GameGui/CharacterIntroUIState").useTheSecondString = true;
+			Assert.Equal(new[] { "みらい", "徳山", "しずね", "ナハシェラ", "アーリカ", "神社", "工事現場" }, Open("Character", "CharacterIntroUIState"));
+		}
+
+		[Fact]
+		public void J26_AFailedDownloadAlertsAndOkTriesAgainWhileCancelGoesToTheTitle()
+		{
+			Home();
+			GSServer.SetEvent("DOWN_COLLECTION", "{\"error\": {\"code\": \"DOWN\"}}");
+			Do("call GameGui/HomeUIState PushMuseumPanel", "wait 0.5");
+			Assert.Equal(Ui("alert_a_fail_transmission"), Text("GameGui/AlertPanel/messageLabel"));
+			Assert.True(S.Find("GameGui/MuseumUIState/Loading").activeSelf);
+			Do("tap GameGui/AlertPanel/cancelButton", "wait 0.5");
+			Assert.Contains("TitleUIState* {", Panels());
+
+			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1", "call GameGui/HomeUIState PushMuseumPanel", "wait 0.5");
+			GSServer.SetEvent("DOWN_COLLECTION", "{\"scriptData\": {\"Collection\": [{\"type\": \"Music\", \"item_name\": \"Area 1 BGM\", \"jname\": \"エリア1\", \"ename\": \"Area 1\", \"price\": 0, \"cid\": 19, \"unlock\": true}]}}");
+			Do("tap GameGui/AlertPanel/Ok", "wait 0.5");
+			Assert.False(S.Find("GameGui/MuseumUIState/Loading").activeSelf);
+			Assert.Equal(new[] { 19 }, MuseumUIState.allCollection.Select(c => c.id));
 		}
 
 		[Fact]
