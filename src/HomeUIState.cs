@@ -458,7 +458,7 @@ public class HomeUIState : AnimatedPanel
     string displayMinuteTimer(float _staminaTimerInput)
     {
         string minutes = Mathf.Floor(_staminaTimerInput / 60).ToString("00");
-        string seconds = (_staminaTimerInput % 60).ToString("00");
+        string seconds = Mathf.Floor(_staminaTimerInput % 60).ToString("00");
  
         return string.Format("{0:00}:{1:00}", minutes, seconds);
     }
@@ -472,7 +472,7 @@ public class HomeUIState : AnimatedPanel
     {
         string hours   = Mathf.Floor(_boostTimerInput / 3600).ToString("00");
         string minutes = Mathf.Floor((_boostTimerInput % 3600) / 60).ToString("00");
-        string seconds = ((_boostTimerInput % 3600) % 60).ToString("00");
+        string seconds = Mathf.Floor((_boostTimerInput % 3600) % 60).ToString("00");
 
         return string.Format("{0:00}:{1:00}:{2:00}", hours, minutes, seconds);
     }
@@ -774,7 +774,10 @@ public class HomeUIState : AnimatedPanel
     {
         if (!isViewAd)
         {
-            GameGui.NewsID = News.all[0].id;
+            // The page opens even before the news has arrived or when there is none; only then is
+            // there no id to mark as read.
+            if (News.all != null && News.all.Length > 0)
+                GameGui.NewsID = News.all[0].id;
             SoundManager.Instance.SpeechSoundSource.Stop();
             GameGui.instance.PushPanel("NewsUIState");
         }

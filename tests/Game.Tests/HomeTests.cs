@@ -102,6 +102,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void J16_WithNoNewsThePageStillOpens()
+		{
+			StartAs(WithUser("ann", "pw", "Taro"));
+			GSServer.SetEvent("NEWS", "{\"scriptData\": {\"news\": []}}");
+			Do("wait 3", "tap GameGui/TitleUIState/Tap", "wait 1");
+			Assert.False(Shown(Home + "newNewsIcon"));
+			Assert.Contains("UniWebView: show https://google.com", Do("tap " + Home + "PushNewsPanel"));
+			Assert.Equal("", GameGui.NewsID);
+		}
+
+		[Fact]
 		public void J17_AcceptingPresentsSendsThemCreditsThemAndEndsWithTheNoGiftLabel()
 		{
 			BootToHome(WithUser("ann", "pw", "Taro").Replace("\"gems_present\": 0", "\"gems_present\": 3"));
