@@ -133,10 +133,12 @@ public class StageUIState : AnimatedPanel
 	}
 	
 	/// <summary>
-	/// starObject[i] follows stars[i - 1], so stars needs at least starObject.Length - 1 entries.
+	/// starObject[0] is shown again (score attack hides it); starObject[i] follows stars[i - 1], so
+	/// stars needs at least starObject.Length - 1 entries.
 	/// </summary>
 	private void DisplayStars(bool[] stars)
 	{
+		starObject[0].SetActive(true);
 		for (var i = 1; i < starObject.Length; i++)
 		{
 			if (stars[i - 1]) starObject[i].SetActive(true);

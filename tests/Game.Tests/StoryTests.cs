@@ -90,7 +90,13 @@ namespace Game.Tests
 		public void J38_StageSetupShowsTitleStarsAndLoadoutAndOfflineAlerts()
 		{
 			OpenArea("1", Stage("1", "01", true, FirstAndThird));
+			// Score attack's stage setup hides the first star object; a stage's setup shows it again.
+			Do("call GameGui/HomeUIState PushScoreAttack", "wait 1", "tap GameGui/LeaderboardUIState/CheckedStamina", "wait 1");
+			Assert.Equal("スコアアタック", Label("GameGui/StageUIState/stageNameLabel"));
+			Assert.False(Shown("GameGui/StageUIState/star0"));
+			Do("call GameGui/HomeUIState PushAreasPanel 1", "wait 1");
 			StartStage(0);
+			Assert.True(Shown("GameGui/StageUIState/star0"));
 			Assert.Equal("AREA 1  ステージ 1", Label("GameGui/StageUIState/stageNameLabel"));
 			Assert.Equal(new[] { true, false, true }, new[] { "star1", "star2", "star3" }.Select(s => Shown("GameGui/StageUIState/" + s)));
 			Assert.Equal("祓え串・単 Lv1", Label("GameGui/StageUIState/weaponLabel"));
