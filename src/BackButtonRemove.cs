@@ -42,7 +42,7 @@ public class BackButtonRemove : MonoBehaviour {
     }
 
     /// <summary>
-    /// Restores only a button this component hid, and leaves resetTime as it is.
+    /// Restores only a button this component hid, and sets resetTime back to 2 seconds.
     /// </summary>
     public void restoreBack()
     {
@@ -51,6 +51,7 @@ public class BackButtonRemove : MonoBehaviour {
         {
             backButton.SetActive(true);
             active = false;
+            resetTime = 2.0f;
         }
     }
 

@@ -616,18 +616,11 @@ public class GamePlayUIState : AnimatedPanel
 				currentStars[0] = true;
 			}
 
-			// With no lua in the stage, both counts are forced to 1 so the ratio is 1 and the lua
-			// star is always met. Without this the division would be 0/0, which gives NaN and
-			// fails the comparison.
-			if (numberOfLua == 0)
-			{
-				PlayerData.collectedLua = 1;
-				numberOfLua = 1;
-			}
-
 			// The lua star needs collected/available at or above luaMinReqForStar. For example, 40
-			// of 50 gives 0.8, which meets the default of 0.8.
-			if ((float)((float)PlayerData.collectedLua / (float)numberOfLua) >= luaMinReqForStar || IntermissionUIState.currentStars[2])
+			// of 50 gives 0.8, which meets the default of 0.8. With no lua in the stage the lua
+			// star is always met (the division would be 0/0, which gives NaN), and no lua is
+			// counted as collected.
+			if (numberOfLua == 0 || (float)((float)PlayerData.collectedLua / (float)numberOfLua) >= luaMinReqForStar || IntermissionUIState.currentStars[2])
 			{
 				currentStars[2] = true;
 			}

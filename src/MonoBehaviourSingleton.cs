@@ -37,11 +37,15 @@ public abstract class MonoBehaviourSingleton<T> : MonoBehaviour where T : MonoBe
 
     protected void Awake()
     {
-        // Only the first Awake registers itself, but every Awake calls Init on the registered
-        // instance.
+        // Only the first Awake registers itself and calls Init; a later copy destroys itself.
         if ((MonoBehaviourSingleton<T>.instance == null))
         {
             MonoBehaviourSingleton<T>.instance = this as T;
+        }
+        else if (MonoBehaviourSingleton<T>.instance != this)
+        {
+            Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);
