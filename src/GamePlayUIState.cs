@@ -616,11 +616,17 @@ public class GamePlayUIState : AnimatedPanel
 				currentStars[0] = true;
 			}
 
+			// With no lua in the stage the lua star is met and no lua is counted as collected; the
+			// count is set to 1 so the division below is not 0/0, which gives NaN.
+			if (numberOfLua == 0)
+			{
+				currentStars[2] = true;
+				numberOfLua = 1;
+			}
+
 			// The lua star needs collected/available at or above luaMinReqForStar. For example, 40
-			// of 50 gives 0.8, which meets the default of 0.8. With no lua in the stage the lua
-			// star is always met (the division would be 0/0, which gives NaN), and no lua is
-			// counted as collected.
-			if (numberOfLua == 0 || (float)((float)PlayerData.collectedLua / (float)numberOfLua) >= luaMinReqForStar || IntermissionUIState.currentStars[2])
+			// of 50 gives 0.8, which meets the default of 0.8.
+			if ((float)((float)PlayerData.collectedLua / (float)numberOfLua) >= luaMinReqForStar || IntermissionUIState.currentStars[2])
 			{
 				currentStars[2] = true;
 			}
