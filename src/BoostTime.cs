@@ -87,11 +87,11 @@ public class BoostTime : MonoBehaviour
             {
                 // Set before StartCoroutine so that later frames do not start a second coroutine.
                 countingDown = !countingDown;
-                StartCoroutine(CountDown());
+                StartCoroutine("CountDown");
             }
             if (time >= fullTimeProtected)
             {
-                StopCoroutine(CountDown());
+                StopCoroutine("CountDown");
                 time = 0.0f;
                 _value = 0;
                 fullTime = 0;
@@ -102,7 +102,7 @@ public class BoostTime : MonoBehaviour
             }
             if (TimeToFinish < 0)
             {
-                StopCoroutine(CountDown());
+                StopCoroutine("CountDown");
                 time = 0.0f;
                 _value = 0;
                 fullTime = 0;
@@ -117,7 +117,7 @@ public class BoostTime : MonoBehaviour
             // This branch runs on every frame while no time remains, so OnValueChanged fires each
             // of those frames. Clearing countingDown lets the running loop exit after its current
             // wait.
-            StopCoroutine(CountDown());
+            StopCoroutine("CountDown");
             time = 0.0f;
             _value = 0;
             fullTime = 0;

@@ -32,7 +32,7 @@ public class CreateButtonsForLevelMenu : MonoBehaviour
 
 			// Unity's .meta companion files are skipped, so each level file produces exactly one
 			// button.
-			var textFiles = files.Where(f => f.Attributes != IO.FileAttributes.Directory && f.Extension != ".meta");
+			var textFiles = files.Where(f => (f.Attributes & IO.FileAttributes.Hidden) == 0 && f.Extension != ".meta");
 
 			foreach (var file in textFiles)
 			{

@@ -15,6 +15,12 @@ public class EnemySound : MonoBehaviour
     public bool playOnce;
 
     bool played;
+    bool loopWhileCrossScreen;
+
+    void Awake ()
+    {
+        loopWhileCrossScreen = isLoopWhileCrossScreen;
+    }
 
 	// Use this for initialization
 	void Start ()
@@ -25,8 +31,7 @@ public class EnemySound : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-	    // This private flag is never reset, so the one-shot block runs only once per component,
-	    // even across re-enables.
+	    // OnEnable resets this private flag, so the one-shot block runs once per enable.
 	    if (isPlayWhenAppearOnScreen == false)
         {
             if ((-PlayerController.instance.gameObject.transform.position.x + headObj.transform.position.x) <= 6.5f)
@@ -49,7 +54,7 @@ public class EnemySound : MonoBehaviour
             }
         }
 
-        // Loop mode clears its own flag so the repeat starts only once, every 0.75 s.
+        // Loop mode clears its own flag so the repeat starts only once per enable, every 0.75 s.
         if (isLoopWhileCrossScreen == true)
         {
             if ((-PlayerController.instance.gameObject.transform.position.x + headObj.transform.position.x) <= 6.5f)
@@ -95,5 +100,7 @@ public class EnemySound : MonoBehaviour
     private void OnEnable()
     {
         played = false;
+        isPlayWhenAppearOnScreen = false;
+        isLoopWhileCrossScreen = loopWhileCrossScreen;
     }
 }

@@ -960,6 +960,13 @@ public class HomeUIState : AnimatedPanel
     /// <param name="res"></param>
     private void ErrorGiveRewardResponeCallBack(LogEventResponse res)
     {
+        // The view is given back once, so the player can watch again from the alert.
+        if (adJustFinished)
+        {
+            adJustFinished = false;
+            Game.Watch_AdsAllowed++;
+            this.DisplayNetAlert();
+        }
     }
 
 
@@ -1090,6 +1097,7 @@ public class HomeUIState : AnimatedPanel
         string eventKey = "CHECK_ONLINE";
         new LogEventRequest().SetEventKey(eventKey).Send((response) => {
             GSData data = response.ScriptData;
+            isOnline = !response.HasErrors;
 
             if (!response.HasErrors) {
                 GameGui.instance.PushPanelOnTop ("AdColonyPanel");

@@ -53,7 +53,7 @@ public class LEUpdateLevelPanel : AnimatedPanel
 		{
 			var folder = new DirectoryInfo(folderPath);
 			var files = folder.GetFiles();
-			var textFiles = files.Where(f => f.Attributes != FileAttributes.Directory && f.Extension != ".meta");
+			var textFiles = files.Where(f => (f.Attributes & FileAttributes.Hidden) == 0 && f.Extension != ".meta");
 			foreach (var file in textFiles)
 			{
 				// This drops four characters, on the assumption that every file ends in ".txt".

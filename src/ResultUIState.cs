@@ -175,19 +175,19 @@ public class ResultUIState : AnimatedPanel
        
         // Each step adds one point to the static currentExp and redraws the bar. The value carries
         // over to the next time the panel shows.
-        if (currentExp <= Game.Experience)
+        if (currentExp < Game.Experience)
         {
             timer += Time.deltaTime;
 
             if (timer >= _timerSet)
             {
+                currentExp++;
                 float currentLevel = (float)((System.Math.Sqrt(100*(10*currentExp+25))+50)/100);
                 float currentExpLevel = ((currentLevel * currentLevel + currentLevel) / 2 * 100) - (currentLevel * 100);
                 float totalLevel = currentLevel - Mathf.FloorToInt(currentLevel);
 
                 experienceBar.value = totalLevel;
                 experienceLabel.text = "Level "+Mathf.FloorToInt(currentLevel).ToString();
-                currentExp++;
                 timer = 0;
             }
         }

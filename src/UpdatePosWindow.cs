@@ -34,9 +34,13 @@ public class UpdatePosWindow : MonoBehaviour
 
 	public void UpdatePos()
 	{
-		int x = int.Parse(XInputField.label.text);
-		int y = int.Parse(YInputField.label.text);
-		int layer = int.Parse(this.layer.label.text);
+		int x, y, layer;
+		// The dialog stays open until both coordinates are numbers. A layer that isn't one is
+		// left as it is, as an out-of-range one is below.
+		if(!int.TryParse(XInputField.label.text, out x) || !int.TryParse(YInputField.label.text, out y)){
+			return;
+		}
+		int.TryParse(this.layer.label.text, out layer);
 
 		selectedObject.transform.position = inferPosByAxes(x,y);
 

@@ -38,6 +38,7 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> all = new List<Coroutine>();
 		readonly MonoBehaviour owner;
 		readonly IEnumerator root;
+		internal string method;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object wait;
 		float until;
@@ -68,6 +69,14 @@ namespace UnityEngine
 		{
 			foreach (Coroutine c in all)
 				if (ReferenceEquals(c.owner, owner) && (routine == null || c.root == routine))
+					c.done = true;
+		}
+
+		// Stops what StartCoroutine(string) began under this name, as the engine's string form does.
+		internal static void Stop(MonoBehaviour owner, string method)
+		{
+			foreach (Coroutine c in all)
+				if (ReferenceEquals(c.owner, owner) && c.method == method)
 					c.done = true;
 		}
 

@@ -42,12 +42,18 @@ namespace UnityEngine
 		internal void Sleep()
 		{
 			Disable();
-			Coroutine.Stop(this, null);
+			Coroutine.Stop(this, (IEnumerator)null);
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(Engine.Send(this, methodName) as IEnumerator); }
+		public Coroutine StartCoroutine(string methodName)
+		{
+			Coroutine c = StartCoroutine(Engine.Send(this, methodName) as IEnumerator);
+			if (c != null) c.method = methodName;
+			return c;
+		}
 		public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, routine); }
+		public void StopCoroutine(string methodName) { Coroutine.Stop(this, methodName); }
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
