@@ -65,18 +65,11 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void Stop(MonoBehaviour owner, IEnumerator routine)
+		// With a method name, stops what StartCoroutine(string) began under it, as the engine's string form does.
+		internal static void Stop(MonoBehaviour owner, IEnumerator routine, string method = null)
 		{
 			foreach (Coroutine c in all)
-				if (ReferenceEquals(c.owner, owner) && (routine == null || c.root == routine))
-					c.done = true;
-		}
-
-		// Stops what StartCoroutine(string) began under this name, as the engine's string form does.
-		internal static void Stop(MonoBehaviour owner, string method)
-		{
-			foreach (Coroutine c in all)
-				if (ReferenceEquals(c.owner, owner) && c.method == method)
+				if (ReferenceEquals(c.owner, owner) && (method != null ? c.method == method : routine == null || c.root == routine))
 					c.done = true;
 		}
 

@@ -42,7 +42,7 @@ namespace UnityEngine
 		internal void Sleep()
 		{
 			Disable();
-			Coroutine.Stop(this, (IEnumerator)null);
+			Coroutine.Stop(this, null);
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine); }
@@ -53,7 +53,7 @@ namespace UnityEngine
 			return c;
 		}
 		public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, routine); }
-		public void StopCoroutine(string methodName) { Coroutine.Stop(this, methodName); }
+		public void StopCoroutine(string methodName) { Coroutine.Stop(this, null, methodName); }
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
