@@ -28,8 +28,8 @@ public class CreateButtonsForMenu : MonoBehaviour
 			var folder = new IO.DirectoryInfo(folderPath);
 			var files = folder.GetFiles();
 
-			// .meta files are excluded so they do not appear as patterns.
-			var textFiles = files.Where(f => f.Attributes != IO.FileAttributes.Directory && f.Extension != ".meta");
+			// Hidden and .meta files are excluded so they do not appear as patterns.
+			var textFiles = files.Where(f => (f.Attributes & IO.FileAttributes.Hidden) == 0 && f.Extension != ".meta");
 
 			foreach (var file in textFiles)
 			{

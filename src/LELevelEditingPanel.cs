@@ -260,7 +260,7 @@ public class LELevelEditingPanel : AnimatedPanel
 		{
 			var folder = new DirectoryInfo(folderPath);
 			var files = folder.GetFiles();
-			var textFiles = files.Where(f => f.Attributes != FileAttributes.Directory && f.Extension != ".meta");
+			var textFiles = files.Where(f => (f.Attributes & FileAttributes.Hidden) == 0 && f.Extension != ".meta");
 			foreach (var file in textFiles)
 			{
 				// The last four characters are dropped to remove a ".txt" extension, so names with

@@ -70,7 +70,7 @@ public class LEUpdatePatternPanel : AnimatedPanel
 			FileInfo[] info = dif.GetFiles();
 			// Hidden files and Unity .meta files are left out so only pattern files become
 			// entries.
-			var fileList = from f in info where f.Attributes != FileAttributes.Hidden && f.Extension != ".meta" select f;
+			var fileList = from f in info where (f.Attributes & FileAttributes.Hidden) == 0 && f.Extension != ".meta" select f;
 			foreach (FileInfo f in fileList)
 			{
 				// Strips a four-character extension, e.g. "rocks.txt" becomes "rocks".

@@ -76,8 +76,8 @@ public class PatternPicker : MonoBehaviour
 		{
 			DirectoryInfo directoryInfo = new DirectoryInfo (path);
 			FileInfo[] fileInfo = directoryInfo.GetFiles ();
-			// Skips Unity's .meta files. The remaining files each become one row in the list.
-			var validPatternList = fileInfo.Where(f=>f.Attributes != FileAttributes.Directory && f.Extension != ".meta");
+			// Skips hidden files and Unity's .meta files. The remaining files each become one row in the list.
+			var validPatternList = fileInfo.Where(f=>(f.Attributes & FileAttributes.Hidden) == 0 && f.Extension != ".meta");
 			foreach (var f in validPatternList)
 			{
 				this.addPattern(f);
