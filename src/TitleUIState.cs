@@ -114,9 +114,9 @@ public class TitleUIState : AnimatedPanel
 			eventData.Add("stage", PlayerPrefs.GetString("OFFLINEstage"));
 			// Stored ints become bools: only 1 counts as a star, so 0 or a missing key reads as
 			// false.
-			star[0] = PlayerPrefs.GetInt("OFFLINEstar1") == 1 ? true : false;
-			star[1] = PlayerPrefs.GetInt("OFFLINEstar2") == 1 ? true : false;
-			star[2] = PlayerPrefs.GetInt("OFFLINEstar3") == 1 ? true : false;
+			star[0] = PlayerPrefs.GetInt("OFFLINEstar1") == 1;
+			star[1] = PlayerPrefs.GetInt("OFFLINEstar2") == 1;
+			star[2] = PlayerPrefs.GetInt("OFFLINEstar3") == 1;
 			eventData.Add("stars", star);
 			eventData.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			eventData.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
