@@ -128,12 +128,12 @@ public class TitleUIState : AnimatedPanel
 		}
 	}
 
-	void ErrorStageEndResponeCallBack(LogEventResponse obj)
+	void ErrorStageEndResponeCallBack(LogEventResponse res)
 	{
 
 	}
 
-	void StageEndResponeCallBack(LogEventResponse obj)
+	void StageEndResponeCallBack(LogEventResponse res)
 	{
 		Debug.Log("Offline Stage upload worked");
 		// The flag is cleared only on success, so a failed upload is sent again the next time the
@@ -210,7 +210,7 @@ public class TitleUIState : AnimatedPanel
 		}
 	}
 
-	void OfflineUnlockCallBackSuccess(LogEventResponse obj)
+	void OfflineUnlockCallBackSuccess(LogEventResponse res)
 	{
 		Debug.Log("Offline Worked");
 	}
@@ -261,8 +261,8 @@ public class TitleUIState : AnimatedPanel
 		if (!GSConnectionTests.instance.isNet)
 		{
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_single_fail_xfer_data", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool _ok)
+			string alert = Language.Get("alert_single_fail_xfer_data", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool _ok)
 			{
 				if (_ok)
 				{
@@ -290,8 +290,8 @@ public class TitleUIState : AnimatedPanel
 		else
 		{
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_a_fail_transmission", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool _ok)
+			string alert = Language.Get("alert_a_fail_transmission", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool _ok)
 			{
 				if (_ok)
 				{
@@ -321,8 +321,8 @@ public class TitleUIState : AnimatedPanel
 		} else
 		{
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_a_fail_transmission", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool _ok)
+			string alert = Language.Get("alert_a_fail_transmission", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool _ok)
 			{
 				if (_ok)
 				{
@@ -350,8 +350,8 @@ public class TitleUIState : AnimatedPanel
 
 		if (!GSConnectionTests.instance.isNet) {
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_a_fail_transmission", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool _ok) {
+			string alert = Language.Get("alert_a_fail_transmission", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool _ok) {
 				if (_ok) {
 					DeviceTransfer();
 
@@ -372,8 +372,8 @@ public class TitleUIState : AnimatedPanel
 
 		if (!GSConnectionTests.instance.isNet) {
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_a_fail_transmission", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool _ok) {
+			string alert = Language.Get("alert_a_fail_transmission", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool _ok) {
 				if (_ok) {
 					LoadData();
 
@@ -396,14 +396,14 @@ public class TitleUIState : AnimatedPanel
 		{
 			if (GameGui.instance.GetPanel(listObj[i].name) == null)
 			{
-				GameObject game = GameObject.Instantiate(listObj[i]);
+				GameObject clone = GameObject.Instantiate(listObj[i]);
 				// Instantiate adds "(Clone)" to the name; setting it back keeps the name lookup
 				// above working on later calls.
-				game.name = listObj[i].name;
-				game.transform.SetParent(rootUI);
-				game.transform.position = new Vector3(0.0f,0.0f,0.0f);
-				game.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-				rootUI.gameObject.GetComponent<GameGui>().panels.Add(game.GetComponent<PanelController>());
+				clone.name = listObj[i].name;
+				clone.transform.SetParent(rootUI);
+				clone.transform.position = new Vector3(0.0f,0.0f,0.0f);
+				clone.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+				rootUI.gameObject.GetComponent<GameGui>().panels.Add(clone.GetComponent<PanelController>());
 			}
 		}
 	}
@@ -433,8 +433,8 @@ public class TitleUIState : AnimatedPanel
 				if (!GSConnectionTests.instance.isNet)
 				{
 					BusyPanel.Unblock();
-					string btnOK = Language.Get("alert_single_fail_xfer_data", "UIStrings");
-					AlertPanel.Show(btnOK, delegate(bool _ok)
+					string alert = Language.Get("alert_single_fail_xfer_data", "UIStrings");
+					AlertPanel.Show(alert, delegate(bool _ok)
                     {
 						if (_ok)
 						{
@@ -509,8 +509,8 @@ public class TitleUIState : AnimatedPanel
             delegate
             {
 				BusyPanel.Unblock();
-				string btnOK = Language.Get("alert_a_fail_data", "UIStrings");
-				AlertPanel.Show(btnOK, delegate(bool ok)
+				string alert = Language.Get("alert_a_fail_data", "UIStrings");
+				AlertPanel.Show(alert, delegate(bool ok)
                 {
 					GetPlayerData();
 				},
@@ -529,8 +529,8 @@ public class TitleUIState : AnimatedPanel
 		else if (result == "Update")
 		{
 			BusyPanel.Unblock();
-			string btnOK = Language.Get("alert_a_update_required", "UIStrings");
-			AlertPanel.Show(btnOK, delegate(bool ok)
+			string alert = Language.Get("alert_a_update_required", "UIStrings");
+			AlertPanel.Show(alert, delegate(bool ok)
             {
 				// The update link comes from the same server response, and the store page opens
 				// each time the alert is confirmed.
@@ -573,8 +573,8 @@ public class TitleUIState : AnimatedPanel
 	void DisplayNetAlert()
 	{
 		BusyPanel.Unblock();
-		string btnOK = Language.Get("alert_a_fail_transmission", "UIStrings");
-		AlertPanel.Show(btnOK, delegate(bool _ok)
+		string alert = Language.Get("alert_a_fail_transmission", "UIStrings");
+		AlertPanel.Show(alert, delegate(bool _ok)
 		{
 			if (_ok)
 			{
