@@ -111,10 +111,10 @@ public class GameClient : MonoBehaviour {
 	public static void ChangeUserDetailsRequestClient(string username, string password, Action<ChangeUserDetailsResponse> responseCallback, Action<ChangeUserDetailsResponse> errorResponseCallback)
 	{
 		
-		ChangeUserDetailsRequest deviceAuthenticationRequest = new ChangeUserDetailsRequest();
-		deviceAuthenticationRequest.SetUserName(username);
-		deviceAuthenticationRequest.SetNewPassword(password);
-		deviceAuthenticationRequest.Send((ChangeUserDetailsResponse responseMsg) => 
+		ChangeUserDetailsRequest changeUserDetailsRequest = new ChangeUserDetailsRequest();
+		changeUserDetailsRequest.SetUserName(username);
+		changeUserDetailsRequest.SetNewPassword(password);
+		changeUserDetailsRequest.Send((ChangeUserDetailsResponse responseMsg) => 
 		{
 			if(responseCallback != null) responseCallback(responseMsg);
 			HandleEventRequestResponse(responseMsg);
@@ -146,10 +146,10 @@ public class GameClient : MonoBehaviour {
 	public static void RequestAuthentication(string username, string password, Action<AuthenticationResponse> responseCallback, Action<AuthenticationResponse> errorResponseCallback)
 	{
 		
-		AuthenticationRequest deviceAuthenticationRequest = new AuthenticationRequest();
-		deviceAuthenticationRequest.SetUserName(username);
-		deviceAuthenticationRequest.SetPassword(password);
-		deviceAuthenticationRequest.Send((AuthenticationResponse responseMsg) => 
+		AuthenticationRequest authenticationRequest = new AuthenticationRequest();
+		authenticationRequest.SetUserName(username);
+		authenticationRequest.SetPassword(password);
+		authenticationRequest.Send((AuthenticationResponse responseMsg) => 
 		{
 			if(responseCallback != null) responseCallback(responseMsg);
 			HandleEventRequestResponse(responseMsg);
