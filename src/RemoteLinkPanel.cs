@@ -78,11 +78,11 @@ public class RemoteLinkPanel : AnimatedPanel {
         // Screen.width and Screen.height.
         Vector3 leftScreenPos = camera.WorldToScreenPoint(LeftAnchor.transform.position);
         Vector3 rightScreenPos = camera.WorldToScreenPoint(RightAnchor.transform.position);
-        int top = (int)leftScreenPos.x;
-        int left = (int)leftScreenPos.y;
-        int bottom = (int)(Screen.width - rightScreenPos.x);
-        int right = (int)(Screen.height - rightScreenPos.y);
-        UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(right, top, left, bottom);
+        int left = (int)leftScreenPos.x;
+        int bottom = (int)leftScreenPos.y;
+        int right = (int)(Screen.width - rightScreenPos.x);
+        int top = (int)(Screen.height - rightScreenPos.y);
+        UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(top, left, bottom, right);
         return insets;
     }
     float ConvertPixelsToPointsY(float pixels)
