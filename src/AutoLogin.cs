@@ -143,7 +143,6 @@ public class AutoLogin : MonoBehaviour {
 			while (buffer[0] >= limit);
 			charArr[i] = chars[buffer[0] % chars.Length];
 		}
-		var finalString = new String(charArr);
-		return finalString;
+		return new String(charArr);
 	}
 }

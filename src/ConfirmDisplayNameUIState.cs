@@ -69,8 +69,7 @@ public class ConfirmDisplayNameUIState : AnimatedPanel
     public void sendDisplayName()
     {
         // checkBadword returns true when the name must be rejected.
-        var k = checkBadword();
-        if (!k)
+        if (!checkBadword())
         {
             BusyPanel.Block();
             GameClient.ChangeUserDisplayNameRequestClient(displayNameLabel.text, ChangeDisplayNameResponeCallBack, ErrorChangeDisplayNameResponeCallBack);

@@ -97,8 +97,7 @@ public class LoadDataUIState : AnimatedPanel {
            // The user name and password returned by DEVICE_TRANSFER replace the typed ones stored
            // in the success callback above.
            Game.UserName = response.ScriptData.GetString("UserName");
-           string password = response.ScriptData.GetString("Password");
-           Game.Password = password;
+           Game.Password = response.ScriptData.GetString("Password");
        }, delegate(LogEventResponse errResponse)
        {
           
