@@ -68,7 +68,7 @@ public class Game : MonoBehaviour{
 
 	public static int Stamina{
 		get{
-			return (int)ResourceGenerator.Get("Stamina").Value;
+			return ResourceGenerator.Get("Stamina").Value;
 		}
 		set{
 			ResourceGenerator.Get("Stamina").Value = value;
@@ -77,7 +77,7 @@ public class Game : MonoBehaviour{
 
 	public static int Boost2xLua{
 		get{
-			return (int)BoostTime.Get("Boost2xLua").Value;
+			return BoostTime.Get("Boost2xLua").Value;
 		}
 		set{
 			BoostTime.Get("Boost2xLua").Value = value;
