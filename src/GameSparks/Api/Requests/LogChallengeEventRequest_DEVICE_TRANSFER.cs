@@ -14,7 +14,7 @@ namespace GameSparks.Api.Requests{
 		{
 			// The challenge form wraps its reply as a LogChallengeEventResponse, not a
 			// LogEventResponse.
-			return new LogChallengeEventResponse((GSData)response);
+			return new LogChallengeEventResponse(response);
 		}
 
 		public LogChallengeEventRequest_DEVICE_TRANSFER SetChallengeInstanceId(string challengeInstanceId)

@@ -14,7 +14,7 @@ namespace GameSparks.Api.Requests{
 		{
 			// The reply arrives as a LogChallengeEventResponse, so callers must handle that type,
 			// not a LogEventResponse.
-			return new LogChallengeEventResponse((GSData)response);
+			return new LogChallengeEventResponse(response);
 		}
 
 		public LogChallengeEventRequest_GET_WEAPONS SetChallengeInstanceId(string challengeInstanceId)

@@ -18,7 +18,7 @@ namespace GameSparks.Api.Requests
 		
 		protected override GSTypedResponse BuildResponse(GSObject response)
 		{
-			return new LogChallengeEventResponse((GSData)response);
+			return new LogChallengeEventResponse(response);
 		}
 		
 		public LogChallengeEventRequest_REMOVE_STAGE SetChallengeInstanceId(string challengeInstanceId)

@@ -17,7 +17,7 @@ namespace GameSparks.Api.Requests
 		
 		protected override GSTypedResponse BuildResponse(GSObject response)
 		{
-			return new LogChallengeEventResponse((GSData)response);
+			return new LogChallengeEventResponse(response);
 		}
 		
 		public LogChallengeEventRequest_STAGE_START SetChallengeInstanceId(string challengeInstanceId)

@@ -15,7 +15,7 @@ namespace GameSparks.Api.Requests{
 		/// </summary>
 		protected override GSTypedResponse BuildResponse(GSObject response)
 		{
-			return new LogEventResponse((GSData)response);
+			return new LogEventResponse(response);
 		}
 
 		

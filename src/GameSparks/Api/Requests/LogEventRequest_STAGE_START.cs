@@ -17,7 +17,7 @@ namespace GameSparks.Api.Requests
 		
 		protected override GSTypedResponse BuildResponse(GSObject response)
 		{
-			return new LogEventResponse((GSData)response);
+			return new LogEventResponse(response);
 		}
 		
 		public LogEventRequest_STAGE_START Set_SC_REQ_DATA(GSData value)
