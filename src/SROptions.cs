@@ -117,7 +117,7 @@ public class SROptions
   }
 
 
-  private void OnValueChanged(string n, object newValue)
+  private void OnValueChanged(string propertyName, object newValue)
   {
   }
 
