@@ -176,7 +176,7 @@ public class HomeUIState : AnimatedPanel
         //ランク
         float level = (float)(Math.Sqrt(100 * (10 * Game.Experience + 25)) + 50) / 100;
         float exp = ((level * level + level) / 2) * 100 - (level * 100);
-        float rankRatio = (float)level - Mathf.FloorToInt(level);
+        float rankRatio = level - Mathf.FloorToInt(level);
         playerLevel = level;
         rankBar.value = rankRatio;
 

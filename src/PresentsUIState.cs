@@ -65,7 +65,7 @@ public class PresentsUIState : AnimatedPanel {
 		PlayerData.numberOfPresent = res.ScriptData.GetInt("numberOfPresents").Value;
 
 		if(PlayerData.numberOfPresent>0) {
-			IList<object> list = ((List<object>)res.ScriptData.GetObjectList("presents")).ToArray();
+			IList<object> list = res.ScriptData.GetObjectList("presents").ToArray();
 			var presentsMetadatas = LoadPresentsMetadatas(list);
 			PlayerData.allPresents = presentsMetadatas.Select(m => new Present(m)).ToArray();
 
