@@ -238,12 +238,9 @@ public class HomeUIState : AnimatedPanel
 			reqdata.Add("area", PlayerPrefs.GetString("OFFLINEarea"));
 			reqdata.Add("stage", PlayerPrefs.GetString("OFFLINEstage"));
 			bool[] stars = { 
-				PlayerPrefs.GetInt("OFFLINEstar1")
-					== 1 ? true : false, PlayerPrefs
-					.GetInt("OFFLINEstar2") == 1 ? true
-					: false, PlayerPrefs
-					.GetInt("OFFLINEstar3") == 1 ? true
-					: false
+				PlayerPrefs.GetInt("OFFLINEstar1") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar2") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar3") == 1
 			};
 			reqdata.Add("stars", stars);
 			reqdata.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
