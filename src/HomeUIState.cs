@@ -287,16 +287,16 @@ public class HomeUIState : AnimatedPanel
     /// Game.csへキャラで保存していたら、他の画面へ保存した結果が反映されない
     /// 通信エラー
     /// </summary>
-    /// <param name="obj"></param>
-    private void ErrorStageEndResponeCallBack(LogEventResponse obj) {
+    /// <param name="res"></param>
+    private void ErrorStageEndResponeCallBack(LogEventResponse res) {
     }
 
     /// <summary>
     /// ステージ終了結果
     /// Game.csへキャラで保存していたら、他の画面へ保存した結果が反映されない
     /// </summary>
-    /// <param name="obj"></param>
-    private void StageEndResponeCallBack(LogEventResponse obj) {
+    /// <param name="res"></param>
+    private void StageEndResponeCallBack(LogEventResponse res) {
 		PlayerPrefs.SetInt("OFFLINEStageToUpload",0);
     }
 
@@ -883,9 +883,9 @@ public class HomeUIState : AnimatedPanel
     /// <param name="list"></param>
     /// <returns></returns>
     private NewsMetadata[] LoadNewsMetadatas(IList<object> list) {
-        var stage_dicts = list.Cast<IDictionary<string, object>>();
+        var dicts = list.Cast<IDictionary<string, object>>();
 
-        return stage_dicts.Select(dict => new NewsMetadata(dict)).ToArray();
+        return dicts.Select(dict => new NewsMetadata(dict)).ToArray();
     }
 
     // ----------------------------------------------------ーーー
