@@ -28,10 +28,10 @@ public class PresentsUIState : AnimatedPanel {
 			&& GameGui.instance.lastPanel.name == "HomeUIState") {
 			SoundManager.Instance.BackgroundSoundSource.Stop ();
 			SoundManager.Instance.PlayBackgroundSound ("NormalEnd");
-			GameObject[] tempObj = GameObject.FindGameObjectsWithTag ("PresentsUI");
-			if (tempObj.Length > 0) {
-				for (int i = 0; i < tempObj.Length; i++) {
-					Destroy (tempObj [i]);
+			GameObject[] presentRows = GameObject.FindGameObjectsWithTag ("PresentsUI");
+			if (presentRows.Length > 0) {
+				for (int i = 0; i < presentRows.Length; i++) {
+					Destroy (presentRows [i]);
 				}
 			}
 		} else {
@@ -124,12 +124,12 @@ public class PresentsUIState : AnimatedPanel {
 	}
 
 	protected override void PanelWillHide(){
-		GameObject[] tempObj = GameObject.FindGameObjectsWithTag("PresentsUI");
-		if(tempObj.Length > 0)
+		GameObject[] presentRows = GameObject.FindGameObjectsWithTag("PresentsUI");
+		if(presentRows.Length > 0)
 		{
-			for(int i = 0; i < tempObj.Length; i++)
+			for(int i = 0; i < presentRows.Length; i++)
 			{
-				Destroy(tempObj[i]);
+				Destroy(presentRows[i]);
 			}
 		}
 	}
