@@ -119,8 +119,8 @@ public class PresentUI : MonoBehaviour {
         // needs an active object with that exact name.
         if (PlayerData.numberOfPresent == 0)
         {
-            GameObject game = GameObject.Find("PresentsUIState");
-            game.GetComponent<PresentsUIState>().setLabelEnable();
+            GameObject presentsPanel = GameObject.Find("PresentsUIState");
+            presentsPanel.GetComponent<PresentsUIState>().setLabelEnable();
         }
 
         BusyPanel.Unblock();
