@@ -11,10 +11,10 @@ public class LetterBoxAdapter : MonoBehaviour
 	void Awake()
 	{
 		// Target aspect 16:9, i.e. 1920 / 1080.
-		float gameWidth = 1.7777778f;
+		float targetRatio = 1.7777778f;
 		
 		float screenRatio = ((float)Screen.width / (float)Screen.height);
-		float ratio = screenRatio / gameWidth;
+		float ratio = screenRatio / targetRatio;
 		
 		Camera cam = GetComponent<Camera>();
 		
