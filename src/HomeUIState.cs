@@ -168,8 +168,7 @@ public class HomeUIState : AnimatedPanel
 
         userNameLabel.text = StaticValues._displayName;
         luaLabel.text   = Game.Lua.ToString("00000");    // ゲームインスタンスは消えているのでデータは取れるが、表示されていない
-        int gems = 0;
-        gems = Game.Gems+Game.Gems_Present;
+        int gems = Game.Gems+Game.Gems_Present;
         gemLabel.text  = gems.ToString("00000");  // ゲームインスタンスは消えているのでデータは取れるが、表示されていない
         staminaBar.value = (float)Game.Stamina / (float)ResourceGenerator.Get("Stamina").MaxValue;
 

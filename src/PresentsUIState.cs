@@ -69,8 +69,7 @@ public class PresentsUIState : AnimatedPanel {
 			var presentsMetadatas = LoadPresentsMetadatas(list);
 			PlayerData.allPresents = presentsMetadatas.Select(m => new Present(m)).ToArray();
 
-			Present[] presentToAdd;
-			presentToAdd = PlayerData.allPresents;
+			Present[] presentToAdd = PlayerData.allPresents;
 
 			// Items are created from the last present to the first.
 			for (int i = presentToAdd.Length - 1; i >= 0; i--) {
@@ -119,8 +118,7 @@ public class PresentsUIState : AnimatedPanel {
 	private static PresentsMetadata[] LoadPresentsMetadatas(IList<object> list)
 	{
 		var castedList = list.Cast<IDictionary<string, object>>();
-		var presentsMetaList = castedList.Select(dict => new PresentsMetadata(dict)).ToArray();
-		return presentsMetaList;
+		return castedList.Select(dict => new PresentsMetadata(dict)).ToArray();
 	}
 
 	protected override void PanelWillHide(){
