@@ -168,15 +168,14 @@ public class HomeUIState : AnimatedPanel
 
         userNameLabel.text = StaticValues._displayName;
         luaLabel.text   = Game.Lua.ToString("00000");    // ゲームインスタンスは消えているのでデータは取れるが、表示されていない
-        int gems = 0;
-        gems = Game.Gems+Game.Gems_Present;
+        int gems = Game.Gems+Game.Gems_Present;
         gemLabel.text  = gems.ToString("00000");  // ゲームインスタンスは消えているのでデータは取れるが、表示されていない
         staminaBar.value = (float)Game.Stamina / (float)ResourceGenerator.Get("Stamina").MaxValue;
 
         //ランク
         float level = (float)(Math.Sqrt(100 * (10 * Game.Experience + 25)) + 50) / 100;
         float exp = ((level * level + level) / 2) * 100 - (level * 100);
-        float rankRatio = (float)level - Mathf.FloorToInt(level);
+        float rankRatio = level - Mathf.FloorToInt(level);
         playerLevel = level;
         rankBar.value = rankRatio;
 
@@ -238,12 +237,9 @@ public class HomeUIState : AnimatedPanel
 			reqdata.Add("area", PlayerPrefs.GetString("OFFLINEarea"));
 			reqdata.Add("stage", PlayerPrefs.GetString("OFFLINEstage"));
 			bool[] stars = { 
-				PlayerPrefs.GetInt("OFFLINEstar1")
-					== 1 ? true : false, PlayerPrefs
-					.GetInt("OFFLINEstar2") == 1 ? true
-					: false, PlayerPrefs
-					.GetInt("OFFLINEstar3") == 1 ? true
-					: false
+				PlayerPrefs.GetInt("OFFLINEstar1") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar2") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar3") == 1
 			};
 			reqdata.Add("stars", stars);
 			reqdata.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
@@ -290,16 +286,16 @@ public class HomeUIState : AnimatedPanel
     /// Game.csへキャラで保存していたら、他の画面へ保存した結果が反映されない
     /// 通信エラー
     /// </summary>
-    /// <param name="obj"></param>
-    private void ErrorStageEndResponeCallBack(LogEventResponse obj) {
+    /// <param name="res"></param>
+    private void ErrorStageEndResponeCallBack(LogEventResponse res) {
     }
 
     /// <summary>
     /// ステージ終了結果
     /// Game.csへキャラで保存していたら、他の画面へ保存した結果が反映されない
     /// </summary>
-    /// <param name="obj"></param>
-    private void StageEndResponeCallBack(LogEventResponse obj) {
+    /// <param name="res"></param>
+    private void StageEndResponeCallBack(LogEventResponse res) {
 		PlayerPrefs.SetInt("OFFLINEStageToUpload",0);
     }
 
@@ -886,9 +882,9 @@ public class HomeUIState : AnimatedPanel
     /// <param name="list"></param>
     /// <returns></returns>
     private NewsMetadata[] LoadNewsMetadatas(IList<object> list) {
-        var stage_dicts = list.Cast<IDictionary<string, object>>();
+        var dicts = list.Cast<IDictionary<string, object>>();
 
-        return stage_dicts.Select(dict => new NewsMetadata(dict)).ToArray();
+        return dicts.Select(dict => new NewsMetadata(dict)).ToArray();
     }
 
     // ----------------------------------------------------ーーー

@@ -28,10 +28,10 @@ public class PresentsUIState : AnimatedPanel {
 			&& GameGui.instance.lastPanel.name == "HomeUIState") {
 			SoundManager.Instance.BackgroundSoundSource.Stop ();
 			SoundManager.Instance.PlayBackgroundSound ("NormalEnd");
-			GameObject[] tempObj = GameObject.FindGameObjectsWithTag ("PresentsUI");
-			if (tempObj.Length > 0) {
-				for (int i = 0; i < tempObj.Length; i++) {
-					Destroy (tempObj [i]);
+			GameObject[] presentRows = GameObject.FindGameObjectsWithTag ("PresentsUI");
+			if (presentRows.Length > 0) {
+				for (int i = 0; i < presentRows.Length; i++) {
+					Destroy (presentRows [i]);
 				}
 			}
 		} else {
@@ -65,12 +65,11 @@ public class PresentsUIState : AnimatedPanel {
 		PlayerData.numberOfPresent = res.ScriptData.GetInt("numberOfPresents").Value;
 
 		if(PlayerData.numberOfPresent>0) {
-			IList<object> list = ((List<object>)res.ScriptData.GetObjectList("presents")).ToArray();
+			IList<object> list = res.ScriptData.GetObjectList("presents").ToArray();
 			var presentsMetadatas = LoadPresentsMetadatas(list);
 			PlayerData.allPresents = presentsMetadatas.Select(m => new Present(m)).ToArray();
 
-			Present[] presentToAdd;
-			presentToAdd = PlayerData.allPresents;
+			Present[] presentToAdd = PlayerData.allPresents;
 
 			// Items are created from the last present to the first.
 			for (int i = presentToAdd.Length - 1; i >= 0; i--) {
@@ -119,17 +118,16 @@ public class PresentsUIState : AnimatedPanel {
 	private static PresentsMetadata[] LoadPresentsMetadatas(IList<object> list)
 	{
 		var castedList = list.Cast<IDictionary<string, object>>();
-		var presentsMetaList = castedList.Select(dict => new PresentsMetadata(dict)).ToArray();
-		return presentsMetaList;
+		return castedList.Select(dict => new PresentsMetadata(dict)).ToArray();
 	}
 
 	protected override void PanelWillHide(){
-		GameObject[] tempObj = GameObject.FindGameObjectsWithTag("PresentsUI");
-		if(tempObj.Length > 0)
+		GameObject[] presentRows = GameObject.FindGameObjectsWithTag("PresentsUI");
+		if(presentRows.Length > 0)
 		{
-			for(int i = 0; i < tempObj.Length; i++)
+			for(int i = 0; i < presentRows.Length; i++)
 			{
-				Destroy(tempObj[i]);
+				Destroy(presentRows[i]);
 			}
 		}
 	}
