@@ -74,21 +74,21 @@ public class IAPUIState : AnimatedPanel
                     _allIPAItem = ipaMetadatas.Select(m => new IAPItem(m)).Where(u => u.itemType == "Sky Gem").ToArray();
                 }
 
-                // Despite its name, this list holds the items that are shown: every item whose
+                // This list holds the items that are shown: every item whose
                 // type is not "Lua".
-                List<IAPItem> is_remove_iaps = new List<IAPItem>();
+                List<IAPItem> shownItems = new List<IAPItem>();
                 for (int i = 0; i < _allIPAItem.Length; i++)
                 {
                     if (_allIPAItem[i].itemType != "Lua")
                     {
-                        is_remove_iaps.Add(_allIPAItem[i]);
+                        shownItems.Add(_allIPAItem[i]);
                     }
                 }
 
-                for (int i = 0; i < is_remove_iaps.Count; i++)
+                for (int i = 0; i < shownItems.Count; i++)
                 {
                     IPAItemUI item = GameObject.Instantiate(itemPrefab) as IPAItemUI;
-                    item.iapItem = is_remove_iaps[i];
+                    item.iapItem = shownItems[i];
                     item.transform.parent = scrollView.gameObject.transform;
                     item.transform.localScale = Vector3.one;
                     // Items sit 300 units apart starting at x = -350, so the first three land at
