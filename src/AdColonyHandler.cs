@@ -262,7 +262,7 @@ public class AdColonyHandler : MonoBehaviour
 		{
 			if (PlayerData.allSettingsProfiles [i].shortCode == "WatchAdsToContinueTimeDelay") 
 			{
-				TimeBetweenAds = (int)PlayerData.allSettingsProfiles [i].wholeNumber;
+				TimeBetweenAds = PlayerData.allSettingsProfiles [i].wholeNumber;
 			}
 		}
 	}

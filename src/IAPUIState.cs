@@ -64,7 +64,7 @@ public class IAPUIState : AnimatedPanel
             {
                 // Expects the server script data to carry an "ipas" object list; each entry must
                 // be a string-keyed dictionary or the cast in LoadIPAMetadatas throws.
-                var list = ((List<object>)response.ScriptData.GetObjectList("ipas")).ToArray();
+                var list = response.ScriptData.GetObjectList("ipas").ToArray();
                 IAPMetadata[] ipaMetadatas = LoadIPAMetadatas(list);
                 _allIPAItem = ipaMetadatas.Select(m => new IAPItem(m)).ToArray();
                 if (isOnlyShowGem)
@@ -87,7 +87,7 @@ public class IAPUIState : AnimatedPanel
 
                 for (int i = 0; i < shownItems.Count; i++)
                 {
-                    IPAItemUI item = GameObject.Instantiate(itemPrefab) as IPAItemUI;
+                    IPAItemUI item = GameObject.Instantiate(itemPrefab);
                     item.iapItem = shownItems[i];
                     item.transform.parent = scrollView.gameObject.transform;
                     item.transform.localScale = Vector3.one;
