@@ -575,62 +575,62 @@ public class IPAItemUI : MonoBehaviour
 
     private string getDescription(string _shortCode)
     {
-        string rt = string.Empty;
+        string descriptionKey = string.Empty;
 
         if (_shortCode == "BOOST_2xDAMAGE")
         {
-            rt = "txt_item_attackdouble";
+            descriptionKey = "txt_item_attackdouble";
         }
         else if (_shortCode == "BOOST_2xHEALTH")
         {
-            rt = "txt_item_healthdouble";
+            descriptionKey = "txt_item_healthdouble";
         }
         else if (_shortCode == "BOOST_2xLUA")
         {
-            rt = "txt_item_luadouble";
+            descriptionKey = "txt_item_luadouble";
         }
         else if (_shortCode == "IAP_ITEM1")
         {
-            rt = "txt_item_iap_item1";
+            descriptionKey = "txt_item_iap_item1";
         }
         else if (_shortCode == "IAP_ITEM2")
         {
-            rt = "txt_item_iap_item2";
+            descriptionKey = "txt_item_iap_item2";
         }
         else if (_shortCode == "IAP_ITEM3")
         {
-            rt = "txt_item_iap_item3";
+            descriptionKey = "txt_item_iap_item3";
         }
         else if (_shortCode == "IAP_ITEM4")
         {
-            rt = "txt_item_iap_item4";
+            descriptionKey = "txt_item_iap_item4";
         }
         else if (_shortCode == "GEM_POUCH")
         {
-            rt = "txt_item_iap_gempouch";
+            descriptionKey = "txt_item_iap_gempouch";
         }
         else if (_shortCode == "GEM_BAG")
         {
-            rt = "txt_item_iap_gembag";
+            descriptionKey = "txt_item_iap_gembag";
         }
         else if (_shortCode == "GEM_SACK")
         {
-            rt = "txt_item_iap_gemsack";
+            descriptionKey = "txt_item_iap_gemsack";
         }
         else if (_shortCode == "GEM_BOX")
         {
-            rt = "txt_item_iap_gembox";
+            descriptionKey = "txt_item_iap_gembox";
         }
         else if (_shortCode == "GEM_CHEST")
         {
-            rt = "txt_item_iap_gemchest";
+            descriptionKey = "txt_item_iap_gemchest";
         }
         else if (_shortCode == "RESTORE_STAMINA")
         {
-            rt = "txt_item_iap_restore_stamina";
+            descriptionKey = "txt_item_iap_restore_stamina";
         }
 
-        return rt;
+        return descriptionKey;
     }
 
     private void transfer_gems(int amount)
