@@ -15,13 +15,13 @@ public class CostsMetadata
 
 		// The cast requires an enumerable of objects, or it throws InvalidCastException.
 		IEnumerable<object> values = (IEnumerable<object>) dict["costs"];
-		List<int> temps = new List<int>();
+		List<int> parsedCosts = new List<int>();
 		foreach (object value in values) {
 			// Each entry is parsed from its string form, so a non-integer string throws
 			// FormatException. Order is kept, and an empty list gives an empty array.
-			temps.Add(int.Parse(value.ToString()));
+			parsedCosts.Add(int.Parse(value.ToString()));
 		}
-		_costs = temps.ToArray();
+		_costs = parsedCosts.ToArray();
 	}
 
 	#region Properties
