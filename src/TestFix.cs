@@ -5,7 +5,7 @@ public class TestFix : MonoBehaviour {
 	/// <summary>
 	/// A one-slot buffer is enough, since only "any particle alive" is checked.
 	/// </summary>
-	ParticleSystem.Particle[] unused = new ParticleSystem.Particle[1];
+	ParticleSystem.Particle[] particleBuffer = new ParticleSystem.Particle[1];
 	
 	void Awake() {
 		GetComponent<ParticleSystemRenderer>().enabled = false;
@@ -13,7 +13,7 @@ public class TestFix : MonoBehaviour {
 	
 	void LateUpdate() {
 		// The renderer is enabled only while at least one particle exists.
-		GetComponent<ParticleSystemRenderer>().enabled = GetComponent<ParticleSystem>().GetParticles(unused) > 0;
+		GetComponent<ParticleSystemRenderer>().enabled = GetComponent<ParticleSystem>().GetParticles(particleBuffer) > 0;
 	}
 
 }
