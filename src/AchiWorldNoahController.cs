@@ -497,11 +497,11 @@ public class AchiWorldNoahController : MonoBehaviour
     /// <summary>
     /// Raises the application pause event.
     /// </summary>
-    /// <param name="flag">If set to <c>true</c> flag.</param>
-    public void OnApplicationPause(bool flag)
+    /// <param name="pauseStatus">If set to <c>true</c> pauseStatus.</param>
+    public void OnApplicationPause(bool pauseStatus)
     {
         // On pause the banner is closed before the SDK is suspended.
-        if (flag)
+        if (pauseStatus)
         {
             Debug.Log("Flag is true");
             Noah.Instance.CloseBanner();

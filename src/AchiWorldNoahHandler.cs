@@ -25,9 +25,9 @@ public class AchiWorldNoahHandler : NoahHandler
     /// Resume does not reconnect here. When AchiWorldNoahController is also active, its pause
     /// handler runs as well, so Suspend and Resume are called twice.
     /// </summary>
-    public void OnApplicationPause(bool flag)
+    public void OnApplicationPause(bool pauseStatus)
     {
-        if (flag)
+        if (pauseStatus)
         {
             Noah.Instance.CloseBanner();
             Noah.Instance.Suspend();
