@@ -19,7 +19,7 @@ public class Damage : MonoBehaviour
     public int ScoreAttackPoints;
     public bool zeroZcoreAttackPoints;
 
-    private string thisObject;
+    private string partName;
     public float value = 1f;
     [Header("CHECK THIS BOX IF YOU NEED TO CHECK IF GAMESPARKS IS DOING ITS JOB")]
     private bool gameSparksIsWorking;
@@ -52,19 +52,19 @@ public class Damage : MonoBehaviour
             isEnemy = true;
         }
 
-        // The blocks run in this order, and a later match overwrites an earlier one. thisObject
+        // The blocks run in this order, and a later match overwrites an earlier one. partName
         // ends up holding the name from the last block that ran, and Trigger compares against that
         // name.
         if (thisIsGreatGreatGrandChild)
         {
             // Only the "(Clone)" that Instantiate adds is removed, so the name keeps its own letters.
-            thisObject = (transform.parent.parent.parent.parent.name.Replace("(Clone)", ""));
+            partName = (transform.parent.parent.parent.parent.name.Replace("(Clone)", ""));
 
             // If no profile matches, value keeps its inspector default. If several match, the last
             // one wins.
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     value = PlayerData.allPartsPropertiesProfiles[i].damage;
                     gameSparksIsWorking = true;
@@ -73,7 +73,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     if (PlayerData.allPartsPropertiesProfiles[i].HP != 1)
                     {
@@ -85,7 +85,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
                 }
@@ -96,11 +96,11 @@ public class Damage : MonoBehaviour
 
         if (thisIsGreatGrandChild)
         {
-            thisObject = (transform.parent.parent.parent.name.Replace("(Clone)", ""));
+            partName = (transform.parent.parent.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     value = PlayerData.allPartsPropertiesProfiles[i].damage;
                     gameSparksIsWorking = true;
@@ -109,7 +109,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if(PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if(PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     if(PlayerData.allPartsPropertiesProfiles[i].HP != 1)
                     {
@@ -121,7 +121,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
                 }
@@ -133,11 +133,11 @@ public class Damage : MonoBehaviour
 
         if (thisIsGrandChildObject)
         {
-            thisObject = (transform.parent.parent.name.Replace("(Clone)", ""));
+            partName = (transform.parent.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     value = PlayerData.allPartsPropertiesProfiles[i].damage;
                     gameSparksIsWorking = true;
@@ -146,7 +146,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     if (PlayerData.allPartsPropertiesProfiles[i].HP != 1)
                     {
@@ -158,7 +158,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
                 }
@@ -168,11 +168,11 @@ public class Damage : MonoBehaviour
 
         if (thisIsChildObject)
         {
-            thisObject = (transform.parent.name.Replace("(Clone)", ""));
+            partName = (transform.parent.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if(PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if(PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     value = PlayerData.allPartsPropertiesProfiles[i].damage;
                     gameSparksIsWorking = true;
@@ -181,7 +181,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     if (PlayerData.allPartsPropertiesProfiles[i].HP != 1)
                     {
@@ -193,7 +193,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
                 }
@@ -204,11 +204,11 @@ public class Damage : MonoBehaviour
         // Only when no ancestor flag is set is the object's own name looked up.
         if (!thisIsChildObject && !thisIsGrandChildObject && !thisIsGreatGrandChild && !thisIsGreatGreatGrandChild)
         {
-            thisObject = (transform.name.Replace("(Clone)", ""));
+            partName = (transform.name.Replace("(Clone)", ""));
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     value = PlayerData.allPartsPropertiesProfiles[i].damage;
                     gameSparksIsWorking = true;
@@ -217,7 +217,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     if (PlayerData.allPartsPropertiesProfiles[i].HP != 1)
                     {
@@ -229,7 +229,7 @@ public class Damage : MonoBehaviour
 
             for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
             {
-                if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+                if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
                 {
                     ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
                 }
@@ -241,7 +241,7 @@ public class Damage : MonoBehaviour
         {
             Debug.Log("This enemy is not getting damage from GS: " + transform.name);
 
-            Debug.Log("This is trying to use : " + thisObject);
+            Debug.Log("This is trying to use : " + partName);
         }
 
         // Both fields point to the same Health component, so this sets its max and current health
@@ -294,20 +294,20 @@ public class Damage : MonoBehaviour
 
         if (health != null && !health.IsInvulnerable)
         {
-            if(thisObject == "PiercingLaser" && health.noLaserDamage == true)
+            if(partName == "PiercingLaser" && health.noLaserDamage == true)
             {
                 return;
             }
 
             // DarumaLaser never damages objects on layer 19.
-            if (thisObject.ToString() == "DarumaLaser" && other.layer == 19)
+            if (partName.ToString() == "DarumaLaser" && other.layer == 19)
             {
                 return;
             }
 
             // The static flag is shared by every instance. Each grant allows exactly one hit on
             // layer 19, after which it is cleared.
-            if (thisObject.ToString() == "TokuyamaKu" && other.layer == 19)
+            if (partName.ToString() == "TokuyamaKu" && other.layer == 19)
             {
                 if (!TokuyamaSpecial.canAttackBoss)
                 {

@@ -7,7 +7,7 @@ public class HealthRestorePickups : PowerUp {
     public Sprite redSprite;
     public Sprite pinkSprite;
     public int ScoreAttackPoints;
-    private string thisObject;
+    private string partName;
 
 	// Use this for initialization
 	void Start () {
@@ -15,11 +15,11 @@ public class HealthRestorePickups : PowerUp {
 
         // Only the "(Clone)" suffix goes, so a parent named "Gem(Clone)" gives "Gem" for the
         // profile lookup.
-        thisObject = transform.parent.name.Replace("(Clone)", "");
+        partName = transform.parent.name.Replace("(Clone)", "");
         // If several profiles match, the last one wins; if none match, the inspector value stays.
         for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++)
         {
-            if (PlayerData.allPartsPropertiesProfiles[i].name == thisObject)
+            if (PlayerData.allPartsPropertiesProfiles[i].name == partName)
             {
                 ScoreAttackPoints = PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
             }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class LuaPickup : PowerUp {
 
-	private string thisObject;
+	private string partName;
 	public int ScoreAttackPoints = 0;
 
 	public int value = 1;
@@ -18,9 +18,9 @@ public class LuaPickup : PowerUp {
 
 		// Strips the "(Clone)" that Unity adds to instantiated names so the name can match a
 		// profile name.
-		thisObject = transform.parent.name.Replace("(Clone)", "");
+		partName = transform.parent.name.Replace("(Clone)", "");
 		for (int i = 0; i < PlayerData.allPartsPropertiesProfiles.Length; i++) {
-			if (PlayerData.allPartsPropertiesProfiles[i].name==thisObject) {
+			if (PlayerData.allPartsPropertiesProfiles[i].name==partName) {
 				ScoreAttackPoints= PlayerData.allPartsPropertiesProfiles[i].ScoreAttackPoints;
 			}
 		}
