@@ -27,15 +27,15 @@ public class Fukuroku : MonoBehaviour
     {
         Vector3 startPosition = transform.position;
 
-        int num = 5;
+        int bombCount = 5;
         float spacing = 1.5f;
 
         // Shifts up half the row height so five bombs centre on this object: offsets +3, +1.5, 0,
         // -1.5, -3.
-        startPosition.y += spacing * (num - 1) * 0.5f;
+        startPosition.y += spacing * (bombCount - 1) * 0.5f;
 
 
-        for(int i=0; i < num; i++)
+        for(int i=0; i < bombCount; i++)
         {
 			FastPool pool = FastPoolManager.GetPool(15);
 			var bomb = pool.FastInstantiate(null);

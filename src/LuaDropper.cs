@@ -20,18 +20,18 @@ public class LuaDropper : MonoBehaviour
 
     void DropLua()
     {
-        GameObject go = luaPrefabs.GetRandom();
-        if (go != null)
+        GameObject luaPrefab = luaPrefabs.GetRandom();
+        if (luaPrefab != null)
         {
-            var despawn = go.GetComponent<AutoDespawnByCamera>();
+            var despawn = luaPrefab.GetComponent<AutoDespawnByCamera>();
             if (despawn != null)
             {
                 // The pool is found through the prefab's AutoDespawnByCamera, so a prefab without
                 // it drops nothing and only logs.
                 var pool = FastPoolManager.GetPool(despawn.FastPoolID);
-                var go2 = pool.FastInstantiate();
+                var lua = pool.FastInstantiate();
                 // Placed in world space at the position of the object that died.
-                go2.transform.position = this.transform.position;
+                lua.transform.position = this.transform.position;
             }
             else
             {
