@@ -60,7 +60,7 @@ public class GamePlayUIState : AnimatedPanel
 	public bool playedAdColony;
 	private float timeTokuyama = 0.0f;
 	private float timeFukuroku = 0.0f;
-	CountDownTimer _tTimer = new CountDownTimer();
+	CountDownTimer _secondTimer = new CountDownTimer();
 	
 	bool barSetOnce = false;
 	public static bool isWatchAd = false;
@@ -211,14 +211,14 @@ public class GamePlayUIState : AnimatedPanel
 		
 		// Once per second each cooldown counter advances by 1 and the button fill shrinks. With
 		// timeToFu 10, after 4 ticks the fill is 0.6.
-		if (_tTimer.isZero)
+		if (_secondTimer.isZero)
 		{
 			timeFukuroku += 1;
 			timeTokuyama += 1;
 			tokuyamaBtn.fillAmount = 1.0f - ( timeTokuyama / timeToFu );
 			fukurokuBtn.fillAmount = 1.0f - ( timeFukuroku / timeToFu );
 			
-			_tTimer.Restart(1);
+			_secondTimer.Restart(1);
 		}
 		
 		if (_tokuyamaTimer.isZero)
@@ -301,7 +301,7 @@ public class GamePlayUIState : AnimatedPanel
 		timeTokuyama = 0.0f;
 		_tokuyamaTimer.Start(timeToFu);
 		_fukurokuTimer.Start(timeToFu);
-		_tTimer.Start(1);
+		_secondTimer.Start(1);
 		isWatchAd = false;
 
 		if (isStartGame)
