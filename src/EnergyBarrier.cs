@@ -18,7 +18,7 @@ public class EnergyBarrier : MonoBehaviour
     private GameObject player;
 
     public int absorbTimesGS = 11;
-    private int asorbTime = 11;
+    private int absorbsLeft = 11;
     private bool coolDown = false;
 
     public GameObject theBarrier;
@@ -41,7 +41,7 @@ public class EnergyBarrier : MonoBehaviour
                 absorbTimesGS = PlayerData.allSettingsProfiles[i].wholeNumber;
             }
         }
-        asorbTime = absorbTimesGS;
+        absorbsLeft = absorbTimesGS;
     }
     
     /// <summary>
@@ -59,19 +59,19 @@ public class EnergyBarrier : MonoBehaviour
         if (!coolDown)
         {
             // Color fades from color1 toward color2 as hits are used; 11 of 11 gives color1.
-            sprite.color = Color.Lerp(color2, color1, (float)asorbTime / absorbTimesGS);
-            asorbTime--;
+            sprite.color = Color.Lerp(color2, color1, (float)absorbsLeft / absorbTimesGS);
+            absorbsLeft--;
             // Hits within 0.2 seconds count once.
             coolDown = true;
             StartCoroutine(CoolDown());
         }
 
-        if (asorbTime == 0)
+        if (absorbsLeft == 0)
         {
             sprite.color = endColor;
         }
 
-        if (asorbTime <= -1)
+        if (absorbsLeft <= -1)
         {
             OnDeath();
         }
@@ -87,18 +87,18 @@ public class EnergyBarrier : MonoBehaviour
             {
                 if (!coolDown)
                 {
-                    sprite.color = Color.Lerp(color2, color1, (float)asorbTime / absorbTimesGS);
-                    asorbTime--;
+                    sprite.color = Color.Lerp(color2, color1, (float)absorbsLeft / absorbTimesGS);
+                    absorbsLeft--;
                     coolDown = true;
                     StartCoroutine(CoolDown());
                 }
 
-                if (asorbTime == 0)
+                if (absorbsLeft == 0)
                 {
                     sprite.color = endColor;
                 }
 
-                if (asorbTime <= -1)
+                if (absorbsLeft <= -1)
                 {
                     OnDeath();
                 }
@@ -127,7 +127,7 @@ public class EnergyBarrier : MonoBehaviour
     /// </summary>
     void Update()
     {
-        if (asorbTime >= 0)
+        if (absorbsLeft >= 0)
         {
             player.GetComponent<Health>().IsInvulnerable = true;
         }
