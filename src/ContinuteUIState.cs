@@ -172,10 +172,10 @@ public class ContinuteUIState : AnimatedPanel
             }
             else if (cost <= (Game.Gems_Present + Game.Gems))
             {
-                int temp = cost - Game.Gems_Present;
+                int shortfall = cost - Game.Gems_Present;
                 // Together with the next line, this takes only the shortfall from Gems. For
                 // example, with a cost of 3 and 1 gem in Gems_Present, Gems drops by 2.
-                Game.Gems = Game.Gems + (cost - temp);
+                Game.Gems = Game.Gems + (cost - shortfall);
                 Game.Gems = Game.Gems - cost;
                 Game.Gems_Present = 0;
             }
