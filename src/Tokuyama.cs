@@ -84,7 +84,7 @@ public class Tokuyama : MonoBehaviour, IFastPoolItem
         else
         {
             // Speed starts at 3 and gains 3 per second, so after 3 s it is 12.
-            moveSpeed += 3* Time.deltaTime;
+            moveSpeed += acceleration* Time.deltaTime;
 
             transform.position += Vector3.right * moveSpeed * Time.deltaTime;
 
