@@ -44,7 +44,7 @@ public class ContinuteUIState : AnimatedPanel
 
     public void WatchAd()
     {
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             // Time is restored before the alert so later menus and coroutines run normally.
             RestoreTime();
@@ -81,7 +81,7 @@ public class ContinuteUIState : AnimatedPanel
     {
         var content = Language.Get("alert_q_continue_gem", "UIStrings");
         RestoreTime();
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             
             AlertPanel.Show(content, ok =>
@@ -125,7 +125,7 @@ public class ContinuteUIState : AnimatedPanel
     void BuyContinue()
     {
         RestoreTime();
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             BusyPanel.Block();
             string _eventKey = "BUY_CONTINUE";

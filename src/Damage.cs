@@ -294,7 +294,7 @@ public class Damage : MonoBehaviour
 
         if (health != null && !health.IsInvulnerable)
         {
-            if(partName == "PiercingLaser" && health.noLaserDamage == true)
+            if(partName == "PiercingLaser" && health.noLaserDamage)
             {
                 return;
             }

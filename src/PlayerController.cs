@@ -143,7 +143,7 @@ public class PlayerController : MonoBehaviour
 	public void PlayHitEffect()
 	{
 		
-		if (isPosionCloud == false)
+		if (!isPosionCloud)
 		{
 			var pool = FastPoolManager.GetPool(hitEffectPrefabPoolID);
 			var go = pool.FastInstantiate();
