@@ -626,7 +626,7 @@ public class GamePlayUIState : AnimatedPanel
 
 			// The lua star needs collected/available at or above luaMinReqForStar. For example, 40
 			// of 50 gives 0.8, which meets the default of 0.8.
-			if ((float)((float)PlayerData.collectedLua / (float)numberOfLua) >= luaMinReqForStar || IntermissionUIState.currentStars[2])
+			if ((float)PlayerData.collectedLua / (float)numberOfLua >= luaMinReqForStar || IntermissionUIState.currentStars[2])
 			{
 				currentStars[2] = true;
 			}
