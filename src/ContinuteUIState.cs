@@ -44,7 +44,7 @@ public class ContinuteUIState : AnimatedPanel
 
     public void WatchAd()
     {
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             // Time is restored before the alert so later menus and coroutines run normally.
             RestoreTime();
@@ -81,7 +81,7 @@ public class ContinuteUIState : AnimatedPanel
     {
         var content = Language.Get("alert_q_continue_gem", "UIStrings");
         RestoreTime();
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             
             AlertPanel.Show(content, ok =>
@@ -125,7 +125,7 @@ public class ContinuteUIState : AnimatedPanel
     void BuyContinue()
     {
         RestoreTime();
-        if (GSConnectionTests.instance.isNet == true)
+        if (GSConnectionTests.instance.isNet)
         {
             BusyPanel.Block();
             string _eventKey = "BUY_CONTINUE";
@@ -172,10 +172,10 @@ public class ContinuteUIState : AnimatedPanel
             }
             else if (cost <= (Game.Gems_Present + Game.Gems))
             {
-                int temp = cost - Game.Gems_Present;
+                int shortfall = cost - Game.Gems_Present;
                 // Together with the next line, this takes only the shortfall from Gems. For
                 // example, with a cost of 3 and 1 gem in Gems_Present, Gems drops by 2.
-                Game.Gems = Game.Gems + (cost - temp);
+                Game.Gems = Game.Gems + (cost - shortfall);
                 Game.Gems = Game.Gems - cost;
                 Game.Gems_Present = 0;
             }
