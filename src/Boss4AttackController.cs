@@ -8,14 +8,14 @@ public class Boss4AttackController : MonoBehaviour
 	/// <summary>
 	/// The bullets come from the Big_Bomb_3 pool, not a laser pool.
 	/// </summary>
-	private int laserPoolId = (int)FastPoolID.Big_Bomb_3;
+	private int fanShapePoolId = (int)FastPoolID.Big_Bomb_3;
 	float TIME_RESTART = 2f;
 	float TIME_RESTART2 = 3f;
 	float timeRes = 2f;
 	float timeRes2 = 3f;
 
 	private void Start(){
-		fanShapePool = FastPoolManager.GetPool (laserPoolId);
+		fanShapePool = FastPoolManager.GetPool (fanShapePoolId);
 	}
 
 	/// <summary>
