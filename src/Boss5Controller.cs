@@ -19,7 +19,7 @@ public class Boss5Controller : MonoBehaviour
 	public GameObject cit0;
 	public GameObject cit2;
     private bool activated;
-    private bool towers;
+    private bool backTowersEnabled;
 
 	public List<GameObject> backPhasetowerListObj;
 	public List<GameObject> frontPhasetowerListObj;
@@ -47,7 +47,7 @@ public class Boss5Controller : MonoBehaviour
         {
             // Exact equality: if the count jumps past 7 or 11 in one step, that phase change never
             // happens.
-            if (numberOfTowerDestroyed == 7 && !towers)
+            if (numberOfTowerDestroyed == 7 && !backTowersEnabled)
             {
                 for (int i = 0; i < backPhasetowerListObj.Count; i++)
                 {
@@ -55,7 +55,7 @@ public class Boss5Controller : MonoBehaviour
                     backPhasetowerListObj[i].GetComponent<BoxCollider2D>().isTrigger = true;
                 }
                 boss5Phase = Boss5AttackPhase.BackPhase;
-                towers = true;
+                backTowersEnabled = true;
             }
 
             else if (numberOfTowerDestroyed == 11 && !activated)
