@@ -21,7 +21,7 @@ public class DrillBird : Obstacles
 	public void onDead(){
 		// Returns the object to its pool; the score text is shown whenever the score is a multiple
 		// of 100 in score-attack mode.
-		enemyFastPool= FastPoolManager.GetPool ((int)FastPoolID,null,true);
+		enemyFastPool= FastPoolManager.GetPool (FastPoolID,null,true);
 		enemyFastPool.FastDestroy (this.gameObject);
 		GamePlayUIState.killEnemies++;
 		if (ScoreAttack._scoreAttack % 100 == 0 && PlayerController.isScoreAttack) {
