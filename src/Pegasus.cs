@@ -42,10 +42,10 @@ public class Pegasus : MonoBehaviour
 
     private void OnDead()
     {
-        var obj = gameObject.GetComponent<Health>();
-        if (obj != null)
+        var health = gameObject.GetComponent<Health>();
+        if (health != null)
         {
-            obj.OnDeath.RemoveListener(OnDead);
+            health.OnDeath.RemoveListener(OnDead);
         }
         Debug.LogError("ON DEAD");
         var destroyEffectPool = FastPoolManager.GetPool(3);
