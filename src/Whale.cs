@@ -54,46 +54,46 @@ public class Whale : MonoBehaviour
             }
         }
 
-        // Looked up again on each attack; the field of the same name is not used here.
-        FastPool enemyFastPool = FastPoolManager.GetPool (bulletID, null, true);
+        // Looked up again on each attack; the enemyFastPool field is not used here.
+        FastPool bulletPool = FastPoolManager.GetPool (bulletID, null, true);
 
-		GameObject b = enemyFastPool.FastInstantiate ();
+		GameObject bullet0 = bulletPool.FastInstantiate ();
 		// Each bullet spawns 1.5 units left of and 1 unit above the whale's position.
-		b.transform.localPosition = new Vector3 (transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        b.transform.localScale = Vector3.one;
-        Rigidbody2D rb = b.GetComponent<Rigidbody2D>();
+		bullet0.transform.localPosition = new Vector3 (transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet0.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody0 = bullet0.GetComponent<Rigidbody2D>();
         // x of ±7 sends bullets sideways, 0 straight up, each with upward speed 10.
-        rb.velocity = new Vector2(7f, 10f);
+        rigidBody0.velocity = new Vector2(7f, 10f);
 
-        GameObject a = enemyFastPool.FastInstantiate ();
-		a.transform.localPosition = new Vector3 (transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        a.transform.localScale = Vector3.one;
-        Rigidbody2D rbv = a.GetComponent<Rigidbody2D>();
-        rbv.velocity = new Vector2(-7f, 10f);
+        GameObject bullet1 = bulletPool.FastInstantiate ();
+		bullet1.transform.localPosition = new Vector3 (transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet1.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody1 = bullet1.GetComponent<Rigidbody2D>();
+        rigidBody1.velocity = new Vector2(-7f, 10f);
 
-        GameObject bb = enemyFastPool.FastInstantiate();
-        bb.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        bb.transform.localScale = Vector3.one;
-        Rigidbody2D rbx = bb.GetComponent<Rigidbody2D>();
-        rbx.velocity = new Vector2(0f, 10f);
+        GameObject bullet2 = bulletPool.FastInstantiate();
+        bullet2.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet2.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody2 = bullet2.GetComponent<Rigidbody2D>();
+        rigidBody2.velocity = new Vector2(0f, 10f);
 
-        GameObject c = enemyFastPool.FastInstantiate();
-        c.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        c.transform.localScale = Vector3.one;
-        Rigidbody2D rbz = c.GetComponent<Rigidbody2D>();
-        rbz.velocity = new Vector2(7f, 10f);
+        GameObject bullet3 = bulletPool.FastInstantiate();
+        bullet3.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet3.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody3 = bullet3.GetComponent<Rigidbody2D>();
+        rigidBody3.velocity = new Vector2(7f, 10f);
 
-        GameObject d = enemyFastPool.FastInstantiate();
-        d.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        d.transform.localScale = Vector3.one;
-        Rigidbody2D rbc = d.GetComponent<Rigidbody2D>();
-        rbc.velocity = new Vector2(-7f, 10f);
+        GameObject bullet4 = bulletPool.FastInstantiate();
+        bullet4.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet4.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody4 = bullet4.GetComponent<Rigidbody2D>();
+        rigidBody4.velocity = new Vector2(-7f, 10f);
 
-        GameObject e = enemyFastPool.FastInstantiate();
-        e.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
-        e.transform.localScale = Vector3.one;
-        Rigidbody2D rbr = e.GetComponent<Rigidbody2D>();
-        rbr.velocity = new Vector2(0f, 10f);
+        GameObject bullet5 = bulletPool.FastInstantiate();
+        bullet5.transform.localPosition = new Vector3(transform.position.x + horzoffset, transform.position.y + vertoffset, transform.position.z);
+        bullet5.transform.localScale = Vector3.one;
+        Rigidbody2D rigidBody5 = bullet5.GetComponent<Rigidbody2D>();
+        rigidBody5.velocity = new Vector2(0f, 10f);
 
         // Restarted only after a volley, so a pause delays the next shot.
         _timerBullet.Restart(1.5f);
