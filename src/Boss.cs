@@ -141,8 +141,7 @@ public class Boss : MonoBehaviour
 
 		if(!Game._isPause && started)
 		{
-			float temp = gameObject.GetComponent<Health>().percent;
-			GamePlayUIState.instance.bossHPBar.value = temp;
+			GamePlayUIState.instance.bossHPBar.value = gameObject.GetComponent<Health>().percent;
 
 			InvulnerableStart();
 
