@@ -32,7 +32,7 @@ public class AreaUIState : AnimatedPanel
 		Stage[] stages = temp.Where((u) => u.area == currentArea).ToArray();
 		for (int i = 0; i < stages.Length; i++) {
 			
-			StageUI btn = Instantiate(buttonPrefab) as StageUI;
+			StageUI btn = Instantiate(buttonPrefab);
 			btn.stage = stages[i];
 			btn.levelIndexInStage = i;
 			btn.transform.parent = scrollView.gameObject.transform;

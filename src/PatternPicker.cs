@@ -57,7 +57,7 @@ public class PatternPicker : MonoBehaviour
 		string patternNumber = "0";
 		
 		
-		GameObject instanceGO = Instantiate(Pattern) as GameObject;;
+		GameObject instanceGO = Instantiate(Pattern);
 		instanceGO.transform.SetParent(Content.transform);
 		instanceGO.transform.localScale = new Vector3(1,1,1);
 		

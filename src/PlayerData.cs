@@ -144,7 +144,7 @@ public class PlayerData : MonoBehaviour
 		string eventKey = Constants.SCGetDamage;
 		GameClient.SendEventRequest(eventKey, 
 		        response => {
-			IList<System.Object> rawDamageList = ((List<System.Object>)response.ScriptData.GetObjectList("damage")).ToArray();
+			IList<System.Object> rawDamageList = response.ScriptData.GetObjectList("damage").ToArray();
 			DamageMetaData[] tmp_allDamageMeta = LoadDamageMetaDatas(rawDamageList);
 			_allDamageProfiles = tmp_allDamageMeta.Select(p => new DamageProfile(p)).ToArray();
 
@@ -159,7 +159,7 @@ public class PlayerData : MonoBehaviour
 		string eventKey = Constants.SCGetSettings;
 		GameClient.SendEventRequest(eventKey, 
 		                            response => {
-			IList<System.Object> rawSettingsList = ((List<System.Object>)response.ScriptData.GetObjectList("settings")).ToArray();
+			IList<System.Object> rawSettingsList = response.ScriptData.GetObjectList("settings").ToArray();
 			SettingsMetaData[] tmp_allSettingsMeta = LoadSettingsMetaDatas(rawSettingsList);
 			_allSettingsProfiles = tmp_allSettingsMeta.Select(p => new SettingsProfile(p)).ToArray();
 
@@ -173,7 +173,7 @@ public class PlayerData : MonoBehaviour
 		string eventKey = Constants.SCGetPartsProperties;
 		GameClient.SendEventRequest(eventKey, 
 		                            response => {
-			IList<System.Object> rawPartsPropertiesList = ((List<System.Object>)response.ScriptData.GetObjectList("partsproperties")).ToArray();
+			IList<System.Object> rawPartsPropertiesList = response.ScriptData.GetObjectList("partsproperties").ToArray();
 			PartsPropertiesMetaData[] tmp_allPartsPropertiesMeta = LoadPartsPropertiesMetaDatas(rawPartsPropertiesList);
 			_allPartsPropertiesProfiles = tmp_allPartsPropertiesMeta.Select(p => new PartsPropertiesProfile(p)).ToArray();
 			
@@ -214,7 +214,7 @@ public class PlayerData : MonoBehaviour
 			metaSpecials = new SpecialsData(shopData.specials);
 			
 			//Get Stages    
-			IList<System.Object> rawStageList = ((List<System.Object>)response.ScriptData.GetObjectList("stages")).ToArray();
+			IList<System.Object> rawStageList = response.ScriptData.GetObjectList("stages").ToArray();
 			StagesMetadata[] tmp_allStageMeta = LoadStagesMetadatas(rawStageList);		
 			_allStages = tmp_allStageMeta.Select(m => new Stage (m)).ToArray();
 			
@@ -268,7 +268,7 @@ public class PlayerData : MonoBehaviour
 			numberOfPresent = (int)response.ScriptData.GetInt("numberOfPresents");
 			
 			//Get Costs
-			IList<System.Object> rawCostsList = ((List<System.Object>)response.ScriptData.GetObjectList("costs")).ToArray();
+			IList<System.Object> rawCostsList = response.ScriptData.GetObjectList("costs").ToArray();
 			costMetadatas = LoadCostsMetadatas (rawCostsList);
 
 
