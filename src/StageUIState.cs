@@ -368,9 +368,9 @@ public class StageUIState : AnimatedPanel
 			var data = new GameSparks.Core.GSRequestData ();
 			data.Add("area", PlayerPrefs.GetString("OFFLINEarea"));
 			data.Add("stage", PlayerPrefs.GetString("OFFLINEstage"));
-			bool[] arrayB = {( PlayerPrefs.GetInt("OFFLINEstar1") == 1)? true:false,
-				( PlayerPrefs.GetInt("OFFLINEstar2") == 1)? true:false,
-				( PlayerPrefs.GetInt("OFFLINEstar3") == 1)? true:false};
+			bool[] arrayB = {PlayerPrefs.GetInt("OFFLINEstar1") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar2") == 1,
+				PlayerPrefs.GetInt("OFFLINEstar3") == 1};
 			data.Add("stars", arrayB);
 			data.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			data.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
