@@ -63,8 +63,8 @@ public class StageUIState : AnimatedPanel
 			// Stops at Length - 1, so the last texture's button is left as it was.
 			for( var i = 0; i < texture.Length -1; ++i )
 			{
-				var buttonM = texture[i].gameObject.GetComponent<UIButton>();
-				buttonM.enabled = false;
+				var button = texture[i].gameObject.GetComponent<UIButton>();
+				button.enabled = false;
 			}
 		}
 		else
@@ -76,8 +76,8 @@ public class StageUIState : AnimatedPanel
 			
 			for( var i = 0; i < texture.Length -1; ++i )
 			{
-				var buttonM = texture[i].gameObject.GetComponent<UIButton>();
-				buttonM.enabled = true;
+				var button = texture[i].gameObject.GetComponent<UIButton>();
+				button.enabled = true;
 			}
 		}
 		SetLabelText();
@@ -221,40 +221,40 @@ public class StageUIState : AnimatedPanel
 		else if (Game.Options == 0 && !IntermissionUIState.canShoot)
 		{
 			optionsLabel.text = string.Empty;
-			var itemMagnet = 0;
+			var option = 0;
 			if (PlayerData.metaOptions.itemMagnet > 0)
 			{
-				itemMagnet = 1;
+				option = 1;
 				optionsLabel.text = Language.Get("txt_option_magnet", "UIStrings");
 			}
 			else if (PlayerData.metaOptions.homingMissile > 0)
 			{
-				itemMagnet = 2;
+				option = 2;
 				optionsLabel.text = Language.Get("txt_option_missile", "UIStrings");
 			}
 			else if (PlayerData.metaOptions.energyBarrier > 0)
 			{
-				itemMagnet = 3;
+				option = 3;
 				optionsLabel.text = Language.Get("txt_option_energy", "UIStrings");
 			}
 			else if (PlayerData.metaOptions.shieldBarrier > 0)
 			{
-				itemMagnet = 4;
+				option = 4;
 				optionsLabel.text = Language.Get("txt_option_shield", "UIStrings");
 			}
 			else if (PlayerData.metaOptions.rotatingShield > 0)
 			{
-				itemMagnet = 5;
+				option = 5;
 				optionsLabel.text = Language.Get("txt_option_rotate", "UIStrings");
 			}
 			else if (PlayerData.metaOptions.healthRegen > 0)
 			{
-				itemMagnet = 6;
+				option = 6;
 				optionsLabel.text = Language.Get("txt_option_health", "UIStrings");
 			}
 			
-			texture[1].mainTexture = texture2D[itemMagnet + 5];
-			if(itemMagnet == 0)
+			texture[1].mainTexture = texture2D[option + 5];
+			if(option == 0)
 				texture[1].gameObject.SetActive(false);
 			else
 				texture[1].gameObject.SetActive(true);
@@ -262,38 +262,38 @@ public class StageUIState : AnimatedPanel
 		else if (Game.Options == 1)
 		{
 			optionsLabel.text = Language.Get("txt_option_magnet", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		else if (Game.Options == 2)
 		{
 			optionsLabel.text = Language.Get("txt_option_missile", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		else if (Game.Options == 3)
 		{
 			optionsLabel.text = Language.Get("txt_option_energy", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		else if (Game.Options == 4)
 		{
 			optionsLabel.text = Language.Get("txt_option_shield", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		else if (Game.Options == 5)
 		{
 			optionsLabel.text = Language.Get("txt_option_rotate", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		else if (Game.Options == 6)
 		{
 			optionsLabel.text = Language.Get("txt_option_health", "UIStrings");
-			var buttonM = texture[1].gameObject.GetComponent<UIButton>();
-			buttonM.enabled = true;
+			var button = texture[1].gameObject.GetComponent<UIButton>();
+			button.enabled = true;
 		}
 		
 		// Checked against element [0] of each engine array in order, so the first match wins; 0
@@ -368,10 +368,10 @@ public class StageUIState : AnimatedPanel
 			var data = new GameSparks.Core.GSRequestData ();
 			data.Add("area", PlayerPrefs.GetString("OFFLINEarea"));
 			data.Add("stage", PlayerPrefs.GetString("OFFLINEstage"));
-			bool[] arrayB = {PlayerPrefs.GetInt("OFFLINEstar1") == 1,
+			bool[] stars = {PlayerPrefs.GetInt("OFFLINEstar1") == 1,
 				PlayerPrefs.GetInt("OFFLINEstar2") == 1,
 				PlayerPrefs.GetInt("OFFLINEstar3") == 1};
-			data.Add("stars", arrayB);
+			data.Add("stars", stars);
 			data.Add("playTimes", PlayerPrefs.GetInt("OFFLINEplayTimes"));
 			data.Add("lua", PlayerPrefs.GetInt("OFFLINElua"));
 			data.Add("exp", PlayerPrefs.GetFloat("OFFLINEexp"));
