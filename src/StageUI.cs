@@ -66,12 +66,12 @@ public class StageUI : MonoBehaviour {
 		}else{
 			// Called unconditionally, then again based on lock state; on a locked stage the second
 			// call replaces the first.
-			UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(true, indexLockedSpriteNumber(), stage);
+			UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(true, stageSpriteIndex(), stage);
 
 			if(PlayerData.IsUnlocked(stage)){
-				UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(true, indexLockedSpriteNumber(), stage);
+				UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(true, stageSpriteIndex(), stage);
 			} else{
-				UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(false, indexLockedSpriteNumber(), null);
+				UnityEngine.Object.FindObjectOfType<AreaUIState>().ShowStageSelectScreenImage(false, stageSpriteIndex(), null);
 			}
 		}
 	}
@@ -80,7 +80,7 @@ public class StageUI : MonoBehaviour {
 	/// Per-area offsets 0, 8, 16, 26 and 38 give one flat sprite index. For example, area 3 with
 	/// index 2 gives 18. Any other area gives levelIndexInStage unchanged.
 	/// </summary>
-	int indexLockedSpriteNumber(){
+	int stageSpriteIndex(){
 		int indexSpriteNumber = 0;
 
 		if(_stage.area == "1"){
@@ -145,7 +145,7 @@ public class StageUI : MonoBehaviour {
 	private void RefreshStaminaResponeCallBack(LogEventResponse res){
 		string _result = res.ScriptData.GetString("result");
 		if(_result == "Ok"){
-			int st = (int)res.ScriptData.GetInt("stamina");
+			int stamina = (int)res.ScriptData.GetInt("stamina");
 			// Only the second character is used when the first is "0", so "05" becomes "stage15"
 			// for area 1.
 			if(stage.stage[0].ToString() == "0"){
@@ -154,7 +154,7 @@ public class StageUI : MonoBehaviour {
 				MapLoader.LevelName = "stage" + stage.area + stage.stage;
 			}
 			Debug.LogError("after restore stamina - Stage LOAD " + MapLoader.LevelName);
-			Game.Stamina = st;
+			Game.Stamina = stamina;
 			LevelLoader.Load(stage.scene);
 			IntermissionUIState._before = true;
 			IntermissionUIState._area = stage.area;
