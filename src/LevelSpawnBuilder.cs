@@ -265,8 +265,8 @@ public class LevelSpawnBuilder : MonoBehaviour
             {
                 SpawnLuaRegenCloud();
                 // The integer Random.Range excludes its upper bound, so the gap is 25 to 35 units.
-                int num  = Random.Range(0, 11);
-                luaPosition += 25 + num;
+                int extraGap  = Random.Range(0, 11);
+                luaPosition += 25 + extraGap;
                 Debug.LogError("HEALTH : " + luaPosition);
             }
 
@@ -287,10 +287,10 @@ public class LevelSpawnBuilder : MonoBehaviour
 
         go.transform.localScale = Vector3.one;
 
-        Obstacles obstaclePosition = go.GetComponent<Obstacles>();
+        Obstacles spawned = go.GetComponent<Obstacles>();
         // The next obstacle starts after this width plus obstaclesDensity, so a width of 2 and a
         // density of 8 give 10 units.
-        obtaclesPosition += obstaclePosition.width;
+        obtaclesPosition += spawned.width;
        
         
     }
@@ -305,8 +305,8 @@ public class LevelSpawnBuilder : MonoBehaviour
 
         go.transform.localScale = Vector3.one;
 
-        Obstacles obstaclePosition = go.GetComponent<Obstacles>();
-        enemyPosition += obstaclePosition.width;
+        Obstacles spawned = go.GetComponent<Obstacles>();
+        enemyPosition += spawned.width;
         GamePlayUIState.numberOfEnemies++;
 
     }
@@ -335,10 +335,10 @@ public class LevelSpawnBuilder : MonoBehaviour
     public void SpawnLuaRegenCloud()
     {
         // lua must hold at least one entry. A null slot means this spawn places nothing.
-        int num = Random.Range(0, lua.Length);
-        if(lua[num] != null)
+        int index = Random.Range(0, lua.Length);
+        if(lua[index] != null)
         {
-            GameObject go = Instantiate(lua[num]);
+            GameObject go = Instantiate(lua[index]);
             go.transform.parent = target.transform;
             go.transform.localPosition = new Vector3(startPosition + position, 0, 0);
             go.transform.localScale = Vector3.one;
