@@ -40,10 +40,10 @@ public class EndlessScrolling : MonoBehaviour
 
                 _timer.Restart(10f);
                 countTime += 4f;
-                GameObject gameObj1 = UnityEngine.Object.Instantiate(BG);
-                gameObj1.transform.parent = gameObject.transform;
-                gameObj1.transform.localPosition = new Vector3(xPosition, 0f, 0f);
-                gameObj1.transform.localScale = Vector3.one;
+                GameObject copy = UnityEngine.Object.Instantiate(BG);
+                copy.transform.parent = gameObject.transform;
+                copy.transform.localPosition = new Vector3(xPosition, 0f, 0f);
+                copy.transform.localScale = Vector3.one;
             }
         }
        
