@@ -145,13 +145,13 @@ public class ScrollingBackground : MonoBehaviour
   private void OnEnable() {
       if(PlayerController.isScoreAttack && ScoreAttackStarted ==false && transform.name == "Ground")
       {
-        int positionArray = 3;
+        int positionIndex = 3;
         // Children are stored in reverse order, first child at index 3; more than four children
         // overflow the array.
         foreach(Transform child in transform)
         {
-            positionAtStart[positionArray] = child.localPosition;
-            positionArray--;
+            positionAtStart[positionIndex] = child.localPosition;
+            positionIndex--;
         }
         ScoreAttackStarted = true;
       }
@@ -171,11 +171,11 @@ public class ScrollingBackground : MonoBehaviour
 
         if(ScoreAttackStarted)
         {
-                int positionArray = 3;
+                int positionIndex = 3;
             foreach(Transform child in transform)
             {
-              child.localPosition = positionAtStart[positionArray];
-              positionArray--;
+              child.localPosition = positionAtStart[positionIndex];
+              positionIndex--;
             }
         }
         
