@@ -53,13 +53,13 @@ public class ScoreAttackResultUIState : AnimatedPanel {
                    BusyPanel.Unblock();
                    if (!response.HasErrors) {
                        string jsonData = response.BaseData.GetObject("SCORE_ATTACK").JSON;
-                       var N = Json.Deserialize(jsonData) as IDictionary<string, object>;
+                       var entry = Json.Deserialize(jsonData) as IDictionary<string, object>;
 
                        oldScoreLbl.text = "0";
                        // With no SC_SCORE entry the old best stays "0", so any positive score
                        // counts as a new best.
-                       if (N.ContainsKey("SC_SCORE")) {
-                           oldScoreLbl.text = N["SC_SCORE"].ToString();
+                       if (entry.ContainsKey("SC_SCORE")) {
+                           oldScoreLbl.text = entry["SC_SCORE"].ToString();
 
                            
                        }
@@ -84,9 +84,9 @@ public class ScoreAttackResultUIState : AnimatedPanel {
                            oldScoreLbl.text = "0";
                        }
 
-                       float tempSC = 0;
-                       if (float.TryParse(GamePlayUIState.instance.oldScore, out tempSC)) {
-                           oldScoreLbl.text = tempSC.ToString();
+                       float oldScore = 0;
+                       if (float.TryParse(GamePlayUIState.instance.oldScore, out oldScore)) {
+                           oldScoreLbl.text = oldScore.ToString();
                        }
                        else {
                            oldScoreLbl.text = "0";
@@ -109,9 +109,9 @@ public class ScoreAttackResultUIState : AnimatedPanel {
                 oldScoreLbl.text = "0";
             }
 
-            float tempSC = 0;
-            if (float.TryParse(GamePlayUIState.instance.oldScore, out tempSC)) {
-                oldScoreLbl.text = tempSC.ToString();
+            float oldScore = 0;
+            if (float.TryParse(GamePlayUIState.instance.oldScore, out oldScore)) {
+                oldScoreLbl.text = oldScore.ToString();
             }
             else {
                 oldScoreLbl.text = "0";
@@ -181,8 +181,8 @@ public class ScoreAttackResultUIState : AnimatedPanel {
         new GameSparks.Api.Requests.GetLeaderboardEntriesRequest().SetLeaderboards(leaderboards)
         .Send((response) => {
             string jsonData = response.BaseData.GetObject("SCORE_ATTACK").JSON;
-            var N = Json.Deserialize(jsonData) as IDictionary<string, object>;
-            string rank = N["rank"].ToString();
+            var entry = Json.Deserialize(jsonData) as IDictionary<string, object>;
+            string rank = entry["rank"].ToString();
 
             if (float.Parse(scoreLabel.text) > float.Parse(oldScoreLbl.text)) {
                 highScoreUpdatedLbl.gameObject.SetActive(true);
