@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class ScoreAttackLog : MonoBehaviour {
 	public static int _scoreAttack = 0;
-	string temp;
+	string scoreText;
 	int killStarTemp;
 	int enemieskilltemp;
 	// Use this for initialization
 	void Start () {
-		temp=ScoreAttack._scoreAttack.ToString();
+		scoreText=ScoreAttack._scoreAttack.ToString();
 		// Resets the shared gameplay enemy counters whenever this component starts.
 		GamePlayUIState.numberOfEnemies=0;
 		GamePlayUIState.killEnemies=0;
@@ -19,8 +19,8 @@ public class ScoreAttackLog : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (temp!=ScoreAttack._scoreAttack.ToString()) {
-			temp=ScoreAttack._scoreAttack.ToString();
+		if (scoreText!=ScoreAttack._scoreAttack.ToString()) {
+			scoreText=ScoreAttack._scoreAttack.ToString();
 		}
 	}
 
