@@ -17,19 +17,19 @@ public class PatternDataLoader : MonoBehaviour
 	// Example use of XmlSerializer. 
 	public void Save()
 	{
-		var randomPatternToDo = new PatternData
+		var pattern = new PatternData
 		{
 			PatternName = gameObject.name,
 			PatternPath = gameObject.name,
 			Postion = transform.position
 		};
 		// http://msdn.microsoft.com/en-us/library/180ae654(v=vs.90).aspx
-		var sw = new XmlSerializer(typeof(PatternData));
+		var serializer = new XmlSerializer(typeof(PatternData));
 		
 		// FileMode.Create truncates any existing file, so every Start overwrites the previous
 		// save.
 		var stream = new FileStream(Path.Combine(Application.dataPath, "Game/LevelEditor/Levels/TestPattern.txt"), FileMode.Create);
-		sw.Serialize(stream, randomPatternToDo);
+		serializer.Serialize(stream, pattern);
 		
 		stream.Close();
 	}
@@ -42,14 +42,14 @@ public class PatternDataLoader : MonoBehaviour
 		xmlDoc.Load(Path.Combine(Application.dataPath, "Game/LevelEditor/Levels/TestPattern.txt"));
 		XDocument xDoc = XDocument.Parse(xmlDoc.OuterXml);
 		Debug.LogError(xDoc.ToString());
-		var testing1234 = xDoc.Element("PatternData");
+		var patternElement = xDoc.Element("PatternData");
 		// http://msdn.microsoft.com/en-us/library/180ae654(v=vs.90).aspx
-		var sw = new XmlSerializer(typeof(PatternData));
+		var serializer = new XmlSerializer(typeof(PatternData));
 		// Now deserialize our object
-		var xr = testing1234.CreateReader();
+		var xr = patternElement.CreateReader();
 		// The "as" cast yields null rather than throwing if the element does not deserialize to
 		// PatternData.
-		PatternData ourPattern = sw.Deserialize(xr) as PatternData;
+		PatternData ourPattern = serializer.Deserialize(xr) as PatternData;
 		transform.position = ourPattern.Postion;
 		xr.Close();
 	}
