@@ -280,7 +280,7 @@ public class MapLoader : MonoBehaviour
 
         float currentStationPos = StartCoordinate;
         for (int i = 1; i <= patternNum; i++) {
-            bool flag = false;
+            bool found = false;
 
             float chanceIndexPosition = chanceMultiple * UnityEngine.Random.Range (0f, 1f);
 
@@ -290,11 +290,11 @@ public class MapLoader : MonoBehaviour
                 if (chanceIndexPosition <= List.ElementAt (j).patternPercent) {
                     LoadPatternGO (List.ElementAt (j).patternName, currentStationPos);
                     currentStationPos += float.Parse (List.ElementAt (j).patternLength) + PaddingLength;
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            if (!flag) {
+            if (!found) {
                 LoadPatternGO (List.Last ().patternName, currentStationPos);
                 currentStationPos += float.Parse (List.Last ().patternLength) + PaddingLength;
             }
@@ -316,7 +316,7 @@ public class MapLoader : MonoBehaviour
         var ListOrdered = List.OrderByDescending (x => x.patternPercent);
 
         for (int i = 1; i <= 1; i++) {
-            bool flag = false;
+            bool found = false;
 
             // Roulette pick over the total weight: with weights 3, 2, 1 a draw of 4 passes 3,
             // leaves 1, and lands on the second.
@@ -329,13 +329,13 @@ public class MapLoader : MonoBehaviour
                     LoadPatternGO (ListOrdered.ElementAt (j).patternName, currentPos);
 
                     currentPos += float.Parse (ListOrdered.ElementAt (j).patternLength) + PaddingLength;
-                    flag = true;
+                    found = true;
                     break;
                 } else {
                     chanceIndexPosition -= ListOrdered.ElementAt (j).patternPercent;
                 }
             }
-            if (!flag) {
+            if (!found) {
                 Debug.Log ("This should never happen");
                 LoadPatternGO (ListOrdered.Last ().patternName, currentPos);
                 currentPos += float.Parse (ListOrdered.Last ().patternLength) + PaddingLength;
