@@ -216,8 +216,8 @@ public class ScoreAttack : MonoBehaviour
   }
 
   void KeepTheObstaclesListClean(){
-    int objectsToClone = 10;
-    if(target.transform.childCount > objectsToClone){
+    int objectsToKeep = 10;
+    if(target.transform.childCount > objectsToKeep){
       // The bound shrinks as destroyed children still count until frame end, so this removes the
       // oldest children beyond the newest ten.
       for(int i = 0; i < target.transform.childCount - 10; i++){
