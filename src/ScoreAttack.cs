@@ -220,7 +220,7 @@ public class ScoreAttack : MonoBehaviour
     if(target.transform.childCount > objectsToKeep){
       // The bound shrinks as destroyed children still count until frame end, so this removes the
       // oldest children beyond the newest ten.
-      for(int i = 0; i < target.transform.childCount - 10; i++){
+      for(int i = 0; i < target.transform.childCount - objectsToKeep; i++){
           Destroy(target.transform.GetChild(i).gameObject);
         }
     }
