@@ -27,9 +27,8 @@ public class AreaUIState : AnimatedPanel
 		// Unpausing also lets SoundManager re-enable the gameplay sound source.
 		Game._isPause = false;
 		
-		Stage[] temp = PlayerData.allStages;
 		// Keeps allStages order; that position becomes levelIndexInStage.
-		Stage[] stages = temp.Where((u) => u.area == currentArea).ToArray();
+		Stage[] stages = PlayerData.allStages.Where((u) => u.area == currentArea).ToArray();
 		for (int i = 0; i < stages.Length; i++) {
 			
 			StageUI btn = Instantiate(buttonPrefab);

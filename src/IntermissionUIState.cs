@@ -288,8 +288,7 @@ public class IntermissionUIState : AnimatedPanel
 					yield return  new WaitForSeconds(0.1f);
 				}
 
-				string text = string.Empty;
-				text = row._TEXT;
+				string text = row._TEXT;
                 if (!string.IsNullOrEmpty(row._SE_Number))
                 {
                     SoundManager.Instance.PlayGameplaySound(row._SE_Number);
