@@ -27,12 +27,11 @@ public class AreaUIState : AnimatedPanel
 		// Unpausing also lets SoundManager re-enable the gameplay sound source.
 		Game._isPause = false;
 		
-		Stage[] temp = PlayerData.allStages;
 		// Keeps allStages order; that position becomes levelIndexInStage.
-		Stage[] stages = temp.Where((u) => u.area == currentArea).ToArray();
+		Stage[] stages = PlayerData.allStages.Where((u) => u.area == currentArea).ToArray();
 		for (int i = 0; i < stages.Length; i++) {
 			
-			StageUI btn = Instantiate(buttonPrefab) as StageUI;
+			StageUI btn = Instantiate(buttonPrefab);
 			btn.stage = stages[i];
 			btn.levelIndexInStage = i;
 			btn.transform.parent = scrollView.gameObject.transform;
