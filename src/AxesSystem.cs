@@ -38,7 +38,7 @@ public class AxesSystem : MonoBehaviour
 			
 			n++;
 			
-			GameObject copy = Instantiate(number) as GameObject;
+			GameObject copy = Instantiate(number);
 			copy.transform.parent = transform;
 			copy.GetComponent<TextMesh>().text = n.ToString();
 			copy.GetComponent<Renderer>().sortingOrder = 7;
@@ -54,7 +54,7 @@ public class AxesSystem : MonoBehaviour
 		// label. With unit 0.2 and length 20 that makes about 100 labels.
 		do 
 		{
-			GameObject copy = Instantiate(number) as GameObject;
+			GameObject copy = Instantiate(number);
 			copy.transform.parent = transform;
 			copy.GetComponent<TextMesh>().text = n.ToString();
 			copy.GetComponent<Renderer>().sortingOrder = 7;

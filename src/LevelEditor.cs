@@ -68,7 +68,7 @@ public class LevelEditor : MonoBehaviour
 		// Index arrives as a string from the UI; a non-number or out-of-range index throws here.
 		GameObject Prefab = PrefabList.ToArray()[(int.Parse(index))];
 
-		GameObject createdObj = (GameObject)Instantiate(Prefab);
+		GameObject createdObj = Instantiate(Prefab);
 
 		createdObj.AddComponent<GameObjectDragger>();
 
@@ -340,7 +340,7 @@ public class LevelEditor : MonoBehaviour
 	{
 
 		SelectedObject = null;
-		GameObject host = (GameObject)Instantiate(PatternHodler);
+		GameObject host = Instantiate(PatternHodler);
 		
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.XmlResolver = null;

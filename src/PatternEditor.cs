@@ -56,7 +56,7 @@ public class PatternEditor : MonoBehaviour
 		GameObject g =PrefabList.ToArray()[int.Parse(index)];
 
 			
-		GameObject instanceGO = Instantiate(g) as GameObject;
+		GameObject instanceGO = Instantiate(g);
 
 
 		instanceGO.AddComponent<GameObjectDragger>();
