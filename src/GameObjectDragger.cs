@@ -125,8 +125,7 @@ public class GameObjectDragger : MonoBehaviour
 	{
 		// Z keeps the current z, so the depth of a dragged object does not change with its height.
 		var a = new Vector3(AxesSystem.staticScript.unit * xAxes, AxesSystem.staticScript.unit * yAxes, this.transform.position.z);
-		var b = a - AxesSystem.staticScript.transform.position;
-		return b;
+		return a - AxesSystem.staticScript.transform.position;
 	}
 	/// <summary>
 	/// Example: with unit 2 and the axes object at the origin, a world point (3.1, -0.9) maps to

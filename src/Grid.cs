@@ -53,8 +53,7 @@ public class Grid : MonoBehaviour
 	/// </summary>
 	public Vector2 getPosFromGrid (int row, int colum)
 	{
-		Vector2 posReturn = new Vector2 (coordinate.position.x + colum * gridWidth + gridWidth / 2, coordinate.position.y + row * gridHeight + gridHeight / 2);
-		return posReturn;
+		return new Vector2 (coordinate.position.x + colum * gridWidth + gridWidth / 2, coordinate.position.y + row * gridHeight + gridHeight / 2);
 	}
 
 	/// <summary>

@@ -115,8 +115,7 @@ public class LevelEditor : MonoBehaviour
 		XElement levelData = new XElement("Level");
 		// Stored as "true"/"false"; this flag decides which of the two PatternData layouts
 		// follows.
-		XAttribute attrI = new XAttribute("auto", LELevelActionSelectionPanel.IsRandomLevel); 
-		levelData.Add(attrI);
+		levelData.Add(new XAttribute("auto", LELevelActionSelectionPanel.IsRandomLevel));
 		
 		if (LELevelActionSelectionPanel.IsRandomLevel == false)
 		{

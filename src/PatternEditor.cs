@@ -292,15 +292,13 @@ public class PatternEditor : MonoBehaviour
 	public static GameObject FirstPatternObject(Dictionary<GameObject,PatternData> pattern)
 	{
 		// Orders the obstacles by their left edge, which is centre minus half width.
-		GameObject ret = pattern.OrderBy(x=>x.Key.transform.position.x-x.Key.GetComponent<Obstacles>().width/2).FirstOrDefault().Key;
-		return ret;
+		return pattern.OrderBy(x=>x.Key.transform.position.x-x.Key.GetComponent<Obstacles>().width/2).FirstOrDefault().Key;
 	}
 	
 	public static GameObject LastPatternObject(Dictionary<GameObject,PatternData> pattern)
 	{
 		// Orders the obstacles by their right edge, which is centre plus half width.
-		GameObject ret = pattern.OrderBy(x=>x.Key.transform.position.x+x.Key.GetComponent<Obstacles>().width/2).LastOrDefault().Key;
-		return ret;
+		return pattern.OrderBy(x=>x.Key.transform.position.x+x.Key.GetComponent<Obstacles>().width/2).LastOrDefault().Key;
 	}
 	
 	public static Vector2 GetPatternSize(Dictionary<GameObject, PatternData> pattern)

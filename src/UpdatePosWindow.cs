@@ -101,8 +101,7 @@ public class UpdatePosWindow : MonoBehaviour
 		
 		// The z coordinate is kept from the object's current z.
 		Vector3 newPos = new Vector3(axes.unit * xAxes , axes.unit * yAxes , selectedObject.transform.position.z);
-		Vector3 offsetPos = newPos - coordinateOffset;
-		return offsetPos;
+		return newPos - coordinateOffset;
 	}
 
 	Vector2 inferAxesByPos(GameObject go){
