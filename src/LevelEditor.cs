@@ -280,12 +280,12 @@ public class LevelEditor : MonoBehaviour
 		}
 		else
 		{
-			PatternData temporaly = null;
+			PatternData storedData = null;
 			int addLayer = SelectedObject.GetComponent<Obstacles>().addLayer;
-			createdPattern.TryGetValue(SelectedObject, out temporaly);
-			temporaly.Postion = SelectedObject.transform.position;
-			temporaly.AddLayer = addLayer;
-			SelectedObject.GetComponent<GameObjectDragger>().SavePosition = temporaly.Postion;
+			createdPattern.TryGetValue(SelectedObject, out storedData);
+			storedData.Postion = SelectedObject.transform.position;
+			storedData.AddLayer = addLayer;
+			SelectedObject.GetComponent<GameObjectDragger>().SavePosition = storedData.Postion;
 		}
 		
 		SelectedObject = null;
@@ -420,7 +420,7 @@ public class LevelEditor : MonoBehaviour
 
 
 
-	public void SetCreatePatternSelectable(bool e)
+	public void SetCreatePatternSelectable(bool selectable)
 	{
 
 		foreach (var p in createdPattern)
@@ -429,7 +429,7 @@ public class LevelEditor : MonoBehaviour
 
 			if (c != null)
 			{
-				c.enabled = e;
+				c.enabled = selectable;
 			}
 
 
@@ -441,23 +441,22 @@ public class LevelEditor : MonoBehaviour
 		if (createdPattern.Count == 0)
 			return 0;
 
-		// Starts from the first entry so negative layers are handled; despite the name it holds
-		// the maximum.
-		int min = createdPattern.First().Key.GetComponent<Obstacles>().addLayer;
+		// Starts from the first entry so negative layers are handled.
+		int max = createdPattern.First().Key.GetComponent<Obstacles>().addLayer;
 
 		foreach (var pat in createdPattern)
 		{
 			int addLayerOfPat = pat.Key.GetComponent<Obstacles>().addLayer;
 
-			if (addLayerOfPat > min)
+			if (addLayerOfPat > max)
 			{
-				min = addLayerOfPat;
+				max = addLayerOfPat;
 			}
 		}
 
-		Debug.LogError("GET MAX = " + min);
+		Debug.LogError("GET MAX = " + max);
 
-		return min;
+		return max;
 	}
 
 
