@@ -53,10 +53,10 @@ public class PatternEditor : MonoBehaviour
 		}
 
 
-		GameObject g =PrefabList.ToArray()[int.Parse(index)];
+		GameObject prefab =PrefabList.ToArray()[int.Parse(index)];
 
 			
-		GameObject instanceGO = Instantiate(g);
+		GameObject instanceGO = Instantiate(prefab);
 
 
 		instanceGO.AddComponent<GameObjectDragger>();
@@ -135,7 +135,7 @@ public class PatternEditor : MonoBehaviour
 			XElement y = new XElement("y", p.Value.Postion.y);
 			XElement z = new XElement("z", p.Value.Postion.z);
 
-			XElement l = new XElement("AddLayer",p.Value.AddLayer);
+			XElement addLayer = new XElement("AddLayer",p.Value.AddLayer);
 			
 			position.Add(x);
 			position.Add(y);
@@ -143,7 +143,7 @@ public class PatternEditor : MonoBehaviour
 			
 			
 			data.Add(poolID);
-			data.Add(l);
+			data.Add(addLayer);
 			data.Add(position);
 
 			root.Add(data);
@@ -250,10 +250,10 @@ public class PatternEditor : MonoBehaviour
 			Vector3 p = SelectedObject.transform.position;
 
 			Obstacles obs =  SelectedObject.GetComponent<Obstacles>();
-			int pioolID = obs.FastPoolID;
+			int poolID = obs.FastPoolID;
 			int layer = obs.addLayer;
 			SelectedObject.GetComponent<GameObjectDragger>().SavePosition = p;
-			data.PoolId = pioolID;
+			data.PoolId = poolID;
 			data.Postion = p;
 			data.AddLayer = layer;
 
@@ -281,9 +281,9 @@ public class PatternEditor : MonoBehaviour
 	
 	public void ClearAll()
 	{
-		foreach(KeyValuePair<GameObject, PatternData> obj in createdPattern)
+		foreach(KeyValuePair<GameObject, PatternData> entry in createdPattern)
 		{
-			DestroyObject(obj.Key);
+			DestroyObject(entry.Key);
 		}
 		SelectedObject = null;
 		createdPattern.Clear();
@@ -313,11 +313,11 @@ public class PatternEditor : MonoBehaviour
 		return new Vector2(20, y);
 	}
 	
-	public void SetCreatePatternSelectable(bool e){
-		foreach(KeyValuePair<GameObject, PatternData> tmp in createdPattern){
-			BoxCollider l_collider = tmp.Key.gameObject.GetComponent<BoxCollider>();
+	public void SetCreatePatternSelectable(bool selectable){
+		foreach(KeyValuePair<GameObject, PatternData> entry in createdPattern){
+			BoxCollider l_collider = entry.Key.gameObject.GetComponent<BoxCollider>();
 			if(l_collider != null){
-				l_collider.enabled = e;
+				l_collider.enabled = selectable;
 			}
 		}
 		
@@ -331,10 +331,10 @@ public class PatternEditor : MonoBehaviour
 
 		int l_result = createdPattern.First().Key.GetComponent<Obstacles>().addLayer;
 
-		foreach(KeyValuePair<GameObject, PatternData> tmp in createdPattern){
-			int l_zmin = tmp.Key.GetComponent<Obstacles>().addLayer;
-			if(l_zmin>l_result){
-				l_result = l_zmin;
+		foreach(KeyValuePair<GameObject, PatternData> entry in createdPattern){
+			int l_layer = entry.Key.GetComponent<Obstacles>().addLayer;
+			if(l_layer>l_result){
+				l_result = l_layer;
 			}
 		}
 		UnityEngine.Debug.LogError("GET MAX = "+ l_result);
