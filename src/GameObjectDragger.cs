@@ -101,9 +101,9 @@ public class GameObjectDragger : MonoBehaviour
 	}
 	private void SnapGrid ()
 	{
-		Vector3 vectorReturn;
-		vectorReturn = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-		var axes = inferAxesByPos (vectorReturn);
+		Vector3 mousePos;
+		mousePos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		var axes = inferAxesByPos (mousePos);
 		// Rounds to whole units, so the object jumps between unit cells instead of following the
 		// cursor smoothly.
 		this.transform.position = inferPosByAxes (Mathf.RoundToInt (axes.x), Mathf.RoundToInt (axes.y));
@@ -124,18 +124,18 @@ public class GameObjectDragger : MonoBehaviour
 	private Vector3 inferPosByAxes(int xAxes, int yAxes)
 	{
 		// Z keeps the current z, so the depth of a dragged object does not change with its height.
-		var a = new Vector3(AxesSystem.staticScript.unit * xAxes, AxesSystem.staticScript.unit * yAxes, this.transform.position.z);
-		return a - AxesSystem.staticScript.transform.position;
+		var pos = new Vector3(AxesSystem.staticScript.unit * xAxes, AxesSystem.staticScript.unit * yAxes, this.transform.position.z);
+		return pos - AxesSystem.staticScript.transform.position;
 	}
 	/// <summary>
 	/// Example: with unit 2 and the axes object at the origin, a world point (3.1, -0.9) maps to
 	/// axes (2, 0).
 	/// </summary>
-	private Vector2 inferAxesByPos(Vector3 go)
+	private Vector2 inferAxesByPos(Vector3 pos)
 	{
-		var a = go + AxesSystem.staticScript.transform.position;
-		int x = Mathf.RoundToInt (a.x / AxesSystem.staticScript.unit);
-		int y = Mathf.RoundToInt (a.y / AxesSystem.staticScript.unit);
+		var offsetPos = pos + AxesSystem.staticScript.transform.position;
+		int x = Mathf.RoundToInt (offsetPos.x / AxesSystem.staticScript.unit);
+		int y = Mathf.RoundToInt (offsetPos.y / AxesSystem.staticScript.unit);
 		return new Vector2 (x, y);
 	}
 }
