@@ -43,9 +43,9 @@ public class PatternHolder : MonoBehaviour
 		LELevelEditingPanel.Instance.CurrentPatternLoaded = this.gameObject;
 		IsMoving = false;
 		// The placed pattern's colliders are disabled so its children no longer catch clicks.
-		foreach(Collider go in GetComponentsInChildren<Collider>())
+		foreach(Collider col in GetComponentsInChildren<Collider>())
 		{
-			go.enabled = false;
+			col.enabled = false;
 			
 			Debug.Log("Disabling colliders in pattern");
 		}
