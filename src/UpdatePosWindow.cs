@@ -34,13 +34,13 @@ public class UpdatePosWindow : MonoBehaviour
 
 	public void UpdatePos()
 	{
-		int x, y, layer;
+		int x, y, newLayer;
 		// The dialog stays open until both coordinates are numbers. A layer that isn't one is
 		// left as it is, as an out-of-range one is below.
 		if(!int.TryParse(XInputField.label.text, out x) || !int.TryParse(YInputField.label.text, out y)){
 			return;
 		}
-		int.TryParse(this.layer.label.text, out layer);
+		int.TryParse(this.layer.label.text, out newLayer);
 
 		selectedObject.transform.position = inferPosByAxes(x,y);
 
@@ -49,8 +49,8 @@ public class UpdatePosWindow : MonoBehaviour
 		int currentLayer = obstacle.addLayer;
 
 		//Input validation
-		if(layer >=10 && layer <= 70 && layer%10==0){
-			obstacle.setAddLayer(layer);
+		if(newLayer >=10 && newLayer <= 70 && newLayer%10==0){
+			obstacle.setAddLayer(newLayer);
 		}
 
 
