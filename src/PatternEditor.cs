@@ -310,7 +310,7 @@ public class PatternEditor : MonoBehaviour
 		float x = Vector3.Distance(first.transform.position, end.transform.position) + first.GetComponent<Obstacles>().width/2 + end.GetComponent<Obstacles>().width/2;
 		float y = 8;
 		
-		return new Vector2(20, y);
+		return new Vector2(MapLoader.patternLength, y);
 	}
 	
 	public void SetCreatePatternSelectable(bool selectable){
