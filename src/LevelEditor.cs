@@ -68,7 +68,7 @@ public class LevelEditor : MonoBehaviour
 		// Index arrives as a string from the UI; a non-number or out-of-range index throws here.
 		GameObject Prefab = PrefabList.ToArray()[(int.Parse(index))];
 
-		GameObject createdObj = (GameObject)Instantiate(Prefab);
+		GameObject createdObj = Instantiate(Prefab);
 
 		createdObj.AddComponent<GameObjectDragger>();
 
@@ -115,8 +115,7 @@ public class LevelEditor : MonoBehaviour
 		XElement levelData = new XElement("Level");
 		// Stored as "true"/"false"; this flag decides which of the two PatternData layouts
 		// follows.
-		XAttribute attrI = new XAttribute("auto", LELevelActionSelectionPanel.IsRandomLevel); 
-		levelData.Add(attrI);
+		levelData.Add(new XAttribute("auto", LELevelActionSelectionPanel.IsRandomLevel));
 		
 		if (LELevelActionSelectionPanel.IsRandomLevel == false)
 		{
@@ -281,12 +280,12 @@ public class LevelEditor : MonoBehaviour
 		}
 		else
 		{
-			PatternData temporaly = null;
+			PatternData storedData = null;
 			int addLayer = SelectedObject.GetComponent<Obstacles>().addLayer;
-			createdPattern.TryGetValue(SelectedObject, out temporaly);
-			temporaly.Postion = SelectedObject.transform.position;
-			temporaly.AddLayer = addLayer;
-			SelectedObject.GetComponent<GameObjectDragger>().SavePosition = temporaly.Postion;
+			createdPattern.TryGetValue(SelectedObject, out storedData);
+			storedData.Postion = SelectedObject.transform.position;
+			storedData.AddLayer = addLayer;
+			SelectedObject.GetComponent<GameObjectDragger>().SavePosition = storedData.Postion;
 		}
 		
 		SelectedObject = null;
@@ -340,7 +339,7 @@ public class LevelEditor : MonoBehaviour
 	{
 
 		SelectedObject = null;
-		GameObject host = (GameObject)Instantiate(PatternHodler);
+		GameObject host = Instantiate(PatternHodler);
 		
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.XmlResolver = null;
@@ -421,7 +420,7 @@ public class LevelEditor : MonoBehaviour
 
 
 
-	public void SetCreatePatternSelectable(bool e)
+	public void SetCreatePatternSelectable(bool selectable)
 	{
 
 		foreach (var p in createdPattern)
@@ -430,7 +429,7 @@ public class LevelEditor : MonoBehaviour
 
 			if (c != null)
 			{
-				c.enabled = e;
+				c.enabled = selectable;
 			}
 
 
@@ -442,23 +441,22 @@ public class LevelEditor : MonoBehaviour
 		if (createdPattern.Count == 0)
 			return 0;
 
-		// Starts from the first entry so negative layers are handled; despite the name it holds
-		// the maximum.
-		int min = createdPattern.First().Key.GetComponent<Obstacles>().addLayer;
+		// Starts from the first entry so negative layers are handled.
+		int max = createdPattern.First().Key.GetComponent<Obstacles>().addLayer;
 
 		foreach (var pat in createdPattern)
 		{
 			int addLayerOfPat = pat.Key.GetComponent<Obstacles>().addLayer;
 
-			if (addLayerOfPat > min)
+			if (addLayerOfPat > max)
 			{
-				min = addLayerOfPat;
+				max = addLayerOfPat;
 			}
 		}
 
-		Debug.LogError("GET MAX = " + min);
+		Debug.LogError("GET MAX = " + max);
 
-		return min;
+		return max;
 	}
 
 
